@@ -15,11 +15,11 @@ namespace PreventAttack
         private Thread timer;
         private Thread thread;
         private int timeOut = 300; //300毫秒的超时时间
+        private bool connected;
 
         /// <summary>
-        /// Returns true unless the connect thread is still running when the 300 ms timer thread
-        /// ends, or setup throws; a refused connection ends the thread early and still counts as
-        /// true.
+        /// Returns true only when the connect succeeds before the 300 ms timer thread ends; a
+        /// pending, refused or failed connection, or a setup error, gives false.
         /// </summary>
         public bool IsConnection(int port,string ip)
         {
@@ -41,6 +41,7 @@ namespace PreventAttack
             try
             {
                 flag = true;
+                connected = false;
                 timer = new Thread(new ThreadStart(TimerOut));
                 thread = new Thread(new ThreadStart(TextConnServer));
                 //开始运行连接测试
@@ -60,6 +61,10 @@ namespace PreventAttack
                     thread.Abort();
                     flag = false;
                 }
+                else
+                {
+                    flag = connected;
+                }
             }
             catch (Exception)
             {
@@ -76,6 +81,7 @@ namespace PreventAttack
             {
                 // Connection errors are swallowed so the thread ends quickly.
                 socket.Connect(hostEP);
+                connected = true;
                 socket.Close();
             }
             catch (Exception) { }
