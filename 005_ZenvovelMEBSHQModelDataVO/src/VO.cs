@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using Zenvovel.MEBS.HQModel.OutInfo;
 using Zenvovel.MEBS.HQModel.Service.IO;
+using ToolsLibrary.IO;
 
 namespace Zenvovel.MEBS.HQModel.DataVO
 {
