@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using ToolsLibrary;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
 using TradeClientApp.Zenvovel.ISSUE.Operator;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;

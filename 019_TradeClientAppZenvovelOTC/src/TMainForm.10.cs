@@ -10,8 +10,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using MELNOTOR.Log;
-using ToolsLibrary.control;
-using ToolsLibrary.Header;
 using ToolsLibrary.Notifier;
 using ToolsLibrary.util;
 using TradeClientApp.Zenvovel.OTC.Library;

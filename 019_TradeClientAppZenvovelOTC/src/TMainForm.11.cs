@@ -9,8 +9,6 @@ using System.Resources;
 using System.Diagnostics;
 using System.Windows.Forms;
 using TradeInterface.Zenvovel.OTC.DataVO;
-using TradeInterface.Zenvovel.OTC.Service;
-using TradeInterface.Zenvovel.OTC.Response;
 using TradeInterface.Zenvovel.OTC;
 using TPME.Log;
 using TradeClientApp.Zenvovel.OTC.Library;

@@ -10,7 +10,6 @@ using System.Drawing.Drawing2D;
 using TradeInterface.Zenvovel.OTC;
 using TradeInterface.Zenvovel.OTC.DataVO;
 using TradeClientApp.Zenvovel.OTC.Library;
-using ToolsLibrary.Zenvovel;
 using TradeControlLib.Zenvovel.OTC;
 using System.Data;
 using MELNOTOR.Log;

@@ -6,21 +6,12 @@ using System.Windows.Forms;
 
 using TradeInterface.Zenvovel.OTC;
 using TradeInterface.Zenvovel.OTC.DataVO;
-using TradeInterface.Zenvovel.OTC.InterfaceData;
-using TradeInterface.Zenvovel.OTC.InterfaceData.DataExchange;
 
-using TradePlugin.Zenvovel.OTC;
-using TradePlugin.Zenvovel.OTC.DataAdapter;
-using TradePlugin.Zenvovel.OTC.DataAdapter.StandardImpl;
 
 using ToolsLibrary.util;
 using System.Threading;
-using ToolsLibrary.registry;
-using ToolsLibrary.encrypt;
 using TradeClientApp.Zenvovel.OTC.Library;
-using ToolsLibrary.util.Config;
 using MELNOTOR.Log;
-using TradePlugin.Zenvovel.OTC.InformationService;
 using System.Net.Sockets;
 
 namespace TradeClientApp.Zenvovel.OTC

@@ -10,7 +10,6 @@ using System.Resources;
 using System.Threading;
 using TradeInterface.Zenvovel.OTC.DataVO;
 using MELNOTOR.Log;
-using TradeClientApp.Zenvovel.OTC.Core;
 using TradeClientApp.Zenvovel.OTC.Library;
 using TradeControlLib.Zenvovel.OTC;
 namespace TradeClientApp.Zenvovel.OTC

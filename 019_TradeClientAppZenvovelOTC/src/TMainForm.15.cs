@@ -5,14 +5,12 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using MELNOTOR.Log;
-using ToolsLibrary.Controls;
 using ToolsLibrary.util;
 using TradeClientApp.Zenvovel.OTC.Library;
 using TradeClientApp.Zenvovel.OTC.ToolsBar;
 using TradeControlLib.Zenvovel.OTC;
 using TradeInterface.Zenvovel.OTC.DataVO;
 using TradeInterface.Zenvovel.OTC;
-using Zenvovel.OTC.Plugins.Interface;
 
 namespace TradeClientApp.Zenvovel.OTC
 {

@@ -4,13 +4,8 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using Zenvovel.MEBS.TradeGate;
-using Zenvovel.MEBS.TradeGate.S;
 using PluginInterface;
 using Scroll;
-using TradeClientApp.Zenvovel.OTC.Public;
-using Trade_OTC.Zenvovel.OTC.Public;
-using Zenvovel.MEBS.TradeClient.CPF;
 using Timer = System.Timers.Timer;
 
 namespace TradeClientApp.Zenvovel.OTC
@@ -22,56 +17,6 @@ namespace TradeClientApp.Zenvovel.OTC
         /// to, so it must be set before that call.
         /// </summary>
         public ShowStyle CurrentStyle = ShowStyle.Other;
-        //定义本文件用到的成员变量
-        private int HQDataHeight;
-        private int HQDataHeightUnit;
-        private DataGridView dgvHoldingDetailInfo;
-        private int HoldingDetailHeight;
-        private int HoldingDetailHeightUnit;
-        private int OrderInfoHeightUnit;
-        private int OrderInfoF3Height;
-        private int OrderInfoF3HeightUnit;
-        private int TradeInfoHeight;
-        private int TradeInfoHeightUnit;
-        private int HoldingDetailInfoF5Height;
-        private int HoldingDetailInfoF5HeightUnit;
-        private int HoldingInfoF6Height;
-        private int HoldingInfoF6HeightUnit;
-        private int FirmInfoHeight;
-        private int FirmInfoHeightUnit;
-        private int CommodityInfoHeight;
-        private int CommodityInfoHeightUnit;
-        private int YJInfoHeight;
-        private int YJInfoHeightUnit;
-
-        private DataGridView dgvOrderInfo;
-        private DataGridView dvgTradeInfo;
-        private DataGridView dgvHoldingInfoF6;
-        private DataGridView dgvqFirmInfo;
-        private DataGridView dgvCommodityInfo;
-        private DataGridView dgvOrderInfoF3;
-        private DataGridView dgvHoldingDetailInfoF5;
-        private DataGridView dvgYJInfoF9;
-        public DataGridView HQ_DataGrid;//用于显示行情的Datagrid
-        private Panel PanelTradeCtrl;
-        private Panel panelTrade;
-        private ScrollV HQDataGridScrollV;
-        private ScrollV HQPanel2ScrollV;
-        private ScrollV HoldingDetailScrollV;
-        private ScrollV OrderInfoScrollV;
-        private ScrollV OrderInfoF3ScrollV;
-        private ScrollV TradeInfoScrollV;
-        private ScrollV HoldingDetailInfoF5ScrollV;
-        private ScrollV HoldingInfoF6ScrollV;
-        private ScrollV FirmInfoScrollV;
-        private ScrollV CommodityInfoScrollV;
-        private ScrollV YJInfoScrollV;
-        /// <summary>
-        /// Every grid callback and the HQ panel callback set this to false. The next vertical
-        /// Scroll of any grid or panel sets it back to true. It keeps a move made by a callback
-        /// from being mirrored back to its bar.
-        /// </summary>
-        public bool ScrollFlag = false;
 
 
         /// <summary>

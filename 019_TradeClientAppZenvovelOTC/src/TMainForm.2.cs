@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Runtime.InteropServices;
 using TradeInterface.Zenvovel.OTC.DataVO;
-using TradeClientApp.Zenvovel.OTC.Properties;
 using TradeClientApp.Zenvovel.OTC.Library;
 using TradeInterface.Zenvovel.OTC;
 

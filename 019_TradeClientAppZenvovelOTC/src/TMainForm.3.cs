@@ -11,11 +11,6 @@ using System.Windows.Forms;
 using TradeClientApp.Zenvovel.OTC.Library;
 using MELNOTOR.Log;
 using TradeInterface.Zenvovel.OTC.DataVO;
-using TradeInterface.Zenvovel.OTC.IDataProcess.TADServer;
-using TradeClientApp.Zenvovel.OTC.Control;
-using TradeClientApp.Zenvovel.OTC.com.trader.CommodityTrade;
-using TradeClientApp.Zenvovel.OTC.DataAPI.DataConversion;
-using TradeClientApp.Zenvovel.OTC.DataAPI.DataConversion.DataFormat_9;
 
 namespace TradeClientApp.Zenvovel.OTC
 {

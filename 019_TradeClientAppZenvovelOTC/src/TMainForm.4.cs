@@ -12,7 +12,7 @@ using MELNOTOR.Log;
 using TradeInterface.Zenvovel.OTC;
 using TradeInterface.Zenvovel.OTC.DataVO;
 using TradeClientApp.Zenvovel.OTC.Library;
-using ScrollV;
+using Scroll;
 using OwnDrawControl;
 using ToolsLibrary;
 using TradeControlLib;

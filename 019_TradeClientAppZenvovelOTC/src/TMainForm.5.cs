@@ -7,16 +7,9 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Data;
 using TradeInterface.Zenvovel.OTC.DataVO;
-using TradeInterface.Zenvovel.OTC.Plug;
 using ToolsLibrary.util;
-using ToolsLibrary.classes;
-using Zenvovel.Charts.Components;
 using TradeClientApp.Zenvovel.OTC.Library;
-using TradeClientApp.Zenvovel.OTC.Trade;
 using TradeControlLib.Zenvovel.OTC;
-using OwnDrawControl.Zenvovel.OTC;
-using TradeClientApp.Zenvovel.OTC.BusinessManagement;
-using TradeClientApp.Zenvovel.OTC.MarketForecast;
 using MELNOTOR.Log;
 using Scroll;
 namespace TradeClientApp.Zenvovel.OTC

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using TMS_7.OwnDrawControl.DataGridViewEx;
-using TMS_7.OwnDrawControl.MenuItemEx;
 using MELNOTOR.Log;
 using TradeClientApp.Zenvovel.OTC;
 using TradeClientApp.Zenvovel.OTC.Library;

@@ -7,13 +7,11 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using OwnDrawControl.Zenvovel.Control;
 using OwnDrawControl.Zenvovel.Control.MyTabControl;
-using RadarChart;
 using Thread = System.Threading.Thread;
 using MELNOTOR.Log;
 using TradeClientApp.Zenvovel.OTC.Library;
 using TradeInterface.Zenvovel.OTC.DataVO;
 using System.Threading;
-using Trade;
 
 namespace TradeClientApp.Zenvovel.OTC
 {

@@ -2,8 +2,6 @@ namespace TradeClientApp.Zenvovel.OTC
 {
     partial class TMainForm
     {
-        private System.ComponentModel.IContainer components = null;
-
         /// <summary> 
         /// 清理所有正在使用的资源。
         /// </summary>

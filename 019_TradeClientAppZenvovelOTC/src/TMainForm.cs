@@ -185,7 +185,6 @@ namespace TradeClientApp.Zenvovel.OTC
         private LocalHook hookKey;
         private LocalHook hook;
         private bool bCloseForm;
-        public ShowStyle CurrentStyle;
         private bool isShowV;
         /// <summary>
         /// The layout heights come in pairs: a pixel height and a unit value for the same panel.

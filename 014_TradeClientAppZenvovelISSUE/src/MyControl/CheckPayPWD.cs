@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.BLL;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using ToolsLibrary;
 using System.Security.Cryptography;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Collections;
 
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Select;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
 

@@ -9,9 +9,7 @@ using System.Collections;
 using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
-using TradeClientApp.Zenvovel.ISSUE.Entity;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
-using TradeClientApp.Zenvovel.ISSUE.TradeJC.Helper;
 using OwnDrawControl.DataGridViewEx;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 #endregion

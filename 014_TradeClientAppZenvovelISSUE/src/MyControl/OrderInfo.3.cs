@@ -5,14 +5,11 @@ using System.Data;
 using System.Resources;
 using System.Text;
 using System.Threading;
-using Zenvovel.ISSUE.MyControl;
-using Zenvovel.ISSUE.Library;
 using TradeInterface.Zenvovel.ISSUE;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using HttpTrade.Zenvovel.ISSUE;
-using Zenvovel.ISSUE.WebTrading;
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {
 	public partial class OrderInfo : UserControl

@@ -6,16 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Logic;
 using System.Threading;
 using System.Media;
-using ToolsLibrary.network;
-using TradeClientApp.Zenvovel.ISSUE.dataOperation;
-using TradeClientApp.Zenvovel.ISSUE.FormFactory;
-using TradeClientApp.Zenvovel.ISSUE.HQControl;
-using CommonControl;
-using HQForm;
-using TradeClientApp.Zenvovel.ISSUE.MyForm;
 using ToolsLibrary.util;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

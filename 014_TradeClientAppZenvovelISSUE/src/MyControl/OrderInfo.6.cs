@@ -6,7 +6,7 @@ using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeInterface.Zenvovel.ISSUE.Request;
 using TradeInterface.Zenvovel.ISSUE.Response;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using TradeClientApp.Zenvovel.ISSUE.Library;
-using TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
+using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 #endregion
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ToolsLibrary.Zenvovel.AboutConfig;
-using ToolsLibrary.Zenvovel.Control;
-using ToolsLibrary.Zenvovel.GoodsUp;
-using ToolsLibrary.Zenvovel.Tools;
 using ComboBoxEx = OwnDrawControl.Zenvovel.Control.MyComboBox.ComboBoxEx;
 using NumericUpDownEx = OwnDrawControl.Zenvovel.Control.MyNumericUpDown.NumericUpDownEx;
 

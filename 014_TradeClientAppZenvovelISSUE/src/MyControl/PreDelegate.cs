@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using ToolsLibrary.util;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
-using TradeClientApp.Zenvovel.ISSUE.Operator.Select.SelectPreDelegate;
+using static TradeClientApp.Zenvovel.ISSUE.Operator.Select.SelectPreDelegate;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 #endregion
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl

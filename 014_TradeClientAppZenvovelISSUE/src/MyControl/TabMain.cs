@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
-using ToolsLibrary.control;
 using ToolsLibrary.util;
-using ToolsLibrary.global;
 
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {
@@ -281,11 +279,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TabMain));
             this.panel3 = new System.Windows.Forms.Panel();
-            this.BtnRevokeSell = new ToolsLibrary.control.ButtonTemp();
-            this.BtnRevokeBuy = new ToolsLibrary.control.ButtonTemp();
-            this.BtnRevokeAll = new ToolsLibrary.control.ButtonTemp();
-            this.BtnRefresh = new ToolsLibrary.control.ButtonTemp();
-            this.BtnRevokeLast = new ToolsLibrary.control.ButtonTemp();
+            this.BtnRevokeSell = new ButtonTemp();
+            this.BtnRevokeBuy = new ButtonTemp();
+            this.BtnRevokeAll = new ButtonTemp();
+            this.BtnRefresh = new ButtonTemp();
+            this.BtnRevokeLast = new ButtonTemp();
             this.tabControlEx1 = new OwnDrawControl.Zenvovel.Control.MyTabControl.TabControlEx();
             this.tabPageA = new System.Windows.Forms.TabPage();
             this.tabPageE = new System.Windows.Forms.TabPage();

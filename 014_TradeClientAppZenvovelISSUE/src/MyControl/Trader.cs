@@ -9,9 +9,7 @@ using System.Collections.Generic;
 using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
-using TradeClientApp.Zenvovel.ISSUE.Entity;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
-using TradeClientApp.Zenvovel.ISSUE.TradeJC.Helper;
 #endregion
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using TradeInterface.Zenvovel.ISSUE.DataVO;
-using TradeClientApp.Zenvovel.ISSUE.BLL;
 using ToolsLibrary;
-using TradeClientApp.Zenvovel.ISSUE.MODEL;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 
