@@ -20,7 +20,7 @@ namespace SysFrame
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Application.EnableVisualStyles();
             PluginHost host = Modules.Plugins;
-            host.Load();
+            host.Load(new DelayPlugin.IssuePlugin());
             HostForm mainForm = new HostForm(host);
             try
             {
