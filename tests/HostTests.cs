@@ -1,30 +1,40 @@
 using System.IO;
 using PluginInterface;
+using SysFrame;
+using SysFrame.Zenvovel.Common.Library.Global;
 using Xunit;
 
 namespace Zenvovel.Tests
 {
+    [Collection("Server")]
     public class HostTests
     {
-        [Fact]
-        public void ConfigurationReadsSectionsAndGivesNullForAMissingOne()
+        public HostTests(ServerFixture server)
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "Config.xml");
-            File.WriteAllText(file, "<Config><Systems><CurServer>1</CurServer></Systems></Config>");
-            string old = Configuration.ConfigFile;
-            Configuration.ConfigFile = file;
-            try
-            {
-                Configuration conf = new Configuration();
-                Assert.Equal("1", conf.getSection("Systems")["CurServer"]);
-                Assert.Null(conf.getSection("Trade"));
-            }
-            finally
-            {
-                Configuration.ConfigFile = old;
-            }
+            System.Environment.CurrentDirectory = server.ConfigDir;
+        }
+
+        [Fact]
+        public void LogonShowsEachLoggedInPluginsWindowInATabAndReportsARefusal()
+        {
+            PluginHost host = new PluginHost();
+            host.Load(new DelayPlugin.IssuePlugin());
+            HostForm form = new HostForm(host);
+            form.Logon("t001", "999999");
+            Assert.Empty(form.Tabs.TabPages);
+            Assert.Equal("发行申购: 密码错误！", form.Status.Items[0].Text);
+
+            form.Logon("t001", "111111");
+            Assert.Equal("发行申购", form.Tabs.TabPages[0].Text);
+            Assert.IsType<BrowseForm>(form.Tabs.TabPages[0].Controls[0]);
+        }
+
+        [Fact]
+        public void ConfigurationGivesNullForAMissingSection()
+        {
+            Configuration conf = new Configuration();
+            Assert.Equal("0", conf.getSection("Systems")["CurServer"]);
+            Assert.Null(conf.getSection("NoSuchSection"));
         }
     }
 }
