@@ -373,11 +373,10 @@ namespace OwnDrawControl.Zenvovel.Control.MyScrollH
             // scrollHandle. If no handler was created, the KeyDown line throws.
             InitControl(control);
 
-            if (isLeftRightBtnShow)
-            {
-                btnLeft.MouseClick += scrollHandle.BtnLeft_MouseClick;
-                btnRight.MouseClick += scrollHandle.BtnRight_MouseClick;
-            }
+            // Wired whatever isLeftRightBtnShow says: it reads false while this bar is hidden
+            // above, and hidden buttons get no clicks anyway.
+            btnLeft.MouseClick += scrollHandle.BtnLeft_MouseClick;
+            btnRight.MouseClick += scrollHandle.BtnRight_MouseClick;
 
             this.control.KeyDown += scrollHandle.Control_KeyDown;
             this.Parent = control.Parent;

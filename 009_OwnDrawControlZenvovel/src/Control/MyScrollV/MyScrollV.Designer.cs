@@ -118,7 +118,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyScrollV
             this.btnScrollBar.Location = new System.Drawing.Point(0, 3);
             this.btnScrollBar.Name = "btnScrollBar";
             this.btnScrollBar.Size = new System.Drawing.Size(10, 58);
-            this.btnScrollBar.Style = OwnDrawControl.Zenvovel.Control.ControlStyleEnum.Win8;
+            this.btnScrollBar.Style = OwnDrawControl.ControlStyleEnum.Win8;
             this.btnScrollBar.TabIndex = 3;
             this.btnScrollBar.UseVisualStyleBackColor = false;
             this.btnScrollBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnScrollBar_MouseDown);
@@ -145,7 +145,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyScrollV
             this.btnBottom.Name = "btnBottom";
             this.btnBottom.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
             this.btnBottom.Size = new System.Drawing.Size(8, 16);
-            this.btnBottom.Style = OwnDrawControl.Zenvovel.Control.ControlStyleEnum.Win8;
+            this.btnBottom.Style = OwnDrawControl.ControlStyleEnum.Win8;
             this.btnBottom.TabIndex = 1;
             this.btnBottom.UseVisualStyleBackColor = true;
             this.btnBottom.MouseEnter += new System.EventHandler(this.btnBottom_MouseEnter);
@@ -169,7 +169,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyScrollV
             this.btnTop.Name = "btnTop";
             this.btnTop.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
             this.btnTop.Size = new System.Drawing.Size(8, 16);
-            this.btnTop.Style = OwnDrawControl.Zenvovel.Control.ControlStyleEnum.Win8;
+            this.btnTop.Style = OwnDrawControl.ControlStyleEnum.Win8;
             this.btnTop.TabIndex = 0;
             this.btnTop.UseVisualStyleBackColor = true;
             this.btnTop.MouseEnter += new System.EventHandler(this.btnTop_MouseEnter);

@@ -521,13 +521,10 @@ namespace OwnDrawControl.Zenvovel.Control.MyScrollV
             }
             this.control = control;
             this.InitControl(control);
-            // Arrow clicks are wired only if the buttons are shown at bind time. Changing
-            // isLeftRightBtnShow later neither adds nor removes these handlers.
-            if (isLeftRightBtnShow)
-            {
-                btnTop.MouseClick += scrollHandle.BtnTop_MouseClick;
-                btnBottom.MouseClick += scrollHandle.BtnBottom_MouseClick;
-            }
+            // Arrow clicks are always wired: isLeftRightBtnShow reads false while this bar is
+            // hidden above, and hidden buttons get no clicks anyway.
+            btnTop.MouseClick += scrollHandle.BtnTop_MouseClick;
+            btnBottom.MouseClick += scrollHandle.BtnBottom_MouseClick;
             // Handlers are added on every call, so calling Binding again on the same bar
             // subscribes them a second time.
             this.control.MouseWheel += scrollHandle.Control_MouseWheel;

@@ -523,6 +523,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyTabControl
             // style fall through to default and draw nothing.
             switch (Style.ToString())
             {
+                case ("Padding"):
                 case ("Style1"):
                     DrawBackgroundAndHeader(graphic);
                     DrawTabPages(graphic);

@@ -1,0 +1,15 @@
+namespace OwnDrawControl.Zenvovel.Control.MyComboBox
+{
+    /// <summary>
+    /// 圆角的位置
+    /// </summary>
+    public enum RoundStyle
+    {
+        None,
+        All,
+        Left,
+        Right,
+        Top,
+        Bottom
+    }
+}
