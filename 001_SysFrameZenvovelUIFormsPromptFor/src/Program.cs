@@ -20,7 +20,7 @@ namespace SysFrame
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Application.EnableVisualStyles();
             PluginHost host = Modules.Plugins;
-            host.Load(new DelayPlugin.IssuePlugin());
+            host.Load(new DelayPlugin.IssuePlugin(), new TradePlugin.TradePlugin());
             HostForm mainForm = new HostForm(host);
             try
             {

@@ -292,13 +292,13 @@ namespace TradePlugin
 
             // The global logging switch is refreshed from the Trade section on every rebuild, so a
             // change there takes effect on the next line switch.
-            TradeClientApp.Library.Global.IsWriteLog =
+            FuturesTrade.Zenvovel.Library.Global.IsWriteLog =
                 Tools.StrToBool((string)myHost.ConfigurationInfo.getSection("Trade")["IsWriteLog"]);
 
             tradeLibrary = new TradeLibrary();
             tradeLibrary.CommunicationUrl = myCommunicationUrl;
 
-            tradeLibrary.IsWriteLog = TradeClientApp.Library.Global.IsWriteLog;
+            tradeLibrary.IsWriteLog = FuturesTrade.Zenvovel.Library.Global.IsWriteLog;
             tradeLibrary.MyEncrypthelper = myHost.MyEncryptHelper;
             tradeLibrary.Initialize();            
         }
@@ -515,12 +515,12 @@ namespace TradePlugin
                 {
                     // These globals must be set before MainForm is constructed, because the window
                     // reads its configuration, the user and the shared TradeLibrary from them.
-                    TradeClientApp.Library.Global.HTConfig = myHost.ConfigurationInfo.getSection("Trade");
-                    TradeClientApp.Library.Global.M_ResourceManager = myHost.SysResourceManager;
-                    TradeClientApp.Library.Global.UserID = myHost.SysLogonInfo.TraderID;
-                    TradeClientApp.Library.Global.Password = myHost.SysLogonInfo.Password;
-                    TradeClientApp.Library.Global.RegisterWord = myHost.SysLogonInfo.RegisterWord;
-                    TradeClientApp.Library.Global.TradeLibrary = tradeLibrary;
+                    FuturesTrade.Zenvovel.Library.Global.HTConfig = myHost.ConfigurationInfo.getSection("Trade");
+                    FuturesTrade.Zenvovel.Library.Global.M_ResourceManager = myHost.SysResourceManager;
+                    FuturesTrade.Zenvovel.Library.Global.UserID = myHost.SysLogonInfo.TraderID;
+                    FuturesTrade.Zenvovel.Library.Global.Password = myHost.SysLogonInfo.Password;
+                    FuturesTrade.Zenvovel.Library.Global.RegisterWord = myHost.SysLogonInfo.RegisterWord;
+                    FuturesTrade.Zenvovel.Library.Global.TradeLibrary = tradeLibrary;
 
                     setScreenSize();
                     try
@@ -568,6 +568,7 @@ namespace TradePlugin
         {
             ip = cl.GainLine();
             GetCommunicationUrl(curServer, ip);
+            FuturesTrade.Zenvovel.Library.Global.TradeLibrary = tradeLibrary;
             WriteLog.WriteMsg("TradePlugin插件的mainForm_ChangeServerEvent:                     " + ip);
         }
 
@@ -648,8 +649,8 @@ namespace TradePlugin
             {
                 MessageBox.Show("不建议使用800*600分辨率", "提示");
             }
-            TradeClientApp.Library.Global.screenWidth = screenSize.width;
-            TradeClientApp.Library.Global.screenHight = screenSize.hight;
+            FuturesTrade.Zenvovel.Library.Global.screenWidth = screenSize.width;
+            FuturesTrade.Zenvovel.Library.Global.screenHight = screenSize.hight;
         }
 
         /// <summary>
