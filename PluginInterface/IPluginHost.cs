@@ -35,11 +35,12 @@ namespace PluginInterface
     }
 
     /// <summary>
-    /// A plug-in's configuration document (its ConfigFileName).
+    /// A plug-in's configuration document (its ConfigFileName) and the folder it lies in, ending in a slash.
     /// </summary>
     public class PluginConfigInfo
     {
         public System.Xml.XmlDocument XmlDoc;
+        public string XmlPath;
     }
 
     public enum PluginInfoType

@@ -76,6 +76,7 @@ namespace SysFrame.Zenvovel.Common.Library.Global
             foreach (IPlugin plugin in plugins)
             {
                 PluginConfigInfo configInfo = new PluginConfigInfo();
+                configInfo.XmlPath = System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar;
                 if (System.IO.File.Exists(plugin.ConfigFileName))
                 {
                     configInfo.XmlDoc = new XmlDocument();
