@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Xml;
 using System.Windows.Forms;
 using PluginInterface;
 using SysFrame.Zenvovel.Common.Library.Global;
@@ -20,7 +22,7 @@ namespace SysFrame
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Application.EnableVisualStyles();
             PluginHost host = Modules.Plugins;
-            host.Load(new DelayPlugin.IssuePlugin(), new TradePlugin.TradePlugin());
+            host.Load(CreatePlugins());
             HostForm mainForm = new HostForm(host);
             try
             {
@@ -42,6 +44,27 @@ namespace SysFrame
             }
             mainForm.Logon(logonForm.TraderID, logonForm.Password);
             Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// The plug-ins of this program; Pending_Trade gets its settings file (SettingConfigName) as a
+        /// table of sections, each a table of keys and values.
+        /// </summary>
+        public static IPlugin[] CreatePlugins()
+        {
+            PendingTradePlugin.TradePlugin pendingTrade = new PendingTradePlugin.TradePlugin();
+            XmlDocument settings = new XmlDocument();
+            settings.Load(pendingTrade.SettingConfigName);
+            foreach (XmlNode section in settings.DocumentElement.ChildNodes)
+            {
+                Hashtable keys = new Hashtable();
+                foreach (XmlNode key in section.ChildNodes)
+                {
+                    keys[key.Name] = key.InnerText;
+                }
+                pendingTrade.HashConfigSettings[section.Name] = keys;
+            }
+            return new IPlugin[] { new DelayPlugin.IssuePlugin(), new TradePlugin.TradePlugin(), pendingTrade };
         }
     }
 

@@ -707,7 +707,7 @@ namespace PendingTradePlugin
             }
             catch (Exception e)
             {
-                Logger.wirte(MsgType.ERROR, this.Text + "接受消息，发生异常，异常内容：" + e.ToString());
+                Logger.wirte(MsgType.Error, this.Text + "接受消息，发生异常，异常内容：" + e.ToString());
             }
         }
 
@@ -733,7 +733,7 @@ namespace PendingTradePlugin
                 bool success = Logoff(ref info);
                 if (!success)
                 {
-                    Logger.wirte(MsgType.ERROR, this.myText + "注销用户时发生错误，错误信息：" + info);
+                    Logger.wirte(MsgType.Error, this.myText + "注销用户时发生错误，错误信息：" + info);
                 }
             }
         }

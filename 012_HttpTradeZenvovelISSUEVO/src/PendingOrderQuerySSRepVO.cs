@@ -29,7 +29,6 @@ namespace HttpTrade.Zenvovel.ISSUE.VO
             }
         }
 	}
-}
 
     /// <summary>
     /// Fields are kept as raw strings and converted only when a property is read, so a bad value
@@ -188,3 +187,4 @@ namespace HttpTrade.Zenvovel.ISSUE.VO
             }
         }
     }
+}

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using ToolsLibrary;
+using ToolsLibrary.Notifier;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using static TradeClientApp.Zenvovel.ISSUE.Library.InterFace;
 using TradeClientApp.Zenvovel.ISSUE.MyControl;
@@ -503,11 +504,10 @@ namespace TradeClientApp.Zenvovel.ISSUE
 				this.status_DoubleClick(this, null);
 				this.timeCount = 0;
 			}
-			// Only the minutes component of the idle span is compared, and the check runs on every
-			// tick, so LockForm is called again on each tick for as long as the idle condition
-			// holds.
+			// The idle span in minutes is compared, and the check runs on every tick, so LockForm
+			// is called again on each tick for as long as the idle condition holds.
 			TimeSpan timeSpan = DateTime.Now.Subtract(GlobalPend.IdleStartTime);
-			if (timeSpan.Minutes >= IniData.GetInstance().LockTime)
+			if (timeSpan.TotalMinutes >= IniData.GetInstance().LockTime)
 			{
 				this.LockForm(true);
 			}
@@ -1142,7 +1142,12 @@ namespace TradeClientApp.Zenvovel.ISSUE
 			if ((e.State & TreeNodeStates.Selected) != TreeNodeStates.Selected)
 			{
 				e.DrawDefault = true;
-				e.Node.BackColor = Color.FromArgb(235, 243, 246);
+				// Set only when it differs: Mono repaints the tree on every BackColor set, so an
+				// unconditional set inside DrawNode repaints without end and starves the timers.
+				if (e.Node.BackColor != Color.FromArgb(235, 243, 246))
+				{
+					e.Node.BackColor = Color.FromArgb(235, 243, 246);
+				}
 				return;
 			}
 			SolidBrush brush = new SolidBrush(Color.FromArgb(43, 106, 197));

@@ -25,6 +25,7 @@ namespace SysFrame.Zenvovel.Common.Library.Global
         private SysLogonInfo sysLogonInfo = new SysLogonInfo();
         private EncryptHelper encryptHelper = new EncryptHelper();
         private ResourceManager resourceManager = new ResourceManager("SysFrame.Resources.Sys", typeof(PluginHost).Assembly);
+        private ResourceManager pendResourceManager = new ResourceManager("SysFrame.Resources.Pend", typeof(PluginHost).Assembly);
         public ArrayList PluginList = new ArrayList();
 
         public Icon SystemIcon
@@ -64,7 +65,7 @@ namespace SysFrame.Zenvovel.Common.Library.Global
 
         public ResourceManager PEND_ResourceManager
         {
-            get { return resourceManager; }
+            get { return pendResourceManager; }
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using System.Threading;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
-using OwnDrawControl.DataGridViewEx;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 #endregion
 

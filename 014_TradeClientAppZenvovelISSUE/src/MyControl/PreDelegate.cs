@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using ToolsLibrary.util;
 using TradeClientApp.Zenvovel.ISSUE.Library;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
+using TradeClientApp.Zenvovel.ISSUE.Operator.Select;
 using static TradeClientApp.Zenvovel.ISSUE.Operator.Select.SelectPreDelegate;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 #endregion

@@ -10,7 +10,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
     /// page; every control reaches it through GetInstance, so all of them share one set of
     /// callbacks and state.
     /// </summary>
-    public class OperationManager
+    public partial class OperationManager
     {
         public Zenvovel.ISSUE.MyControl.TreeOperator CurrentPage = TradeClientApp.Zenvovel.ISSUE.MyControl.TreeOperator.None;
         public Zenvovel.ISSUE.Operator.Select.SelectFundsInfo selectFundsInfo = null;
@@ -139,9 +139,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
 
             TradeInterface.Zenvovel.ISSUE.DataVO.MarketQueryRequestVO marketQueryRequestVO
                 = new TradeInterface.Zenvovel.ISSUE.DataVO.MarketQueryRequestVO();
-            marketQueryRequestVO.UserID = Zenvovel.ISSUE.Library.Global.UserID;
+            marketQueryRequestVO.UserID = Zenvovel.ISSUE.Library.GlobalPend.UserID;
             TradeInterface.Zenvovel.ISSUE.DataVO.MarketQueryResponseVO marketQueryResponseVO
-                = Zenvovel.ISSUE.Library.Global.TradeLibrary.MarketQuery(marketQueryRequestVO);
+                = Zenvovel.ISSUE.Library.GlobalPend.TradeLibrary.MarketQuery(marketQueryRequestVO);
 
             // The market list is read only when RetCode is non-zero; on a zero code MarketHT is
             // replaced by an empty table.
@@ -157,7 +157,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
             }
 
             // The global table is replaced whole rather than updated in place.
-            Zenvovel.ISSUE.Library.Global.MarketHT = ht;
+            Zenvovel.ISSUE.Library.GlobalPend.MarketHT = ht;
         }
         #endregion
     }

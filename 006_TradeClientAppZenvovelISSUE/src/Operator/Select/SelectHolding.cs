@@ -15,7 +15,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         public void QueryHoldingInfoLoad()
         {
             HoldingQueryRequestVO holdingQueryRequestVO = new HoldingQueryRequestVO();
-            holdingQueryRequestVO.UserID = Global.UserID;
+            holdingQueryRequestVO.UserID = GlobalPend.UserID;
             WaitCallback callBack = new WaitCallback(QueryHoldingInfo);
             ThreadPool.QueueUserWorkItem(callBack, holdingQueryRequestVO);
         }
@@ -34,7 +34,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         public void QueryHoldingDetailInfoLoad()
         {
             HoldingDetailRequestVO holdingDetailRequestVO = new HoldingDetailRequestVO();
-            holdingDetailRequestVO.UserID = Global.UserID;
+            holdingDetailRequestVO.UserID = GlobalPend.UserID;
             WaitCallback callBack = new WaitCallback(QueryHoldingDetailInfo);
             ThreadPool.QueueUserWorkItem(callBack, holdingDetailRequestVO);
         }

@@ -10,7 +10,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
     /// Each query runs on the thread pool, so callbacks fire off the UI thread and receivers must
     /// marshal to it.
     /// </summary>
-    public class SelectOrder
+    public partial class SelectOrder
     {
 
         public AllOrderCallBack allOrderCallBack;
@@ -23,7 +23,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         public void QueryAllOrderInfoLoad()
         {
             OrderQueryRequestVO orderQueryRequestVO = new OrderQueryRequestVO();
-            orderQueryRequestVO.UserID = Global.UserID;
+            orderQueryRequestVO.UserID = GlobalPend.UserID;
             WaitCallback callBack = new WaitCallback(QueryAllOrderInfo);
             ThreadPool.QueueUserWorkItem(callBack, orderQueryRequestVO);
         }
@@ -31,7 +31,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         public void QueryOrderInfoLoad()
         {
             OrderQueryRequestVO orderQueryRequestVO = new OrderQueryRequestVO();
-            orderQueryRequestVO.UserID = Global.UserID;
+            orderQueryRequestVO.UserID = GlobalPend.UserID;
             WaitCallback callBack = new WaitCallback(QueryOrderInfo);
             ThreadPool.QueueUserWorkItem(callBack, orderQueryRequestVO);
         }

@@ -24,19 +24,19 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Select
         /// 加载预埋单信息
         public void QueryPreDelegateInfo(object XsdPath)
         {
-            XmlPreDelegate = new XmlDataSet(Global.ConfigPath + Global.UserID + Global.PreDelegateXml);
+            XmlPreDelegate = new XmlDataSet(GlobalPend.ConfigPath + GlobalPend.UserID + GlobalPend.PreDelegateXml);
             DataSet ds = XmlPreDelegate.GetDataSetByXml();
             DataTable dt = null;
 
             // With more than one market, rows are filtered by queryMarketID when set and sorted by
             // ID; an empty filter returns all rows.
-            if (Global.MarketHT.Count > 1)
+            if (GlobalPend.MarketHT.Count > 1)
             {
                 string wherestr = string.Empty;
 
-                if (Global.queryMarketID != null && Global.queryMarketID.Length > 0)
+                if (GlobalPend.queryMarketID != null && GlobalPend.queryMarketID.Length > 0)
                 {
-                    wherestr += " MarKet= '" + Global.queryMarketID + "'";
+                    wherestr += " MarKet= '" + GlobalPend.queryMarketID + "'";
                 }
 
                 dt = XmlPreDelegate.GetDataViewByXml(wherestr, " ID asc").ToTable();

@@ -14,6 +14,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
     /// <summary>
     /// Fund information; the only member without its own summary comment.
     /// </summary>
-    FundInfo
+    FundInfo,
+    /// <summary> 无 </summary>
+    None
   }
 }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using TradeClientApp.Zenvovel.ISSUE.Library;
+using ToolsLibrary.util;
 using TradeClientApp.Zenvovel.ISSUE.Operator.Manager;
 
 namespace TradeClientApp.MyControl
