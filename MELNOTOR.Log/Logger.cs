@@ -7,13 +7,15 @@ namespace MELNOTOR.Log
         Warning,
         Error,
         Fatal,
-        Log
+        Log,
+        NORMAL,
+        SHOW
     }
 
     /// <summary>
     /// The clients' log: each message goes to the working folder's log with its type.
     /// </summary>
-    public static class Logger
+    public static partial class Logger
     {
         public static void wirte(MsgType type, string msg)
         {

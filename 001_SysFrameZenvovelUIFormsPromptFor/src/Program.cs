@@ -43,6 +43,15 @@ namespace SysFrame
                 return;
             }
             mainForm.Logon(logonForm.TraderID, logonForm.Password);
+            string otcInfo;
+            TradeClientApp.Zenvovel.OTC.TMainForm otcForm = TradeClientApp.Zenvovel.OTC.OtcWindow.Open(logonForm.TraderID, logonForm.Password, out otcInfo);
+            mainForm.AddForm("OTC", otcForm);
+            mainForm.Tabs.SelectedIndex = mainForm.Tabs.TabCount - 1;
+            TradeClientApp.Zenvovel.OTC.OtcWindow.LoadData(otcForm);
+            if (otcInfo.Length > 0)
+            {
+                mainForm.ShowMessage("OTC: " + otcInfo);
+            }
             Application.Run(mainForm);
         }
 

@@ -15,7 +15,6 @@ using TradeClientApp.Zenvovel.OTC.Library;
 using Thread = System.Threading.Thread;
 using OwnDrawControl.Zenvovel.Control.MyTabControl;
 using TradeClientApp.Zenvovel.OTC.ToolsBar;
-using RES = TradeClientApp.Zenvovel.OTC.Library.Resources;
 using TradeControlLib.Zenvovel.OTC;
 
 namespace TradeClientApp.Zenvovel.OTC

@@ -389,6 +389,7 @@ namespace TradeClientApp.Zenvovel.OTC
                         //线程锁定
                         this.BeginInvoke(new LockTmain(LockSet), new object[] { false });
                     }
+                }
                     //断线判断
                     status_DoubleClick(this, null);
 
@@ -399,7 +400,6 @@ namespace TradeClientApp.Zenvovel.OTC
                     Global.ServerTime += tp;
 
                     this.BeginInvoke(new UpdataTimerInfo(this.UpdataTimetext), new object[] { Global.ServerTime.ToString("yyyy-MM-dd HH:mm:ss") });
-                }
 
                 if (refreshFlag)
                 {

@@ -669,8 +669,8 @@ namespace TradeClientApp.Zenvovel.OTC
 
                     // BuySell is written as its numeric value with "d", so the column must hold
                     // the enum number and not its name.
-                    string mmfilter = string.Format(" CommodityID='{0}' and BuySell='{1}' ", CommodityID, BuySell._Buy.ToString("d"));
-                    string mcfilter = string.Format(" CommodityID='{0}' and BuySell='{1}' ", CommodityID, BuySell._Sell.ToString("d"));
+                    string mmfilter = string.Format(" CommodityID='{0}' and BuySell='{1}' ", CommodityID, BuySell.Buy.ToString("d"));
+                    string mcfilter = string.Format(" CommodityID='{0}' and BuySell='{1}' ", CommodityID, BuySell.Sell.ToString("d"));
 
                     double buyFloatingPrice = 0;
                     double sellFloatingPrice = 0;

@@ -190,14 +190,14 @@ namespace TradeClientApp.Zenvovel.OTC
                         // A buy holding is shown against the quote's SellPrice and a sell holding
                         // against its BuyPrice. A commodity with no quote keeps its previous close
                         // price.
-                        if (buySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.spot_buy).ToString("d"))
+                        if (buySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.Buy).ToString("d"))
                         {
                             if ((_gHQCommData != null) && _gHQCommData.ContainsKey(commodityId))
                             {
                                 dgvHoldingInfoF6.Rows[i].Cells["ClosePrice"].Value = _gHQCommData[commodityId].SellPrice.ToString();
                             }
                         }
-                        else if (buySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.spot_sell).ToString("d"))
+                        else if (buySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.Sell).ToString("d"))
                         {
                             if ((_gHQCommData != null) && _gHQCommData.ContainsKey(commodityId))
                                 dgvHoldingInfoF6.Rows[i].Cells["ClosePrice"].Value = _gHQCommData[commodityId].BuyPrice.ToString();
@@ -301,15 +301,15 @@ namespace TradeClientApp.Zenvovel.OTC
                 // Closing means trading the opposite side. A buy holding opens the dialog as a
                 // sell, limited to the buy quantity, and a sell holding opens it as a buy, limited
                 // to the sell quantity.
-                if (mstrBuySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.spot_buy).ToString("d"))
+                if (mstrBuySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.Buy).ToString("d"))
                 {
                     mCloseCommodityInfo.CloseMaxSellQty = mCanCloseQty;
-                    pWareForm.CurrentBuySell = ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.spot_sell).ToString("d");
+                    pWareForm.CurrentBuySell = ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.Sell).ToString("d");
                 }
-                else if (mstrBuySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.spot_sell).ToString("d"))
+                else if (mstrBuySell == ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.Sell).ToString("d"))
                 {
                     mCloseCommodityInfo.CloseMaxBuyQty = mCanCloseQty;
-                    pWareForm.CurrentBuySell = ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.spot_buy).ToString("d");
+                    pWareForm.CurrentBuySell = ((int)TradeInterface.Zenvovel.OTC.DataVO.BuySell.Buy).ToString("d");
                 }
                 mCloseCommodityInfo.OriginBuySell = mstrBuySell;
                 // Dictionary.Add throws if this commodity is already a key in the list, and the

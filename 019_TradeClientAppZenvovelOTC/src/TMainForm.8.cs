@@ -555,7 +555,7 @@ namespace TradeClientApp.Zenvovel.OTC
                     }
 
                     //取得当前委托数据
-                    string expression = "  OrderInfoStateVal='" + ((int)TradeInterface.Zenvovel.OTC.DataVO.OrderInfoState.Normal).ToString("d") + "' and OrderTypeVal='" + ((int)TradeInterface.Zenvovel.OTC.DataVO.TradeType.Consignment).ToString("d") + "' and SettleBasisVal='" + ((int)TradeInterface.Zenvovel.OTC.DataVO.SettleBasis.T0).ToString("d") + "'";
+                    string expression = "  OrderInfoStateVal='" + ((int)TradeInterface.Zenvovel.OTC.DataVO.OrderInfoState.Normal).ToString("d") + "' and OrderTypeVal='" + ((int)TradeInterface.Zenvovel.OTC.DataVO.TradeType.Consignment).ToString("d") + "' and SettleBasisVal='" + ((int)TradeInterface.Zenvovel.OTC.DataVO.SettleBasis.OpenOrder).ToString("d") + "'";
 
                     DataTable dt;
 

@@ -270,7 +270,7 @@ namespace TradeClientApp.Zenvovel.OTC
                 // afterwards to show the file's new state.
                 if (messageformotc.isOK == true)
                 {
-                    if (this._XmlYJView.DeleteXmlRowByIndex(_YuJingNum) == false)
+                    if (_XmlYJView.DeleteXmlRowByIndex(_YuJingNum) == false)
                     {
                         MessageForm messageform = new MessageForm("提示信息", "删除数据失败", 1, StatusBarType.Alert);
                         messageform.ShowDialog();
@@ -319,7 +319,7 @@ namespace TradeClientApp.Zenvovel.OTC
                 }
                 // The row is matched by ID, so the toggle hits the right alert even if grid and
                 // file order differ.
-                if (this._XmlYJView.UpdateXmlRow(strcolname, strcolvalue, "ID", dvgYJInfoF9.Rows[_YuJingNum].Cells["ID"].Value.ToString()) == true)
+                if (_XmlYJView.UpdateXmlRow(strcolname, strcolvalue, "ID", dvgYJInfoF9.Rows[_YuJingNum].Cells["ID"].Value.ToString()) == true)
                 {
                     //刷新预警F9
                     DelegateLoadCIF9();
@@ -778,7 +778,7 @@ namespace TradeClientApp.Zenvovel.OTC
                 dvgYJInfoF9.Rows[YuJingHH].Cells["ZJCFSJ"].Value = _DateTime;   //最近触发时间               
                 string[] strColumns = new string[] { "ZJCFSJ" };
                 string[] strColumnValues = new string[] { _DateTime };
-                if (this._XmlYJView.UpdateXmlRow(strColumns, strColumnValues, "ID", _YuJingCurrentRow["ID"].ToString()) == false)
+                if (_XmlYJView.UpdateXmlRow(strColumns, strColumnValues, "ID", _YuJingCurrentRow["ID"].ToString()) == false)
                 {
                     MessageForm messageform = new MessageForm("提示信息", "更新预警信息最近触发时间失败", 1, StatusBarType.Alert);
                     messageform.ShowDialog();
