@@ -85,6 +85,11 @@ namespace SysFrame
         private PluginHost host;
         public TabControl Tabs = new TabControl();
         public StatusStrip Status = new StatusStrip();
+        /// <summary>
+        /// The quote window that the pending-order market shows on its all-commodities tab (the
+        /// quote plug-in's window is missing: a plain form stands in for it).
+        /// </summary>
+        public Form QuoteForm = new Form();
 
         public HostForm(PluginHost host)
         {
@@ -127,6 +132,11 @@ namespace SysFrame
                 if (plugin.Logon(ref info))
                 {
                     AddForm(plugin.Text, plugin.GetForm(true, ref info));
+                    PendingTradePlugin.TradePlugin pendingPlugin = plugin as PendingTradePlugin.TradePlugin;
+                    if (pendingPlugin != null)
+                    {
+                        AddForm("挂单行情", pendingPlugin.GetPendForm(QuoteForm, true, ref info));
+                    }
                 }
                 if (info.Length > 0)
                 {

@@ -19,6 +19,7 @@ namespace PendingTradePlugin
         private TradeClientApp.Zenvovel.ISSUE.MainForm mainForm;
         private Form myPreLoginForm;
         private Form myLoginedForm;
+        private Form myPendForm;
         private int myPort = 0;
         private IPluginHost myHost;
         private PluginConfigInfo pluginConfigInfo;
@@ -583,9 +584,20 @@ namespace PendingTradePlugin
             return myLoginedForm;
         }
 
+        /// <summary>
+        /// Builds the pending-order market window (PendingHQ) once and reuses it until it is
+        /// disposed; form is the quote window its all-commodities tab shows.
+        /// </summary>
         public Form GetPendForm(Form form, bool isLoad, ref string info)
         {
-            return null;
+            if (myPendForm == null || myPendForm.IsDisposed)
+            {
+                PendingHQ.Config.TradeLibrary = tradeLibrary;
+                ToolsLibrary.CommonMemoryData.userID = myHost.SysLogonInfo.TraderID;
+                ToolsLibrary.CommonMemoryData.IsLogon = isLoad;
+                myPendForm = new PendingHQ.MainForm(form, isLoad);
+            }
+            return myPendForm;
         }
 
         /// <summary>

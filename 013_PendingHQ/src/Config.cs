@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ToolsLibrary.Handle;
 using ToolsLibrary.util;
 using ToolsLibrary.XmlUtil;
-using ToolsLibrary.Log;
 using TradeInterface;
 using TradeInterface.Zenvovel.ISSUE.Interface;
 

@@ -6,7 +6,7 @@ using ToolsLibrary.Handle;
 
 namespace PendingHQ
 {
-    class ControlColorSet
+    partial class ControlColorSet
     {
         /// <summary>
         /// 设置TabControl的颜色样式

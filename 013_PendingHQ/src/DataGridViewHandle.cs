@@ -58,6 +58,9 @@ namespace PendingHQ
             dgvDefine.BackgroundColor = SysColors.DgvBackColor;
             //变动行数，列宽
             dgvDefine.AllowUserToDeleteRows = false;
+            // Rows are added by code only (MainForm.QueryPending counts Rows as the page's rows), so
+            // no new-row placeholder.
+            dgvDefine.AllowUserToAddRows = false;
             dgvDefine.AllowUserToResizeRows = false;
             dgvDefine.BorderStyle = BorderStyle.None;
             dgvDefine.CellBorderStyle = DataGridViewCellBorderStyle.Single;

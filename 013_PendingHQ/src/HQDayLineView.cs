@@ -354,12 +354,11 @@ namespace PendingHQ
             hqDataListNow.Clear();
             foreach (HQDataVO hqData in this.hqDataTotalList)
             {
-                // This keeps the leading run of entries dated before the first entry's date plus
-                // the month count, stopping at the first one that reaches it. An empty total list
-                // leaves the view empty.
-                if (DateTime.Compare(hqData.Date, hqDataTotalList[0].Date.AddMonths(month)) >= 0)
+                // This keeps the entries dated after the last (latest) entry's date less the month
+                // count, so the latest months are shown. An empty total list leaves the view empty.
+                if (DateTime.Compare(hqData.Date, hqDataTotalList[hqDataTotalList.Count - 1].Date.AddMonths(-month)) <= 0)
                 {
-                    break;
+                    continue;
                 }
                 hqDataListNow.Add(hqData);
             }

@@ -1013,6 +1013,7 @@ namespace PendingHQ
                         //设置剩余应购买的颜色
                         PendingDetailInfoDic1[currentCommodityID][response.BuySell].dgvDefine.Rows[iNumber].Cells[5].Style.BackColor = ToolsLibrary.Handle.SysColors.DgvBackColor;
                         PendingDetailInfoDic1[currentCommodityID][response.BuySell].dgvDefine.Rows[iNumber].Cells[5].Style.SelectionBackColor = ToolsLibrary.Handle.SysColors.DgvRowSelectBackColor;
+                        iNumber++;
                         continue;
                     }
                 }
@@ -1616,9 +1617,10 @@ namespace PendingHQ
         /// <param name="e"></param>
         private void timerRefreshPending_Tick(object sender, EventArgs e)
         {
-            // Each tick, every 1000 ms as set in InitializeComponent, queries both sides and then
+            // Each tick, every 1000 ms as set in InitializeComponent, queries both sides (only the
+            // sell side, the one grid, when buying is disabled) and then
             // calls GetCommodity. The two replies are kept apart by response.BuySell.
-            for (short buySell = 1; buySell < 3; buySell++)
+            for (short buySell = (short)(Config.isBuyEnable ? 1 : 2); buySell < 3; buySell++)
             {
                 DataQuerys(buySell);
             }

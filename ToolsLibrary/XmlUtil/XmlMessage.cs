@@ -116,7 +116,7 @@ namespace ToolsLibrary.XmlUtil
             }
             if (IsValue(type))
             {
-                return type.IsEnum ? Enum.Parse(type, element.InnerText)
+                return type.IsEnum ? System.Enum.Parse(type, element.InnerText)
                     : Convert.ChangeType(element.InnerText, type, System.Globalization.CultureInfo.InvariantCulture);
             }
             if (type.IsArray)

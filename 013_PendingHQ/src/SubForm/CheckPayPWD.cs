@@ -1,11 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PendingHQ.Function;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using PendingHQ.SubForm;
 using System.Security.Cryptography;
-using Config;
 
 namespace PendingHQ.SubForm
 {

@@ -154,9 +154,9 @@ namespace PendingHQ.SubForm {
         return;
       }
       hashtable.Add((object) "numericPriceLen", (object) this.tbPendingPriceValue.Text.Length);
-      // The holding lookup matches CustomerID against userID with "00" appended. Order submission
-      // builds its customer ID from firmID instead.
-      hashtable.Add((object) "tbTranc_comboTranc", (object) (CommonMemoryData.userID + "00"));
+      // The holding lookup matches CustomerID against firmID with "00" appended, the customer ID
+      // that order submission sends.
+      hashtable.Add((object) "tbTranc_comboTranc", (object) (CommonMemoryData.firmID + "00"));
       hashtable.Add((object) "Times", (object) this.querytimeR);
       WaitCallback callBack = new WaitCallback(this.QtyS);
       ThreadPool.QueueUserWorkItem(callBack, (object) hashtable);
