@@ -6,7 +6,7 @@ dotnet build Zenvovel.sln -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd tests/bin
-xvfb-run -a mono "$runner" Zenvovel.Tests.dll -noshadow | tee /tmp/xunit-$$.log
+timeout 2400 xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" Zenvovel.Tests.dll -noshadow | tee /tmp/xunit-$$.log
 code=${PIPESTATUS[0]}
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/xunit-$$.log | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
