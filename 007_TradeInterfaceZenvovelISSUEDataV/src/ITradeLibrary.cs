@@ -26,7 +26,6 @@ namespace TradeInterface.Zenvovel.ISSUE.Interface
         HoldingDetailResponseVO HoldingDetailQuery(HoldingDetailRequestVO requestVO);
         FirmInfoResponseVO GetFirmInfo(string userID);
         FirmFundsResponseVO GetFirmFunds(string userID);
-        FirmRightResponseVO FirmRight(string userID);
         InvestorInfoResponseVO GetInvestorInfo(string userID);
         ActualPriceQueryResponseVO ActualPriceQuery(ActualPriceQueryRequestVO requestVO);
         ResponseVO CheckPayPWD(CheckPayPWDRequestVO requestVO);
@@ -34,6 +33,5 @@ namespace TradeInterface.Zenvovel.ISSUE.Interface
         PendingOrderQueryResponseVO PendingOrderQuery(PendingOrderQueryRequestVO requestVO);
         PendingOrderQuerySSResponseVO PendingOrderQuerySS(PendingOrderQuerySSRequestVO requestVO);
         BatchDetailQueryResponseVO BatchDetailQuery(BatchDetailQueryRequestVO requestVO);
-        CommodityHispriceQueryResponseVO CommodityHispriceQuery(CommodityHispriceQueryRequestVO requestVO);
     }
 }

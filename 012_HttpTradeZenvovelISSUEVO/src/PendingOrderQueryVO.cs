@@ -56,29 +56,4 @@ namespace HttpTrade.Zenvovel.ISSUE.VO
         public string StartNo { get { return SN; } }
         public string EndNo { get { return EN; } }
     }
-
-    /// <summary>
-    /// 商品走势查询请求报文
-    /// </summary>
-    public class HisPriceReqVO : ReqVO
-    {
-        private string USER_ID;
-        private string SESSION_ID;
-        private string COI;
-        private string SD;
-        private string BF;
-        private string CNT;
-
-        public HisPriceReqVO()
-        {
-            Name = ProtocolName.issue_hisprice_query;
-        }
-
-        public string UserID { get { return USER_ID; } set { USER_ID = value; } }
-        public long SessionID { get { return Tools.StrToLong(SESSION_ID); } set { SESSION_ID = value.ToString(); } }
-        public string CommodityID { get { return COI; } set { COI = value; } }
-        public string StartDate { get { return SD; } set { SD = value; } }
-        public short BackForward { get { return Tools.StrToShort(BF); } set { BF = value.ToString(); } }
-        public long Count { get { return Tools.StrToLong(CNT); } set { CNT = value.ToString(); } }
-    }
 }

@@ -313,18 +313,4 @@ namespace HttpTrade.Zenvovel.ISSUE.VO
         public long BuyHighPriceCount { get { return Tools.StrToLong(BHC); } }
         public long SellLowPriceCount { get { return Tools.StrToLong(SLC); } }
     }
-
-    /// <summary>
-    /// 商品走势（日期 D、价格 P、数量 Q）
-    /// </summary>
-    public class M_HisPrice
-    {
-        private string DA;
-        private string PR;
-        private string QT;
-
-        public string D { get { return DA; } }
-        public double P { get { return Tools.StrToDouble(PR); } }
-        public long Q { get { return Tools.StrToLong(QT); } }
-    }
 }

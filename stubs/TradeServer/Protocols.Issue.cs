@@ -16,7 +16,7 @@ namespace TradeServer
     /// a sell freezes holding; a buy and a sell of one commodity at one price fill each other at the
     /// resting order's price, moving funds and holdings (table Trade, one record a side). The
     /// commodities' trade figures, markets, firms' pay passwords and investor data and the broadcasts
-    /// come from seed.issue.xml beside the seed file.
+    /// come from seed.issue.xml (beside the seed file, else in stubs/TradeServer/).
     /// </summary>
     public partial class Protocols
     {
@@ -31,11 +31,15 @@ namespace TradeServer
             if (!issueSeeded)
             {
                 issueSeeded = true;
+                // Beside the seed file the server was started with, else in its default place.
                 string[] args = Environment.GetCommandLineArgs();
-                string dir = args.Length > 2 ? Path.GetDirectoryName(Path.GetFullPath(args[2]))
-                    : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "TradeServer");
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "TradeServer", "seed.issue.xml");
+                if (args.Length > 2 && File.Exists(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[2])), "seed.issue.xml")))
+                {
+                    file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[2])), "seed.issue.xml");
+                }
                 XmlDocument doc = new XmlDocument();
-                doc.Load(Path.Combine(dir, "seed.issue.xml"));
+                doc.Load(file);
                 foreach (XmlElement node in doc.DocumentElement.SelectNodes("*"))
                 {
                     Dictionary<string, string> record = new Dictionary<string, string>();
@@ -677,39 +681,6 @@ namespace TradeServer
             Add(result, "CON", c["name"]);
             Add(result, "BS", bs);
             Add(result, "DA", IssueJson(orders, false));
-        }
-
-        public void firmdelist_right(XmlElement req, XmlElement rep)
-        {
-            Dictionary<string, string> trader;
-            XmlElement list = IssueList(req, rep, out trader);
-            if (list == null)
-            {
-                return;
-            }
-            foreach (Dictionary<string, string> c in IssueCommodities())
-            {
-                IssueRec(list, "CO_I", c["id"]);
-            }
-        }
-
-        /// <summary>A commodity's fills by day: the day's last price and its quantity (the
-        /// commodity's price today when it has none).</summary>
-        public void issue_hisprice_query(XmlElement req, XmlElement rep)
-        {
-            Dictionary<string, string> c = IssueCommodity(Get(req, "COI"));
-            Result(rep, 0, "");
-            XmlElement list = IssueRecs(rep, "RESULTLIST");
-            var days = Issue().Table("Trade").Where(t => c != null && t["commodity"] == c["id"] && t["bs"] == "1")
-                .GroupBy(t => t["time"].Substring(0, 10)).ToList();
-            foreach (var day in days)
-            {
-                IssueRec(list, "DA", day.Key, "PR", day.Last()["price"], "QT", day.Sum(t => Lng(t, "qty")));
-            }
-            if (days.Count == 0 && c != null)
-            {
-                IssueRec(list, "DA", DateTime.Now.ToString("yyyy-MM-dd"), "PR", c["price"], "QT", 0);
-            }
         }
     }
 }

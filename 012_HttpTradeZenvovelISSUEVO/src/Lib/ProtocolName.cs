@@ -31,6 +31,5 @@ namespace HttpTrade.Zenvovel.ISSUE.Lib
         public const string issue_investor_info = "issue_investor_info";
         public const string issue_sell_commodity_query = "issue_sell_commodity_query";
         public const string issue_pending_order_query = "issue_pending_order_query";
-        public const string issue_hisprice_query = "issue_hisprice_query";
     }
 }

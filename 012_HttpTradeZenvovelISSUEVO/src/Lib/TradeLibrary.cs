@@ -363,29 +363,6 @@ namespace HttpTrade.Zenvovel.ISSUE.Lib
         }
 
         /// <summary>
-        /// 可摘牌商品
-        /// </summary>
-        public FirmRightResponseVO FirmRight(string userID)
-        {
-            FirmRightReqVO reqVO = new FirmRightReqVO();
-            reqVO.UserID = userID;
-            reqVO.TraderID = userID;
-            reqVO.SessionID = sessionID;
-            return Call<FirmRightRepVO, FirmRightResponseVO>(reqVO, rep =>
-            {
-                FirmRightResponseVO responseVO = Copy(rep.Result, new FirmRightResponseVO());
-                if (rep.ResultList != null && rep.ResultList.HoldingDetailInfoList != null)
-                {
-                    foreach (M_FirmRightInfo info in rep.ResultList.HoldingDetailInfoList)
-                    {
-                        responseVO.CommCodeList.Add(info.CommodityID);
-                    }
-                }
-                return responseVO;
-            });
-        }
-
-        /// <summary>
         /// 投资者信息
         /// </summary>
         public InvestorInfoResponseVO GetInvestorInfo(string userID)
@@ -496,30 +473,6 @@ namespace HttpTrade.Zenvovel.ISSUE.Lib
                 responseVO.CommodityName = rep.Result.CommdityName;
                 return responseVO;
             });
-        }
-
-        /// <summary>
-        /// 商品走势查询
-        /// </summary>
-        public CommodityHispriceQueryResponseVO CommodityHispriceQuery(CommodityHispriceQueryRequestVO req)
-        {
-            HisPriceReqVO reqVO = new HisPriceReqVO();
-            reqVO.SessionID = sessionID;
-            reqVO.CommodityID = req.COI;
-            reqVO.StartDate = req.SD;
-            reqVO.BackForward = req.BF;
-            reqVO.Count = req.CNT;
-            CommodityHispriceQueryResponseVO responseVO = new CommodityHispriceQueryResponseVO();
-            responseVO.COI = req.COI;
-            try
-            {
-                responseVO.RESULTLIST = CopyList<HisPriceDataVO>(XmlMessage.FromXml<ListRepVO<M_HisPrice>>(Post(reqVO)).List);
-            }
-            catch (Exception ex)
-            {
-                WriteLog.WriteMsg("TradeLibrary " + reqVO.Name + ": " + ex.Message);
-            }
-            return responseVO;
         }
     }
 }
