@@ -1,5 +1,8 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Net;
+using System.Text;
 using System.Reflection;
 using System.Xml;
 
@@ -23,6 +26,23 @@ namespace ToolsLibrary.XmlUtil
             doc.AppendChild(root);
             WriteFields(root, vo);
             return doc.OuterXml;
+        }
+
+        /// <summary>POSTs a message with the given request and returns the reply message.</summary>
+        public static string Post(HttpWebRequest request, string xml)
+        {
+            request.Method = "POST";
+            request.ContentType = "text/xml; charset=utf-8";
+            byte[] data = Encoding.UTF8.GetBytes(xml);
+            using (Stream stream = request.GetRequestStream())
+            {
+                stream.Write(data, 0, data.Length);
+            }
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         /// <summary>The message's protocol name and its root element.</summary>

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Text;
 using EncryptInterface;
 using ToolsLibrary.IO;
 using ToolsLibrary.XmlUtil;
@@ -50,20 +48,8 @@ namespace HttpTrade.Zenvovel.MEBS.Lib
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(CommunicationUrl);
-                request.Method = "POST";
-                request.ContentType = "text/xml; charset=utf-8";
-                byte[] data = Encoding.UTF8.GetBytes(xml);
                 currentRequest = request;
-                using (Stream stream = request.GetRequestStream())
-                {
-                    stream.Write(data, 0, data.Length);
-                }
-                string reply;
-                using (WebResponse response = request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                {
-                    reply = reader.ReadToEnd();
-                }
+                string reply = XmlMessage.Post(request, xml);
                 if (IsWriteLog)
                 {
                     WriteLog.WriteMsg("TradeLibrary: " + xml + " -> " + reply);

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Reflection;
-using System.Text;
 using EncryptInterface;
 using ToolsLibrary.IO;
 using ToolsLibrary.XmlUtil;
@@ -60,20 +58,8 @@ namespace HttpTrade.Zenvovel.ISSUE.Lib
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(CommunicationUrl);
-                request.Method = "POST";
-                request.ContentType = "text/xml; charset=utf-8";
-                byte[] data = Encoding.UTF8.GetBytes(xml);
                 currentRequest = request;
-                using (Stream stream = request.GetRequestStream())
-                {
-                    stream.Write(data, 0, data.Length);
-                }
-                string reply;
-                using (WebResponse response = request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                {
-                    reply = reader.ReadToEnd();
-                }
+                string reply = XmlMessage.Post(request, xml);
                 if (IsWriteLog)
                 {
                     WriteLog.WriteMsg("TradeLibrary: " + xml + " -> " + reply);
