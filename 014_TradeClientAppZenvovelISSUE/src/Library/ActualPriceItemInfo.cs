@@ -15,9 +15,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
 		//订阅的所有字段信息
 		private void initAllItem()
 		{
-			// Entries here carry a space after ';', so parsers must trim. GroupPrice has no entry
-			// in m_htItemInfo below, so a lookup for it returns null.
-			m_strItems = "FundsIn; FundsOut; TotalHoldQty; TotalBillQty; ActualPrice; Payment; GroupPrice;";
+			// GroupPrice has no entry in m_htItemInfo below, so a lookup for it returns null.
+			m_strItems = "FundsIn;FundsOut;TotalHoldQty;TotalBillQty;ActualPrice;Payment;GroupPrice;";
 			
 			//所有可能的字段，及其显示
 			m_htItemInfo = new Hashtable();

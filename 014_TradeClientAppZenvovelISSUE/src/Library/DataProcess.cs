@@ -221,6 +221,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
                 return null;
             }
             DataTable table = NewTable("Trade", "TradeNo", "OrderNo", "Time", "TransactionsCode", "CommodityID", "CommodityName", "B_S", "O_L", "Price", "Qty", "Comm", "Liqpl", "LPrice", "Market", "Personal", "OpponentTraderNO");
+            table.Columns["Qty"].DataType = typeof(int);
             foreach (TradeInfo trade in responseVO.TradeInfoList)
             {
                 if (trade.OrderType != orderType)

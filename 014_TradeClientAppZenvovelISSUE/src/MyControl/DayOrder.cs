@@ -137,7 +137,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             if (allOrderDataSet != null)
             {
-                DataView dataView = new DataView(allOrderDataSet.Tables["Order"]);
+                DataView dataView = allOrderDataSet.Tables["Order"].DefaultView;
 
                 string strFilter = " 1=1 ";
                 //合同代码

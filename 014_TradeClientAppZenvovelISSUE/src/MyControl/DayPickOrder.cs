@@ -115,7 +115,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             if (allOrderDataSet != null)
             {
-                DataView myDataView = new DataView(allOrderDataSet.Tables["Order"]);
+                DataView myDataView = allOrderDataSet.Tables["Order"].DefaultView;
                 string condition = " 1=1 ";
 
                 if (tbCode.Text != "")

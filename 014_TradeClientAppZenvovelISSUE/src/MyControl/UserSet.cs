@@ -4,7 +4,8 @@ using TradeClientApp.MyControl;
 namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {
     /// <summary>
-    /// The settings dialog of the trading window: it shows the SystemSet page.
+    /// The settings dialog of the trading window: it shows the SystemSet page; 确定 saves it
+    /// (SystemSet.UseSet) and closes.
     /// </summary>
     public class UserSet : Form
     {
@@ -15,9 +16,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             StartPosition = FormStartPosition.CenterScreen;
             MinimizeBox = MaximizeBox = false;
             SystemSet systemSet = new SystemSet();
-            ClientSize = systemSet.Size;
+            Button btnSave = new Button();
+            btnSave.Text = "确定";
+            btnSave.Dock = DockStyle.Bottom;
+            btnSave.Click += delegate { systemSet.UseSet(); Close(); };
+            ClientSize = new System.Drawing.Size(systemSet.Width, systemSet.Height + btnSave.Height);
             systemSet.Dock = DockStyle.Fill;
             Controls.Add(systemSet);
+            Controls.Add(btnSave);
+            AcceptButton = btnSave;
         }
     }
 }

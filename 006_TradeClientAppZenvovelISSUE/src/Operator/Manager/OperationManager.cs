@@ -143,9 +143,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator.Manager
             TradeInterface.Zenvovel.ISSUE.DataVO.MarketQueryResponseVO marketQueryResponseVO
                 = Zenvovel.ISSUE.Library.GlobalPend.TradeLibrary.MarketQuery(marketQueryRequestVO);
 
-            // The market list is read only when RetCode is non-zero; on a zero code MarketHT is
-            // replaced by an empty table.
-            if (marketQueryResponseVO.RetCode != 0)
+            // The market list is read only when RetCode is zero; otherwise MarketHT is replaced by
+            // an empty table.
+            if (marketQueryResponseVO.RetCode == 0)
             {
                 List<TradeInterface.Zenvovel.ISSUE.DataVO.MarkeInfo> lsMarket = marketQueryResponseVO.MarkeInfoList;
                 for (int i = 0; i < lsMarket.Count; i++)

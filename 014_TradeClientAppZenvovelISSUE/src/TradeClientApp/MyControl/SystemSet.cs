@@ -742,9 +742,9 @@ namespace TradeClientApp.MyControl
                 {
                     IniData.GetInstance().DefaultBuyCount = 4;
                 }
-                else if (cobDefaultBuyCount.SelectedIndex == 5)
+                else
                 {
-                    IniData.GetInstance().DefaultBuyCount = 5;
+                    IniData.GetInstance().DefaultBuyCount = cobDefaultBuyCount.SelectedIndex;
                 }
                 oFile.IniWriteValue("Set", "DefaultBuyCount", IniData.GetInstance().DefaultBuyCount.ToString());
             }
@@ -819,9 +819,9 @@ namespace TradeClientApp.MyControl
                 {
                     IniData.GetInstance().DefaultSellCount = 4;
                 }
-                else if (cobDefaultSellCount.SelectedIndex == 5)
+                else
                 {
-                    IniData.GetInstance().DefaultSellCount = 5;
+                    IniData.GetInstance().DefaultSellCount = cobDefaultSellCount.SelectedIndex;
                 }
                 oFile.IniWriteValue("Set", "DefaultSellCount", IniData.GetInstance().DefaultSellCount.ToString());
             }
