@@ -549,14 +549,14 @@ namespace TradeServer
             }
         }
 
+        /// <summary>The client sends its firm ID and the MD5 (upper-case hex) of firm ID and pay password.</summary>
         public void check_pay_password(XmlElement req, XmlElement rep)
         {
-            Dictionary<string, string> trader = LoggedOn(req, rep);
-            if (trader != null)
-            {
-                bool right = State.Value(Issue().Find("IssueFirm", "id", trader["firm"]), "payPassword") == Get(req, "PASSWORD");
-                Result(rep, right ? 0 : -1, right ? "" : "资金密码错误！");
-            }
+            string firm = Get(req, "USER_ID");
+            byte[] hash = System.Security.Cryptography.MD5.Create().ComputeHash(
+                Encoding.UTF8.GetBytes(firm + State.Value(Issue().Find("IssueFirm", "id", firm), "payPassword")));
+            bool right = BitConverter.ToString(hash).Replace("-", "") == Get(req, "PASSWORD");
+            Result(rep, right ? 0 : -1, right ? "" : "资金密码错误！");
         }
 
         /// <summary>One row: funds in/out (none here), held and listed quantities, the holdings' mean

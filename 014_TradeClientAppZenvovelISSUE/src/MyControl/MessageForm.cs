@@ -30,6 +30,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             ShowInTaskbar = false;
             ClientSize = new Size(300, 120);
             lbMessage.Text = message;
+            // Its own colour: unset, the label would ask this form's ForeColor, which asks the label.
+            lbMessage.ForeColor = SystemColors.ControlText;
             lbMessage.SetBounds(12, 12, 276, 60);
             btnOK.Text = "确定";
             btnOK.DialogResult = DialogResult.OK;

@@ -402,14 +402,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     order.timeFlag = 2;
                 }
-                // Direction is 1 for the buy states (0, 3, 4, or 12 with the buy prepay option)
-                // and 2 for the sell states (1, 5, or 12 with the sell prepay option). Any other
+                // Direction is 1 for the buy states (0, 3, 4, or 10 with the buy prepay option)
+                // and 2 for the sell states (1, 5, or 10 with the sell prepay option). Any other
                 // state leaves bySell at the OrderConfig default.
-                if (State == 0 || State == 3 || State == 4 || (State == 12 && radPrePayB.Checked))
+                if (State == 0 || State == 3 || State == 4 || (State == 10 && radPrePayB.Checked))
                 {
                     order.bySell = 1;
                 }
-                if (State == 1 || State == 5 || (State == 12 && radPrePayS.Checked))
+                if (State == 1 || State == 5 || (State == 10 && radPrePayS.Checked))
                 {
                     order.bySell = 2;
                 }

@@ -46,7 +46,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             requestVO.CustomerID = GlobalPend.FirmID + "00";
             requestVO.MarketID = GlobalPend.MarketID;
             requestVO.CommodityID = OrderInfo.id;
-            requestVO.BuySell = (short)(OrderInfo.Bully == 1 ? 2 : 1);
+            requestVO.BuySell = (short)(OrderInfo.Bully == 1 ? 1 : 2);
             requestVO.Price = ToolsLibrary.util.Tools.StrToDouble(order[1]);
             requestVO.Quantity = (long)nudQty.Value;
             requestVO.PendingNo = ToolsLibrary.util.Tools.StrToLong(order[0]);

@@ -170,7 +170,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
                 }
                 else
                 {
-                    if (State != 12)
+                    if (State != 10)
                     {//不是预埋单
                         #region 下单
                         // Quantities above BillCountUp are dropped without any callback or
