@@ -14,6 +14,7 @@ namespace TradeInterface.Zenvovel.OTC
     public class TradeLibrary : ITradeLibrary
     {
         private string url;
+        private long sessionID;
 
         /// <param name="url">The trading server's address, e.g. http://127.0.0.1:16800/</param>
         public TradeLibrary(string url)
@@ -28,6 +29,8 @@ namespace TradeInterface.Zenvovel.OTC
             request.Method = "POST";
             request.ContentType = "text/xml; charset=utf-8";
             request.Timeout = 10000;
+            // The server answers each request on a connection of its own (Connection: close).
+            request.KeepAlive = false;
             using (Stream stream = request.GetRequestStream())
             {
                 stream.Write(body, 0, body.Length);
@@ -46,8 +49,23 @@ namespace TradeInterface.Zenvovel.OTC
             return req;
         }
 
-        public LogonResponseVO Logon(LogonRequestVO req) { return Send<LogonResponseVO>("otc_logon", req); }
-        public SysTimeQueryResponseVO GetSysTime(SysTimeQueryRequestVO req) { return Send<SysTimeQueryResponseVO>("otc_sys_time", req); }
+        /// <summary>Logs on; a successful logon's session is sent with each clock call (GetSysTime).</summary>
+        public LogonResponseVO Logon(LogonRequestVO req)
+        {
+            LogonResponseVO rep = Send<LogonResponseVO>("otc_logon", req);
+            if (rep.RetCode == 0)
+            {
+                long.TryParse(rep.SessionID, out sessionID);
+            }
+            return rep;
+        }
+
+        public SysTimeQueryResponseVO GetSysTime(SysTimeQueryRequestVO req)
+        {
+            req.SessionID = sessionID;
+            return Send<SysTimeQueryResponseVO>("otc_sys_time", req);
+        }
+
         public FirmFundsInfoResponseVO GetFirmFundsInfo(string userID) { return Send<FirmFundsInfoResponseVO>("otc_firm_funds", User(userID)); }
         public FirmInfoResponseVO GetFirmInfo(string userID) { return Send<FirmInfoResponseVO>("otc_firm_info", User(userID)); }
         public CommodityQueryResponseVO GetCommodity(UserRequestVO req) { return Send<CommodityQueryResponseVO>("otc_commodity", req); }
@@ -59,6 +77,7 @@ namespace TradeInterface.Zenvovel.OTC
         public TradeQueryResponseVO GetTrade(TradeQueryRequestVO req) { return Send<TradeQueryResponseVO>("otc_trade_query", req); }
         public CustomerOrderQueryResponseVO GetCustomerOrder(CustomerOrderQueryRequestVO req) { return Send<CustomerOrderQueryResponseVO>("otc_customer_order", req); }
         public FirmHoldSumResponseVO GetFirmHoldSum(UserRequestVO req) { return Send<FirmHoldSumResponseVO>("otc_firm_hold_sum", req); }
+        public OrderResponseVO Order(OrderRequestVO req) { return Send<OrderResponseVO>("otc_order", req); }
         public ResponseVO WithDrawOrder(WithDrawOrderRequestVO req) { return Send<ResponseVO>("otc_withdraw_order", req); }
         public ResponseVO WithdrawLossProfit(WithdrawLossProfitRequestVO req) { return Send<ResponseVO>("otc_withdraw_loss_profit", req); }
     }

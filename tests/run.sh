@@ -1,19 +1,24 @@
 #!/usr/bin/env bash
-# Builds the solution and runs the xunit tests under Mono (headless through Xvfb).
+# Builds the solution and runs the xunit tests under Mono (headless through Xvfb), one process per
+# test class, since the windows under test keep process-wide state (working folder, statics, timers).
 # Prints the totals as "N passed, N failed"; exits non-zero when the build or a test fails.
 cd "$(dirname "$0")/.."
 dotnet build Zenvovel.sln -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd tests/bin
-timeout 2400 xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" Zenvovel.Tests.dll -noshadow | tee /tmp/xunit-$$.log
-code=${PIPESTATUS[0]}
-line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/xunit-$$.log | tail -1)
-total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
-errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
-failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
-skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+total=0; failed=0; skipped=0; code=0
+for class in $(grep -ho "public class [A-Za-z]*Tests\b" ../*.cs | awk '{print $3}' | sort); do
+  timeout 900 xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" Zenvovel.Tests.dll -noshadow -class "Zenvovel.Tests.$class" > /tmp/xunit-$$.log 2>&1
+  status=$?
+  cat /tmp/xunit-$$.log
+  line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/xunit-$$.log | tail -1)
+  if [ -z "$line" ] || [ $status -ne 0 ]; then code=1; fi
+  if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
+  total=$((total + $(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')))
+  failed=$((failed + $(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/') + $(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')))
+  skipped=$((skipped + $(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')))
+done
 rm -f /tmp/xunit-$$.log
-if [ -z "$line" ]; then echo "0 passed, 1 failed"; exit 1; fi
-echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
 exit $code

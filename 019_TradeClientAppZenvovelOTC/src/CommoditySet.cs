@@ -582,8 +582,9 @@ namespace TradeClientApp.Zenvovel.OTC
         }
         private void btnShowAll_Click(object sender, EventArgs e)
         {
-            // Only the chosen quote list is emptied; the available list is left unchanged, and the
-            // quote settings are marked as changed.
+            // The chosen quote codes go back to the available list and the chosen list is emptied
+            // (an empty list shows all); the quote settings are marked as changed.
+            this.listCommodity.Items.AddRange(this.listMyCommodity.Items);
             this.listMyCommodity.Items.Clear();
             this.isUpdateCommodityHQ = true;
         }

@@ -159,8 +159,9 @@ namespace TradeClientApp.Zenvovel.OTC
         private void HandleCreated()
         {
             // Polls every 100 ms until the form's handle exists, so it must not be called on the
-            // UI thread before the handle is created, or it never returns.
-            while (!this.IsHandleCreated)
+            // UI thread before the handle is created, or it never returns. A closed (disposed)
+            // form gets no handle again, so it stops waiting then.
+            while (!this.IsHandleCreated && !this.IsDisposed)
                 Thread.Sleep(100);
         }
 

@@ -48,8 +48,9 @@ namespace TradeClientApp.Zenvovel.OTC
 
             // Unlike the forms above, m_fAbout has no null check here, so it must still be set
             // when this runs. DisposeMyForm sets it to null, so calling this method after that
-            // would throw.
-            m_fAbout.Close();
+            // would throw. It is hidden, not closed: closing the never-shown box disposes it, and
+            // the about menu could not show it again.
+            m_fAbout.Hide();
         }
        
         private void DisposeMyForm()

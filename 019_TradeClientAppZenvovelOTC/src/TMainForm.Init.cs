@@ -152,6 +152,15 @@ namespace TradeClientApp.Zenvovel.OTC
             this.HqTitle.Height = 20;
             this.HqTitle.TextAlign = ContentAlignment.MiddleLeft;
             this.HQ_DataGrid = NewGrid();
+            // The quote grid has its columns of its own (table "HQ" is bound to them again on
+            // each commodity change); text columns, as Mono cannot paint an empty image cell.
+            this.HQ_DataGrid.AutoGenerateColumns = false;
+            foreach (string column in new string[] { "ColImage", "CommodityName", "SellPrice", "BuyPrice", "HightPrice", "LowPrice", "PriceTime", "CommodityID" })
+            {
+                DataGridViewColumn gridColumn = new DataGridViewTextBoxColumn();
+                gridColumn.Name = gridColumn.DataPropertyName = column;
+                this.HQ_DataGrid.Columns.Add(gridColumn);
+            }
             this.HQ_DataGrid.CellMouseClick += this.HQ_DataGrid_CellMouseClick;
             this.HQ_DataGrid.CellMouseDoubleClick += this.HQ_DataGrid_CellMouseDoubleClick;
             this.HQ_DataGrid.ColumnHeaderMouseClick += this.HQ_DataGrid_ColumnHeaderMouseClick;

@@ -25,7 +25,10 @@ namespace TradeInterface.Zenvovel.OTC.DataVO
         private string AGENCYNO = string.Empty;
         private string AGENCYPHONEPASSWORD = string.Empty;
         private long LASTID;
+        private long SESSIONID;
         public string UserID { get { return USERID; } set { USERID = value; } }
+        /// <summary>The logon's session; the trade library fills it in.</summary>
+        public long SessionID { get { return SESSIONID; } set { SESSIONID = value; } }
         public string AgencyNo { get { return AGENCYNO; } set { AGENCYNO = value; } }
         public string AgencyPhonePassword { get { return AGENCYPHONEPASSWORD; } set { AGENCYPHONEPASSWORD = value; } }
         public long LastID { get { return LASTID; } set { LASTID = value; } }
@@ -111,5 +114,35 @@ namespace TradeInterface.Zenvovel.OTC.DataVO
         public string CommodityID { get { return COMMODITYID; } set { COMMODITYID = value; } }
         public long HoldingID { get { return HOLDINGID; } set { HOLDINGID = value; } }
         public short Type { get { return TYPE; } set { TYPE = value; } }
+    }
+
+    /// <summary>
+    /// 下单请求：开仓（SettleBasis 1；TradeType MATCH 市价、NO_MATCH 指定价）或平仓（SettleBasis 2；
+    /// TradeType 为平仓方式，指定平仓带 HoldingID，Consignment 带限价和止损止盈）；BuySell 为下单方向
+    /// </summary>
+    public class OrderRequestVO
+    {
+        private string USERID = string.Empty;
+        private string COMMODITYID = string.Empty;
+        private short BUYSELL;
+        private short SETTLEBASIS;
+        private short TRADETYPE;
+        private long QUANTITY;
+        private double PRICE;
+        private double STOPLOSS;
+        private double STOPPROFIT;
+        private long HOLDINGID;
+        private string OTHERID = string.Empty;
+        public string UserID { get { return USERID; } set { USERID = value; } }
+        public string CommodityID { get { return COMMODITYID; } set { COMMODITYID = value; } }
+        public short BuySell { get { return BUYSELL; } set { BUYSELL = value; } }
+        public short SettleBasis { get { return SETTLEBASIS; } set { SETTLEBASIS = value; } }
+        public short TradeType { get { return TRADETYPE; } set { TRADETYPE = value; } }
+        public long Quantity { get { return QUANTITY; } set { QUANTITY = value; } }
+        public double Price { get { return PRICE; } set { PRICE = value; } }
+        public double StopLoss { get { return STOPLOSS; } set { STOPLOSS = value; } }
+        public double StopProfit { get { return STOPPROFIT; } set { STOPPROFIT = value; } }
+        public long HoldingID { get { return HOLDINGID; } set { HOLDINGID = value; } }
+        public string OtherID { get { return OTHERID; } set { OTHERID = value; } }
     }
 }

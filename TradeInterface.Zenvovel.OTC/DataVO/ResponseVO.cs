@@ -174,4 +174,13 @@ namespace TradeInterface.Zenvovel.OTC.DataVO
         public double UsingFund { get { return USINGFUND; } set { USINGFUND = value; } }
         public double FundRisk { get { return FUNDRISK; } set { FUNDRISK = value; } }
     }
+
+    /// <summary>
+    /// 下单应答：委托号
+    /// </summary>
+    public class OrderResponseVO : ResponseVO
+    {
+        private long ORDERNO;
+        public long OrderNo { get { return ORDERNO; } set { ORDERNO = value; } }
+    }
 }

@@ -20,6 +20,7 @@ namespace TradeInterface.Zenvovel.OTC.Interface
         TradeQueryResponseVO GetTrade(TradeQueryRequestVO req);
         CustomerOrderQueryResponseVO GetCustomerOrder(CustomerOrderQueryRequestVO req);
         FirmHoldSumResponseVO GetFirmHoldSum(UserRequestVO req);
+        OrderResponseVO Order(OrderRequestVO req);
         ResponseVO WithDrawOrder(WithDrawOrderRequestVO req);
         ResponseVO WithdrawLossProfit(WithdrawLossProfitRequestVO req);
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Xml;
 
 namespace TradeServer
@@ -98,6 +99,179 @@ namespace TradeServer
             return OtcDbl(h, "qty") * OtcDbl(h, "holdPrice") * OtcDbl(c, "ctrtSize") * OtcDbl(c, "margin");
         }
 
+        /// <summary>The balance; out the margin of the positions and the margin and fee the pending opening orders freeze.</summary>
+        private double OtcFunds(Dictionary<string, string> user, out double bail, out double frozen, out double frozenFee)
+        {
+            bail = frozen = frozenFee = 0;
+            foreach (Dictionary<string, string> h in OtcOf("OtcHolding", user["id"]))
+            {
+                bail += OtcBail(h, Otc().Find("OtcCommodity", "id", h["commodity"]));
+            }
+            foreach (Dictionary<string, string> o in OtcOf("OtcOrder", user["id"]))
+            {
+                if (State.Value(o, "state") == "1" && State.Value(o, "settleBasis") == "1")
+                {
+                    Dictionary<string, string> c = Otc().Find("OtcCommodity", "id", o["commodity"]);
+                    double amount = OtcDbl(o, "qty") * OtcDbl(o, "price") * OtcDbl(c, "ctrtSize");
+                    frozen += amount * OtcDbl(c, "margin");
+                    frozenFee += amount * OtcDbl(c, "feeRate");
+                }
+            }
+            return OtcDbl(user, "initFund") + OtcDbl(user, "inOutFund") - OtcDbl(user, "fee") + OtcDbl(user, "transferPL");
+        }
+
+        private string OtcNextID(string table)
+        {
+            long id = 0;
+            foreach (Dictionary<string, string> r in Otc().Table(table))
+            {
+                id = Math.Max(id, (long)OtcDbl(r, "id"));
+            }
+            return (id + 1).ToString();
+        }
+
+        private static string OtcNow()
+        {
+            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        }
+
+        /// <summary>
+        /// Fills the order at the price: an opening order makes a position; a closing order
+        /// reduces its position (holding) or, without one, the oldest positions of the other side,
+        /// and books the P/L. Each position touched gives a trade, reported by the next clock call.
+        /// </summary>
+        private void OtcFill(Dictionary<string, string> user, Dictionary<string, string> o, double price)
+        {
+            Dictionary<string, string> c = Otc().Find("OtcCommodity", "id", o["commodity"]);
+            double size = OtcDbl(c, "ctrtSize");
+            List<Dictionary<string, string>> closing = new List<Dictionary<string, string>>();
+            if (o["settleBasis"] == "1")
+            {
+                Dictionary<string, string> h = new Dictionary<string, string>();
+                h["id"] = OtcNextID("OtcHolding");
+                h["user"] = user["id"]; h["commodity"] = o["commodity"]; h["buySell"] = o["buySell"]; h["openQty"] = o["qty"]; h["qty"] = "0";
+                h["openPrice"] = h["holdPrice"] = price.ToString(OtcInv); h["stopLoss"] = o["stopLoss"]; h["stopProfit"] = o["stopProfit"];
+                h["fee"] = "0"; h["time"] = OtcNow(); h["other"] = State.Value(o, "other");
+                Otc().Table("OtcHolding").Add(h);
+                closing.Add(h);
+            }
+            else
+            {
+                foreach (Dictionary<string, string> h in OtcOf("OtcHolding", user["id"]))
+                {
+                    if (h["commodity"] == o["commodity"] && h["buySell"] != o["buySell"] && (State.Value(o, "holding") == string.Empty || h["id"] == o["holding"]))
+                    {
+                        closing.Add(h);
+                    }
+                }
+            }
+            double left = OtcDbl(o, "qty");
+            foreach (Dictionary<string, string> h in closing)
+            {
+                double qty = o["settleBasis"] == "1" ? left : Math.Min(left, OtcDbl(h, "qty"));
+                double fee = Math.Round(qty * price * size * OtcDbl(c, "feeRate"), 2);
+                double pl = o["settleBasis"] == "1" ? 0 : Math.Round((price - OtcDbl(h, "holdPrice")) * qty * size * (h["buySell"] == "1" ? 1 : -1), 2);
+                left -= qty;
+                h["qty"] = (OtcDbl(h, "qty") + (o["settleBasis"] == "1" ? qty : -qty)).ToString(OtcInv);
+                h["fee"] = (OtcDbl(h, "fee") + fee).ToString(OtcInv);
+                user["fee"] = (OtcDbl(user, "fee") + fee).ToString(OtcInv);
+                user["transferPL"] = (OtcDbl(user, "transferPL") + pl).ToString(OtcInv);
+                Dictionary<string, string> t = new Dictionary<string, string>();
+                t["id"] = OtcNextID("OtcTrade"); t["order"] = o["id"]; t["user"] = user["id"]; t["commodity"] = o["commodity"]; t["buySell"] = o["buySell"];
+                t["settleBasis"] = o["settleBasis"]; t["qty"] = qty.ToString(OtcInv); t["openPrice"] = h["openPrice"]; t["holdPrice"] = h["holdPrice"];
+                t["price"] = price.ToString(OtcInv); t["transferPL"] = pl.ToString(OtcInv); t["fee"] = fee.ToString(OtcInv); t["orderTime"] = o["time"];
+                t["time"] = OtcNow(); t["type"] = State.Value(o, "kind"); t["notified"] = "0";
+                Otc().Table("OtcTrade").Add(t);
+                if (OtcDbl(h, "qty") <= 0)
+                {
+                    Otc().Table("OtcHolding").Remove(h);
+                }
+                if (left <= 0)
+                {
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// An order. Opening (SETTLEBASIS 1): at market (TRADETYPE 1) it fills at once at the ask
+        /// (buy) or bid (sell) when the usable funds cover its margin and fee; at a fixed price
+        /// (2) it waits as an order of type 5 (委托) until the quote reaches the price (see otc_sys_time). Closing (2): the
+        /// quantity may not pass what the positions of the other side hold (of HOLDINGID when
+        /// given); TRADETYPE 5 (Consignment) sets the position's stop-loss/take-profit and, with
+        /// a PRICE, waits as a limit close; the other kinds close at market at once.
+        /// </summary>
+        public void otc_order(XmlElement req, XmlElement rep)
+        {
+            Dictionary<string, string> user = OtcUser(req, rep);
+            if (user == null)
+            {
+                return;
+            }
+            Dictionary<string, string> c = Otc().Find("OtcCommodity", "id", Get(req, "COMMODITYID"));
+            double qty, price;
+            double.TryParse(Get(req, "QUANTITY"), NumberStyles.Float, OtcInv, out qty);
+            double.TryParse(Get(req, "PRICE"), NumberStyles.Float, OtcInv, out price);
+            string buySell = Get(req, "BUYSELL"), type = Get(req, "TRADETYPE"), settleBasis = Get(req, "SETTLEBASIS"), holding = Get(req, "HOLDINGID");
+            if (c == null || qty <= 0 || (buySell != "1" && buySell != "2"))
+            {
+                OtcResult(rep, -2, c == null ? "商品不存在！" : "委托数量或买卖方向不正确！");
+                return;
+            }
+            double sell, buy;
+            OtcQuote(c, out sell, out buy);
+            Dictionary<string, string> o = new Dictionary<string, string>();
+            o["id"] = OtcNextID("OtcOrder"); o["user"] = user["id"]; o["commodity"] = c["id"]; o["buySell"] = buySell; o["qty"] = qty.ToString(OtcInv);
+            o["stopLoss"] = Get(req, "STOPLOSS"); o["stopProfit"] = Get(req, "STOPPROFIT");
+            o["type"] = type; o["settleBasis"] = settleBasis; o["time"] = OtcNow(); o["other"] = Get(req, "OTHERID"); o["state"] = "1";
+            bool market = settleBasis == "1" ? type == "1" : type != "5" || price <= 0;
+            o["price"] = (market ? (buySell == "1" ? buy : sell) : price).ToString(OtcInv);
+            o["kind"] = type;
+            o["type"] = market ? type : "5";
+            if (settleBasis == "1")
+            {
+                double bail, frozen, frozenFee;
+                double amount = qty * OtcDbl(o, "price") * OtcDbl(c, "ctrtSize");
+                if (OtcFunds(user, out bail, out frozen, out frozenFee) - bail - frozen - frozenFee < amount * (OtcDbl(c, "margin") + OtcDbl(c, "feeRate")) || OtcDbl(o, "price") <= 0)
+                {
+                    OtcResult(rep, -4, "可用资金不足或价格不正确！");
+                    return;
+                }
+            }
+            else
+            {
+                List<Dictionary<string, string>> positions = OtcOf("OtcHolding", user["id"]).FindAll(h => h["commodity"] == c["id"] && h["buySell"] != buySell
+                    && (holding == string.Empty || holding == "0" || h["id"] == holding));
+                if (qty > positions.Sum(h => OtcDbl(h, "qty")))
+                {
+                    OtcResult(rep, -5, "可平数量不足！");
+                    return;
+                }
+                foreach (Dictionary<string, string> h in type == "5" ? positions : new List<Dictionary<string, string>>())
+                {
+                    h["stopLoss"] = o["stopLoss"] == string.Empty ? "0" : o["stopLoss"];
+                    h["stopProfit"] = o["stopProfit"] == string.Empty ? "0" : o["stopProfit"];
+                }
+                if (holding != string.Empty && holding != "0")
+                {
+                    o["holding"] = holding;
+                }
+            }
+            if (type == "5" && settleBasis == "2" && market)
+            {
+                OtcResult(rep, 0, "止损止盈设置成功！");
+                return;
+            }
+            Otc().Table("OtcOrder").Add(o);
+            if (market)
+            {
+                o["state"] = "3";
+                OtcFill(user, o, OtcDbl(o, "price"));
+            }
+            OtcResult(rep, 0, "委托成功！");
+            Add(rep, "ORDERNO", o["id"]);
+        }
+
         public void otc_logon(XmlElement req, XmlElement rep)
         {
             Dictionary<string, string> user = OtcUser(req, rep);
@@ -110,14 +284,40 @@ namespace TradeServer
                 OtcResult(rep, -2, "密码错误！");
                 return;
             }
-            State.Sessions[user["id"]] = ++State.LastSessionID;
+            State.Sessions["otc:" + user["id"]] = ++State.LastSessionID;
             OtcResult(rep, 0, "登录成功！");
             Add(rep, "IDENTITY", State.Value(user, "identity"));
             Add(rep, "SESSIONID", State.LastSessionID);
         }
 
+        /// <summary>
+        /// The clock call: refused (-1) when a later logon of the user replaced the session it
+        /// carries; it fills the user's pending orders whose price the quote has reached and
+        /// reports each trade not yet reported (NEWTRADE 1 and one REC a trade).
+        /// </summary>
         public void otc_sys_time(XmlElement req, XmlElement rep)
         {
+            Dictionary<string, string> user = OtcUser(req, rep);
+            if (user == null)
+            {
+                return;
+            }
+            long session;
+            if (!State.Sessions.TryGetValue("otc:" + user["id"], out session) || session.ToString() != Get(req, "SESSIONID"))
+            {
+                OtcResult(rep, -1, "您的账号在另一地点登录！");
+                return;
+            }
+            foreach (Dictionary<string, string> o in OtcOf("OtcOrder", user["id"]))
+            {
+                double sell, buy;
+                OtcQuote(Otc().Find("OtcCommodity", "id", o["commodity"]), out sell, out buy);
+                if (State.Value(o, "state") == "1" && (o["buySell"] == "1" ? buy <= OtcDbl(o, "price") : sell >= OtcDbl(o, "price")))
+                {
+                    o["state"] = "3";
+                    OtcFill(user, o, OtcDbl(o, "price"));
+                }
+            }
             long lastID = 0;
             foreach (Dictionary<string, string> notice in Otc().Table("OtcNotice"))
             {
@@ -129,8 +329,17 @@ namespace TradeServer
             Add(rep, "TRADEDAY", DateTime.Now.ToString("yyyyMMdd"));
             Add(rep, "SYSTEMSTATUS", 0);
             Add(rep, "LASTID", lastID);
-            Add(rep, "NEWTRADE", 0);
-            Add(rep, "TRADEMESSAGELIST", null);
+            XmlElement list = Add(rep, "TRADEMESSAGELIST", null);
+            foreach (Dictionary<string, string> t in OtcOf("OtcTrade", user["id"]))
+            {
+                if (State.Value(t, "notified") == "0")
+                {
+                    t["notified"] = "1";
+                    OtcRec(list, "ORDERNO", t["order"], "COMMODITYID", t["commodity"], "MARKETID", string.Empty, "BUYSELL", t["buySell"], "SETTLEBASIS", t["settleBasis"],
+                        "TRADETYPE", t["type"], "TRADEQUATITY", t["qty"]);
+                }
+            }
+            Add(rep, "NEWTRADE", list.HasChildNodes ? 1 : 0);
         }
 
         public void otc_firm_funds(XmlElement req, XmlElement rep)
@@ -152,22 +361,8 @@ namespace TradeServer
             {
                 return;
             }
-            double bail = 0, frozen = 0, frozenFee = 0;
-            foreach (Dictionary<string, string> h in OtcOf("OtcHolding", user["id"]))
-            {
-                bail += OtcBail(h, Otc().Find("OtcCommodity", "id", h["commodity"]));
-            }
-            foreach (Dictionary<string, string> o in OtcOf("OtcOrder", user["id"]))
-            {
-                if (State.Value(o, "state") == "1")
-                {
-                    Dictionary<string, string> c = Otc().Find("OtcCommodity", "id", o["commodity"]);
-                    double amount = OtcDbl(o, "qty") * OtcDbl(o, "price") * OtcDbl(c, "ctrtSize");
-                    frozen += amount * OtcDbl(c, "margin");
-                    frozenFee += amount * OtcDbl(c, "feeRate");
-                }
-            }
-            double balance = OtcDbl(user, "initFund") + OtcDbl(user, "inOutFund") - OtcDbl(user, "fee") + OtcDbl(user, "transferPL");
+            double bail, frozen, frozenFee;
+            double balance = OtcFunds(user, out bail, out frozen, out frozenFee);
             OtcResult(rep, 0, string.Empty);
             Add(rep, "FIRMID", user["id"]);
             Add(rep, "FIRMNAME", State.Value(user, "name"));
@@ -192,7 +387,7 @@ namespace TradeServer
             foreach (Dictionary<string, string> c in Otc().Table("OtcCommodity"))
             {
                 OtcRec(list, "COMMODITYID", c["id"], "COMMODITYNAME", c["name"], "CTRTSIZE", c["ctrtSize"], "MARGINVALUE", c["margin"],
-                    "MINSPREADPRICE", c["minSpread"], "FEERATE", c["feeRate"], "W_D_S_L_P", "True", "W_D_S_P_P", "True", "W_D_T_P", "True");
+                    "MINSPREADPRICE", c["minSpread"], "FEERATE", c["feeRate"], "W_D_S_L_P_", "True", "W_D_S_P_P_", "True", "W_D_T_P_", "True");
             }
         }
 
