@@ -10,11 +10,13 @@ namespace ToolsLibrary
     public partial class LocalHook : IMessageFilter
     {
         private const int WM_KEYDOWN = 0x100;
+        private const int WM_KEYUP = 0x101;
         private const int WM_MOUSEFIRST = 0x200;
         private const int WM_MOUSELAST = 0x20E;
 
         public event MouseEventHandler OnMouseActivity;
         public event KeyEventHandler KeyDown;
+        public event KeyEventHandler KeyUp;
 
         public LocalHook()
         {
@@ -35,6 +37,10 @@ namespace ToolsLibrary
             else if (m.Msg == WM_KEYDOWN && KeyDown != null)
             {
                 KeyDown(this, new KeyEventArgs((Keys)(int)m.WParam | Control.ModifierKeys));
+            }
+            else if (m.Msg == WM_KEYUP && KeyUp != null)
+            {
+                KeyUp(this, new KeyEventArgs((Keys)(int)m.WParam | Control.ModifierKeys));
             }
             return false;
         }

@@ -24,6 +24,8 @@ namespace Zenvovel.Tests
 
         public OtcTests(ServerFixture server)
         {
+            // The window's pieces wait on pool threads; enough of them keep its HTTP calls from queueing.
+            ThreadPool.SetMinThreads(64, 64);
             string info;
             form = OtcWindow.Open("t001", "111111", out info);
             Assert.True(form != null, info);

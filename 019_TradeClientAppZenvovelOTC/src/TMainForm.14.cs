@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ToolsLibrary.util;
+using ToolsLibrary;
 using System.Resources;
 using System.Threading;
 using TradeInterface.Zenvovel.OTC.DataVO;

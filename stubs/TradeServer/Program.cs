@@ -25,6 +25,7 @@ namespace TradeServer
             string seed = args.Length > 1 ? args[1]
                 : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "TradeServer", "seed.xml");
             Protocols protocols = new Protocols(new State(seed));
+            ThreadPool.SetMinThreads(64, 64);
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Console.WriteLine("TradeServer listening on http://127.0.0.1:" + port + "/");
