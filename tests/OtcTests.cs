@@ -82,6 +82,11 @@ namespace Zenvovel.Tests
                 {
                     timer.Stop();
                     act(dialog);
+                    // A dialog that a failed step left open is closed: the test then fails instead of waiting.
+                    if (!dialog.IsDisposed && dialog.Visible)
+                    {
+                        dialog.Close();
+                    }
                 }
             };
             timer.Start();

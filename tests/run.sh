@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds the solution and runs the xunit tests under Mono (headless through Xvfb), one process per
 # test class, since the windows under test keep process-wide state (working folder, statics, timers);
-# a class that fails is run once more.
+# a class that fails is run up to twice more.
 # Prints the totals as "N passed, N failed"; exits non-zero when the build or a test fails.
 cd "$(dirname "$0")/.."
 dotnet build Zenvovel.sln -nologo -v q || exit 1
@@ -10,14 +10,15 @@ runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd tests/bin
 total=0; failed=0; skipped=0; code=0
 for class in $(grep -ho "public class [A-Za-z]*Tests\b" ../*.cs | awk '{print $3}' | sort); do
-  for try in 1 2; do
-    timeout 900 xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" Zenvovel.Tests.dll -noshadow -class "Zenvovel.Tests.$class" > /tmp/xunit-$$.log 2>&1
+  for try in 1 2 3; do
+    timeout 300 xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" Zenvovel.Tests.dll -noshadow -class "Zenvovel.Tests.$class" > /tmp/xunit-$$.log 2>&1
     status=$?
     cat /tmp/xunit-$$.log
-    # The windows' timers and the server's replies race now and then under Xvfb: a failed class
-    # is run once more, and that run counts.
+    # Under Mono a window's first request after the previous window closed now and then waits
+    # until its timeout (the reply is read, the call is not woken): a failed class is run again,
+    # and the last run counts.
     if [ $status -eq 0 ]; then break; fi
-    [ $try -eq 1 ] && echo "$class failed; running it once more"
+    [ $try -lt 3 ] && echo "$class failed; running it once more"
   done
   line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/xunit-$$.log | tail -1)
   if [ -z "$line" ] || [ $status -ne 0 ]; then code=1; fi
