@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
+using System.Reflection;
 using System.Xml;
 using System.Windows.Forms;
 using PluginInterface;
@@ -90,6 +92,10 @@ namespace SysFrame
         /// quote plug-in's window is missing: a plain form stands in for it).
         /// </summary>
         public Form QuoteForm = new Form();
+        /// <summary>The window of each logged-on plug-in, by plug-in.</summary>
+        private Hashtable windows = new Hashtable();
+        /// <summary>The plug-in windows that floated out of their tabs.</summary>
+        private ArrayList floated = new ArrayList();
 
         public HostForm(PluginHost host)
         {
@@ -100,6 +106,17 @@ namespace SysFrame
             Tabs.Dock = DockStyle.Fill;
             Controls.Add(Tabs);
             Controls.Add(Status);
+            host.HostRequest += delegate(PluginCommunicateInfo info, IPlugin plugin)
+            {
+                if (info.InfoName == "LockTradeForm")
+                {
+                    Lock();
+                }
+                else
+                {
+                    Float(plugin);
+                }
+            };
             FormClosed += delegate
             {
                 foreach (IPlugin plugin in host.PluginList)
@@ -115,13 +132,15 @@ namespace SysFrame
         }
 
         /// <summary>
-        /// Logs the trader in through every enabled plug-in and shows the window each returns.
+        /// Logs the trader in through every enabled plug-in and shows the window each returns; where
+        /// the server asks for it, the trader then changes the password.
         /// </summary>
         public void Logon(string traderID, string password)
         {
             host.SysLogonInfo.TraderID = traderID;
             host.SysLogonInfo.Password = password;
             host.SysLogonInfo.VersionInfo = Application.ProductVersion;
+            ArrayList loggedOn = new ArrayList();
             foreach (IPlugin plugin in host.PluginList)
             {
                 if (!plugin.IsEnable)
@@ -131,7 +150,9 @@ namespace SysFrame
                 string info = string.Empty;
                 if (plugin.Logon(ref info))
                 {
-                    AddForm(plugin.Text, plugin.GetForm(true, ref info));
+                    loggedOn.Add(plugin);
+                    windows[plugin] = plugin.GetForm(true, ref info);
+                    AddForm(plugin.Text, (Form)windows[plugin]);
                     PendingTradePlugin.TradePlugin pendingPlugin = plugin as PendingTradePlugin.TradePlugin;
                     if (pendingPlugin != null)
                     {
@@ -143,6 +164,126 @@ namespace SysFrame
                     ShowMessage(plugin.Text + ": " + info);
                 }
             }
+            if (host.SysLogonInfo.ChgPWD == 1)
+            {
+                ChangePassword(loggedOn);
+            }
+        }
+
+        /// <summary>
+        /// Asks for the old password and the new one twice, then changes it through each of the
+        /// plug-ins that offers it, showing each answer. An empty or unmatched new password is
+        /// refused before anything is sent; cancelling leaves the password as it is.
+        /// </summary>
+        public void ChangePassword(ArrayList plugins)
+        {
+            PasswordForm passwordForm = new PasswordForm();
+            while (passwordForm.ShowDialog() == DialogResult.OK)
+            {
+                string newPassword = passwordForm.NewPassword.Text;
+                if (newPassword.Length == 0 || newPassword != passwordForm.Confirm.Text)
+                {
+                    MessageBox.Show("新密码不能为空，两次输入须一致！", Text);
+                    continue;
+                }
+                string answers = string.Empty;
+                foreach (IPlugin plugin in plugins)
+                {
+                    string info = string.Empty;
+                    bool changed = false;
+                    if (plugin is DelayPlugin.IssuePlugin)
+                    {
+                        changed = ((DelayPlugin.IssuePlugin)plugin).chgPWD(newPassword, passwordForm.OldPassword.Text, ref info);
+                    }
+                    else if (plugin is TradePlugin.TradePlugin)
+                    {
+                        changed = ((TradePlugin.TradePlugin)plugin).chgPWD(newPassword, passwordForm.OldPassword.Text, ref info);
+                    }
+                    else if (plugin is PendingTradePlugin.TradePlugin)
+                    {
+                        changed = ((PendingTradePlugin.TradePlugin)plugin).chgPWD(null, newPassword, passwordForm.OldPassword.Text, ref info);
+                    }
+                    if (changed)
+                    {
+                        host.SysLogonInfo.Password = newPassword;
+                    }
+                    answers += plugin.Text + ": " + info + Environment.NewLine;
+                }
+                MessageBox.Show(answers, Text);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Hides the plug-in windows behind the logon dialog until the logged-on trader's password
+        /// is given.
+        /// </summary>
+        public void Lock()
+        {
+            Tabs.Visible = false;
+            foreach (Form form in floated)
+            {
+                form.Hide();
+            }
+            LogonForm lockForm = new LogonForm();
+            lockForm.Text = "解锁";
+            lockForm.TraderID = host.SysLogonInfo.TraderID;
+            while (lockForm.ShowDialog() != DialogResult.OK || lockForm.TraderID != host.SysLogonInfo.TraderID
+                || lockForm.Password != host.SysLogonInfo.Password)
+            {
+                if (lockForm.DialogResult == DialogResult.OK)
+                {
+                    MessageBox.Show("密码错误，请重新输入！", Text);
+                }
+                lockForm.Password = string.Empty;
+            }
+            Tabs.Visible = true;
+            foreach (Form form in floated)
+            {
+                form.Show();
+            }
+        }
+
+        /// <summary>
+        /// Lets the plug-in's window float out of its tab as a window of its own, which it stays
+        /// until it or the program closes; the plug-in then lays it out.
+        /// </summary>
+        public void Float(IPlugin plugin)
+        {
+            Form form = (Form)windows[plugin];
+            if (form == null || floated.Contains(form))
+            {
+                return;
+            }
+            TabPage page = (TabPage)form.Parent;
+            page.Controls.Remove(form);
+            Tabs.TabPages.Remove(page);
+            form.Dock = DockStyle.None;
+            form.TopLevel = true;
+            MakeOwnWindow(form);
+            floated.Add(form);
+            form.Show();
+        }
+
+        /// <summary>
+        /// Under Mono a form that was a child window stays one when it becomes top-level, until its
+        /// handle is made anew (setting ShowInTaskbar does that), and Mono runs the form's Load again
+        /// for each new handle, which .NET runs once: Load is held back meanwhile. Under .NET
+        /// TopLevel alone makes the window its own, and Form has no LoadEvent key.
+        /// </summary>
+        private static void MakeOwnWindow(Form form)
+        {
+            FieldInfo loadKey = typeof(Form).GetField("LoadEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            if (loadKey == null)
+            {
+                return;
+            }
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form, null);
+            Delegate load = events[loadKey.GetValue(null)];
+            events.RemoveHandler(loadKey.GetValue(null), load);
+            form.ShowInTaskbar = !form.ShowInTaskbar;
+            form.ShowInTaskbar = !form.ShowInTaskbar;
+            events.AddHandler(loadKey.GetValue(null), load);
         }
 
         public void AddForm(string text, Form form)
@@ -183,17 +324,24 @@ namespace SysFrame
             Label lbPassword = new Label();
             lbPassword.Text = "密码";
             lbPassword.SetBounds(10, 43, 70, 20);
+            Controls.AddRange(new Control[] { lbTraderID, tbTraderID, lbPassword, tbPassword });
+            AddButtons(this, 72);
+        }
+
+        /// <summary>Adds the dialog's 确定 (OK) and 取消 (Cancel) buttons at the height top.</summary>
+        public static void AddButtons(Form form, int top)
+        {
             Button btOK = new Button();
-            btOK.Text = "登录";
-            btOK.SetBounds(80, 72, 75, 25);
+            btOK.Text = "确定";
+            btOK.SetBounds(80, top, 75, 25);
             btOK.DialogResult = DialogResult.OK;
             Button btCancel = new Button();
             btCancel.Text = "取消";
-            btCancel.SetBounds(165, 72, 75, 25);
+            btCancel.SetBounds(165, top, 75, 25);
             btCancel.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { lbTraderID, tbTraderID, lbPassword, tbPassword, btOK, btCancel });
-            AcceptButton = btOK;
-            CancelButton = btCancel;
+            form.Controls.AddRange(new Control[] { btOK, btCancel });
+            form.AcceptButton = btOK;
+            form.CancelButton = btCancel;
         }
 
         public string TraderID
@@ -206,6 +354,35 @@ namespace SysFrame
         {
             get { return tbPassword.Text; }
             set { tbPassword.Text = value; }
+        }
+    }
+
+    /// <summary>
+    /// Asks for the old password and the new one twice.
+    /// </summary>
+    public class PasswordForm : Form
+    {
+        public TextBox OldPassword = new TextBox();
+        public TextBox NewPassword = new TextBox();
+        public TextBox Confirm = new TextBox();
+
+        public PasswordForm()
+        {
+            Text = "修改密码";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            ClientSize = new System.Drawing.Size(260, 140);
+            string[] labels = { "原密码", "新密码", "确认新密码" };
+            TextBox[] boxes = { OldPassword, NewPassword, Confirm };
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                Label label = new Label();
+                label.Text = labels[i];
+                label.SetBounds(10, 13 + 30 * i, 70, 20);
+                boxes[i].SetBounds(80, 10 + 30 * i, 160, 20);
+                boxes[i].PasswordChar = '*';
+                Controls.AddRange(new Control[] { label, boxes[i] });
+            }
+            LogonForm.AddButtons(this, 102);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Xml;
 
@@ -15,7 +16,7 @@ namespace TradeServer
         public Dictionary<string, string> LoggedOn(XmlElement req, XmlElement rep)
         {
             Dictionary<string, string> trader = State.Find("Trader", "id", Get(req, "USER_ID"));
-            if (trader == null || !State.Sessions.ContainsKey(trader["id"]))
+            if (trader == null || !State.Logons.ContainsValue(trader["id"]))
             {
                 Result(rep, -201, "用户未登录或登录已超时！");
                 return null;
@@ -36,7 +37,7 @@ namespace TradeServer
                 Result(rep, -2, "密码错误！");
                 return;
             }
-            State.Sessions[trader["id"]] = ++State.LastSessionID;
+            State.Logons[(++State.LastSessionID).ToString()] = trader["id"];
             XmlElement result = Result(rep, 0, "登录成功！");
             Add(result, "SESSION_ID", State.LastSessionID);
             Add(result, "LAST_TIME", State.Value(trader, "lastTime"));
@@ -54,24 +55,43 @@ namespace TradeServer
             }
         }
 
+        /// <summary>
+        /// Ends one of the trader's logons: the session that the request names, or, where it names
+        /// none of them (a plug-in that rebuilt its library after logging on sends 0), another one.
+        /// The trader's other logons stay.
+        /// </summary>
         public void logoff(XmlElement req, XmlElement rep)
         {
             Dictionary<string, string> trader = LoggedOn(req, rep);
             if (trader != null)
             {
-                State.Sessions.Remove(trader["id"]);
+                string session = Get(req, "SESSION_ID");
+                string traderID;
+                if (!State.Logons.TryGetValue(session, out traderID) || traderID != trader["id"])
+                {
+                    session = State.Logons.First(logon => logon.Value == trader["id"]).Key;
+                }
+                State.Logons.Remove(session);
                 Result(rep, 0, "");
             }
         }
 
+        /// <summary>
+        /// Each plug-in asks for the change on its own system; the stand-in is one system for all, so
+        /// the change asked again (from the password it replaced to the same new one) is granted again.
+        /// </summary>
         public void change_password(XmlElement req, XmlElement rep)
         {
             Dictionary<string, string> trader = State.Find("Trader", "id", Get(req, "USER_ID"));
-            if (trader == null || State.Value(trader, "password") != Get(req, "OLD_PASSWORD"))
+            string changedFrom;
+            bool again = trader != null && trader.TryGetValue("changedFrom", out changedFrom)
+                && changedFrom == Get(req, "OLD_PASSWORD") && trader["password"] == Get(req, "NEW_PASSWORD");
+            if (trader == null || State.Value(trader, "password") != Get(req, "OLD_PASSWORD") && !again)
             {
                 Result(rep, -3, "原密码错误！");
                 return;
             }
+            trader["changedFrom"] = Get(req, "OLD_PASSWORD");
             trader["password"] = Get(req, "NEW_PASSWORD");
             trader["chgPwd"] = "0";
             Result(rep, 0, "");

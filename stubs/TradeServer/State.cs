@@ -6,12 +6,14 @@ namespace TradeServer
     /// <summary>
     /// The stand-in's data: each element of the seed file becomes a record (its attributes) in the
     /// table of its element name (Firm, Trader, Commodity, Fund, Holding, Notice, ...). Areas read and
-    /// change the records; Sessions holds each logged-on trader's session ID.
+    /// change the records; Logons holds each MEBS/ISSUE logon's session (session ID, trader ID), one
+    /// for each plug-in that logs on; Sessions holds each OTC trader's session ID.
     /// </summary>
     public partial class State
     {
         public Dictionary<string, List<Dictionary<string, string>>> Tables = new Dictionary<string, List<Dictionary<string, string>>>();
         public Dictionary<string, long> Sessions = new Dictionary<string, long>();
+        public Dictionary<string, string> Logons = new Dictionary<string, string>();
         public long LastSessionID = 0L;
 
         public State(string seedFile)

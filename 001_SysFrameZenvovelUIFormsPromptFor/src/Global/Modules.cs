@@ -27,6 +27,8 @@ namespace SysFrame.Zenvovel.Common.Library.Global
         private ResourceManager resourceManager = new ResourceManager("SysFrame.Resources.Sys", typeof(PluginHost).Assembly);
         private ResourceManager pendResourceManager = new ResourceManager("SysFrame.Resources.Pend", typeof(PluginHost).Assembly);
         public ArrayList PluginList = new ArrayList();
+        /// <summary>A plug-in's request to the host itself (LockTradeForm, FloatTradeForm), which the host's window answers.</summary>
+        public event System.Action<PluginCommunicateInfo, IPlugin> HostRequest;
 
         public Icon SystemIcon
         {
@@ -91,10 +93,15 @@ namespace SysFrame.Zenvovel.Common.Library.Global
         }
 
         /// <summary>
-        /// Hands a plug-in's message to every other plug-in.
+        /// Hands a plug-in's message to every other plug-in; a request to the host goes to the host's window.
         /// </summary>
         public void Feedback(PluginCommunicateInfo pluginCommunicateInfo, IPlugin plugin)
         {
+            if (HostRequest != null && (pluginCommunicateInfo.InfoName == "LockTradeForm" || pluginCommunicateInfo.InfoName == "FloatTradeForm"))
+            {
+                HostRequest(pluginCommunicateInfo, plugin);
+                return;
+            }
             foreach (IPlugin other in PluginList)
             {
                 if (other != plugin)
