@@ -53,8 +53,18 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             tbPassword.Text = string.Empty;
             lbMessage.Text = string.Empty;
             wrongCount = 0;
-            if (isLock)
+        }
+
+        /// <summary>
+        /// Mono docks no child of an AutoSize form (as MainForm is), so the lock screen takes its
+        /// parent's size itself when shown; the password box then takes the input.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
             {
+                Size = Parent.ClientSize;
                 tbPassword.Focus();
             }
         }

@@ -1,0 +1,87 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SysFrame;
+using SysFrame.Zenvovel.Common.Library.Global;
+using TradeClientApp.Zenvovel.ISSUE;
+using TradeClientApp.Zenvovel.ISSUE.Library;
+using TradeClientApp.Zenvovel.ISSUE.MyControl;
+using Xunit;
+
+namespace Zenvovel.Tests
+{
+    /// <summary>
+    /// The ISSUE trading window's own lock screen (014's MainForm as 008 opens it for
+    /// t001/111111 in the host's tab), against a stand-in server of this class's own.
+    /// </summary>
+    public class IssueWindowTests : IClassFixture<ServerFixture>, IDisposable
+    {
+        private HostForm hostForm;
+        private MainForm mainForm;
+
+        public IssueWindowTests(ServerFixture server)
+        {
+            Environment.CurrentDirectory = server.ConfigDir;
+            GlobalPend.dsCommodity = null;
+            PluginHost host = new PluginHost();
+            host.Load(Array.Find(Program.CreatePlugins(), p => p is PendingTradePlugin.TradePlugin));
+            hostForm = new HostForm(host);
+            hostForm.Logon("t001", "111111");
+            mainForm = (MainForm)hostForm.Tabs.TabPages[0].Controls[0];
+            hostForm.Show();
+            for (int i = 0; i < 200 && GlobalPend.dsCommodity == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        public void Dispose()
+        {
+            hostForm.Close();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private void Click(string item)
+        {
+            Field<ToolStripItem>(mainForm, item).PerformClick();
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Types the text into the box and presses Enter.</summary>
+        private static void Type(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void LockShowsThePasswordPanelInTheMiddleAndOnlyTheLogonPasswordUnlocks()
+        {
+            Click("TsmLock");
+            LockControl lockControl = Field<LockControl>(mainForm, "lockControl");
+            Panel panelLock = lockControl.panelLock;
+            Assert.Equal(mainForm.ClientSize, lockControl.Size);
+            Assert.Equal(new Point(lockControl.Width / 2, lockControl.Height / 2), new Point(panelLock.Left + panelLock.Width / 2, panelLock.Top + panelLock.Height / 2));
+            TextBox tbPassword = Field<TextBox>(lockControl, "tbPassword");
+            Assert.Same(tbPassword, lockControl.ActiveControl);
+            Type(tbPassword, "999999");
+            Assert.Equal("密码错误，请重新输入！", Field<Label>(lockControl, "lbMessage").Text);
+            Assert.True(lockControl.Visible);
+            Type(tbPassword, "111111");
+            Assert.False(lockControl.Visible);
+            Assert.True(Field<Panel>(mainForm, "panelMain").Visible);
+        }
+    }
+}
