@@ -13,7 +13,7 @@ using Xunit;
 namespace Zenvovel.Tests
 {
     /// <summary>
-    /// The ISSUE trading window's own lock screen (014's MainForm as 008 opens it for
+    /// The ISSUE trading window's own lock screen and layouts (014's MainForm as 008 opens it for
     /// t001/111111 in the host's tab), against a stand-in server of this class's own.
     /// </summary>
     public class IssueWindowTests : IClassFixture<ServerFixture>, IDisposable
@@ -82,6 +82,23 @@ namespace Zenvovel.Tests
             Type(tbPassword, "111111");
             Assert.False(lockControl.Visible);
             Assert.True(Field<Panel>(mainForm, "panelMain").Visible);
+        }
+
+        [Fact]
+        public void ReturnShowsTheOrderEntryAboveTheTabsAndSimpBringsBackTheCompactLayout()
+        {
+            TreeNodeChange pages = Field<TreeNodeChange>(mainForm, "treeNodeChange");
+            int height = pages.orderInfo.Height;
+            Click("TsmReturn");
+            Assert.True(pages.orderInfo.Visible);
+            Assert.Equal(height, pages.orderInfo.Height);
+            Assert.True(pages.panelOrder.Height >= pages.orderInfo.Bottom);
+            Assert.Equal(pages.panelOrder.Bottom, pages.panelTab.Top);
+            Assert.True(pages.panelTab.Controls.Contains(pages.tabMain));
+            Click("TsmSimp");
+            Assert.True(pages.panelOrder.Width >= pages.orderInfo.Right);
+            Assert.Equal(pages.panelOrder.Right, pages.panelTab.Left);
+            Assert.Equal(0, pages.panelTab.Top);
         }
     }
 }

@@ -25,8 +25,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         public TreeNodeChange(SplitContainer splitContainer)
         {
             panelOrder.Dock = DockStyle.Top;
+            // The order entry is not docked: Mono gives an AutoSize panel no height from a child
+            // docked Left, so docked Top (the full layout) the panel would keep no height.
             panelOrder.AutoSize = true;
-            orderInfo.Dock = DockStyle.Left;
             panelOrder.Controls.Add(orderInfo);
             panelTab.Dock = DockStyle.Fill;
             splitContainer.Panel2.Controls.Add(panelTab);
