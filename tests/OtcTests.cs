@@ -368,6 +368,28 @@ namespace Zenvovel.Tests
             Assert.Equal("连接", Get<ToolStripStatusLabel>(form, "status").Text);
         }
 
+        [Fact]
+        public void TheOrderDialogsShowTheirMessagesClearOfTheirFields()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3 && Grid(form, "dgvHoldingDetailInfo").Rows.Count > 0);
+            List<string> clear = new List<string>();
+            Action<Form> check = dialog =>
+            {
+                Get<TextBox>(dialog, "tbQuantity").Text = "x";
+                Get<Button>(dialog, "btnOK").PerformClick();
+                Label message = Get<Label>(dialog, "lbMessage");
+                if (dialog.ClientRectangle.Contains(message.Bounds) && dialog.Controls.Cast<Control>().All(c => c == message || !c.Bounds.IntersectsWith(message.Bounds)))
+                {
+                    clear.Add(message.Text);
+                }
+            };
+            Answer<NewOrdersform>(check);
+            Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
+            Answer<PWarehouseForm>(check);
+            Call(form, "tbPWareHouse_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "数量必须为大于0的整数！", "数量必须为大于0的整数！" }, clear);
+        }
+
         private List<Form> earlier;
 
         private static string Url()

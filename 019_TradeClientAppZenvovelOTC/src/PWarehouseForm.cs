@@ -42,7 +42,7 @@ namespace TradeClientApp.Zenvovel.OTC
             StartPosition = FormStartPosition.CenterParent;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
-            ClientSize = new Size(300, 250);
+            ClientSize = new Size(300, 280);
             OrderLayout.Row(this, 0, "商品", cbCommodity);
             OrderLayout.Row(this, 1, "方向", OrderLayout.Pair(rbBuy, "买", rbSell, "卖"));
             OrderLayout.Row(this, 2, "可平数量", lbMaxQty);
