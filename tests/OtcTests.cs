@@ -390,6 +390,32 @@ namespace Zenvovel.Tests
             Assert.Equal(new[] { "数量必须为大于0的整数！", "数量必须为大于0的整数！" }, clear);
         }
 
+        [Fact]
+        public void CommoditySettingsSayToChooseACodeWhenNoneIsChosen()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            string tip = null;
+            Answer<CommoditySet>(dialog =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        tip = Get<string>(box, "msgbox_text");
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                Get<Button>(dialog, "btnAddHQ").PerformClick();
+            });
+            Call(form, "tbCommoditySet_Click", null, EventArgs.Empty);
+            Assert.Equal("请选择商品代码", tip);
+        }
+
         private List<Form> earlier;
 
         private static string Url()
