@@ -416,6 +416,15 @@ namespace Zenvovel.Tests
             Assert.Equal("请选择商品代码", tip);
         }
 
+        [Fact]
+        public void HelpOpensTheAboutBox()
+        {
+            bool about = false;
+            Answer<AboutForm>(dialog => { about = true; ((Button)dialog.AcceptButton).PerformClick(); });
+            Get<TradeClientApp.Zenvovel.OTC.ToolsBar.ToolsBarControl>(form, "topMenu").HelpButton.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "关于").PerformClick();
+            Assert.True(about);
+        }
+
         private List<Form> earlier;
 
         private static string Url()

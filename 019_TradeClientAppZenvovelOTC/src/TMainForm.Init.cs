@@ -102,6 +102,7 @@ namespace TradeClientApp.Zenvovel.OTC
             // 工具栏与左侧菜单
             this.topMenu = new ToolsBarControl();
             this.topMenu.Dock = DockStyle.Fill;
+            this.topMenu.HelpButton.DropDownItems.Add(NewItem("关于", this.MenuAbout_Click));
             this.toolsBarControl1 = new ToolsBarControl();
             this.toolsBarControl1.Visible = false;
             this.glbtnCreatWareHouse = new GlassButton();

@@ -35,6 +35,8 @@ namespace TradeClientApp.Zenvovel.OTC.ToolsBar
         public delegate void UpdateFirmInfo(Dictionary<string, string> firmInfo, Color foreColor);
         public ToolsBarButtonCallBack toolsBarButtonClick;
         public event UpdateFirmInfo UpdateMainFormLeft;
+        /// <summary>The 帮助 button; the window's designer part puts its 关于 item under it.</summary>
+        public ToolStripDropDownButton HelpButton = new ToolStripDropDownButton();
         private ToolStrip toolStrip = new ToolStrip();
         private DataSet firmInfo;
 
@@ -44,7 +46,8 @@ namespace TradeClientApp.Zenvovel.OTC.ToolsBar
             foreach (ToolsBarButton button in Enum.GetValues(typeof(ToolsBarButton)))
             {
                 ToolsBarButton clicked = button;
-                ToolStripButton item = new ToolStripButton(texts[(int)button]);
+                ToolStripItem item = button == ToolsBarButton.Help ? (ToolStripItem)HelpButton : new ToolStripButton();
+                item.Text = texts[(int)button];
                 item.Name = button.ToString();
                 item.Click += delegate
                 {
