@@ -22,6 +22,13 @@ namespace TradeInterface.Zenvovel.OTC
             this.url = url;
         }
 
+        /// <summary>The trading server's address; a change of server line points it elsewhere.</summary>
+        public string Url
+        {
+            get { return url; }
+            set { url = value; }
+        }
+
         private T Send<T>(string protocol, object req) where T : new()
         {
             byte[] body = Encoding.UTF8.GetBytes(XmlMessage.ToXml("REQ", protocol, req));

@@ -369,6 +369,30 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void LeavingAfterALogonElsewhereLeavesTheWindowOfflineAndTheOtherSessionOn()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            bool asked = false;
+            Answer<Form>(dialog =>
+            {
+                asked = true;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "退出(&C)").PerformClick();
+            }, new PluginInterface.Configuration().getSection("Systems")["Title"].ToString());
+            TradeInterface.Zenvovel.OTC.DataVO.LogonRequestVO logon = new TradeInterface.Zenvovel.OTC.DataVO.LogonRequestVO();
+            logon.UserID = "t001";
+            logon.Password = "111111";
+            TradeInterface.Zenvovel.OTC.TradeLibrary other = new TradeInterface.Zenvovel.OTC.TradeLibrary(Url());
+            other.Logon(logon);
+            Pump(() => asked);
+            DateTime end = DateTime.Now.AddSeconds(3);
+            Pump(() => DateTime.Now > end);
+            Assert.Equal("下线", Get<ToolStripStatusLabel>(form, "status").Text);
+            TradeInterface.Zenvovel.OTC.DataVO.SysTimeQueryRequestVO clock = new TradeInterface.Zenvovel.OTC.DataVO.SysTimeQueryRequestVO();
+            clock.UserID = "t001";
+            Assert.Equal(0, other.GetSysTime(clock).RetCode);
+        }
+
+        [Fact]
         public void TheOrderDialogsShowTheirMessagesClearOfTheirFields()
         {
             Pump(() => form.HQ_DataGrid.Rows.Count == 3 && Grid(form, "dgvHoldingDetailInfo").Rows.Count > 0);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using MELNOTOR.Log;
+using PreventAttack;
 using TradeClientApp.Zenvovel.OTC.Library;
 using TradeInterface.Zenvovel.OTC;
 using TradeInterface.Zenvovel.OTC.DataVO;
@@ -11,8 +12,8 @@ namespace TradeClientApp.Zenvovel.OTC
     /// <summary>
     /// How the host opens the OTC window: from OTC.xml of the working folder (the server's
     /// address, the market and the HTConfig values) it logs the trader in through the OTC trade
-    /// library, fills Global, creates TMainForm with the identity the server gives and handles its ReLoad (load again), ChangeServerEvent (log in again) and
-    /// AgencyLogOut (close); LoadData then loads its data (Initdata) in its host tab.
+    /// library, fills Global, creates TMainForm with the identity the server gives and handles its ReLoad (load again), ChangeServerEvent (a new
+    /// server line from IpConfig.buf / StandbyIpConfig.buf, at the Url's port) and AgencyLogOut (close); LoadData then loads its data (Initdata) in its host tab.
     /// </summary>
     public static class OtcWindow
     {
@@ -36,6 +37,8 @@ namespace TradeClientApp.Zenvovel.OTC
             Global.UserID = traderID;
             Global.Password = password;
             TradeLibrary tradeLibrary = new TradeLibrary(root["Url"].InnerText);
+            ChooseLine line = new ChooseLine();
+            line.Initialization(Environment.CurrentDirectory + "/IpConfig.buf", Environment.CurrentDirectory + "/StandbyIpConfig.buf", new Uri(tradeLibrary.Url).Port);
             LogonRequestVO logon = new LogonRequestVO();
             logon.UserID = traderID;
             logon.Password = password;
@@ -58,7 +61,13 @@ namespace TradeClientApp.Zenvovel.OTC
             form.marketID = root["MarketID"].InnerText;
             form.InvokeThread = delegate (string message, int step) { Logger.wirte(MsgType.Info, message); };
             form.ReLoad += delegate { form.Initdata(); };
-            form.ChangeServerEvent += delegate { tradeLibrary.Logon(logon); };
+            form.ChangeServerEvent += delegate
+            {
+                UriBuilder address = new UriBuilder(tradeLibrary.Url);
+                address.Host = line.GainLine();
+                tradeLibrary.Url = address.Uri.ToString();
+                Logger.wirte(MsgType.Info, "OTC ChangeServerEvent: " + tradeLibrary.Url);
+            };
             form.AgencyLogOut = delegate { form.Close(); };
             return form;
         }

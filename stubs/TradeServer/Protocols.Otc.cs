@@ -291,9 +291,10 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// The clock call: refused (-1) when a later logon of the user replaced the session it
-        /// carries; it fills the user's pending orders whose price the quote has reached and
-        /// reports each trade not yet reported (NEWTRADE 1 and one REC a trade).
+        /// The clock call: refused with -201 (a forced logoff) when a later logon of the user
+        /// replaced the session it carries; it fills the user's pending orders whose price the
+        /// quote has reached and reports each trade not yet reported (NEWTRADE 1 and one REC a
+        /// trade).
         /// </summary>
         public void otc_sys_time(XmlElement req, XmlElement rep)
         {
@@ -305,7 +306,7 @@ namespace TradeServer
             long session;
             if (!State.Sessions.TryGetValue("otc:" + user["id"], out session) || session.ToString() != Get(req, "SESSIONID"))
             {
-                OtcResult(rep, -1, "您的账号在另一地点登录！");
+                OtcResult(rep, -201, "您的账号在另一地点登录！");
                 return;
             }
             foreach (Dictionary<string, string> o in OtcOf("OtcOrder", user["id"]))

@@ -1,7 +1,8 @@
 namespace TradeClientApp.Zenvovel.OTC.Library
 {
     /// <summary>
-    /// The link to the trading server: the pieces name each state by several names.
+    /// The link to the trading server: the pieces name each state by several names (a forced
+    /// logoff, QZDisconnect, is the DISCONNECT that asks to log on again).
     /// </summary>
     public enum ConnectStatus
     {
@@ -9,8 +10,8 @@ namespace TradeClientApp.Zenvovel.OTC.Library
         CONNECTED = Normal,
         ENABLED = Normal,
         Disconnect = 1,
-        DISCONNECT = Disconnect,
         QZDisconnect = 2,
+        DISCONNECT = QZDisconnect,
         TimeOut = 3,
         UNENABLE = 4,
         TEST = 5
