@@ -393,6 +393,28 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void AFillReloadsTheVisibleTab()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            Key(Keys.F4);
+            DataGridView trades = Grid(form, "dvgTradeInfo");
+            Pump(() => trades.Rows.Count >= 2);
+            int before = Rows(trades, "CommodityID", "AU");
+            Answer<NewOrdersform>(dialog =>
+            {
+                ComboBox commodity = Get<ComboBox>(dialog, "cbCommodity");
+                commodity.SelectedItem = commodity.Items.Cast<CBListItem>().First(i => i.Key == "AU");
+                Get<RadioButton>(dialog, "rbFixed").Checked = true;
+                Get<TextBox>(dialog, "tbPrice").Text = "400";
+                Get<TextBox>(dialog, "tbQuantity").Text = "1";
+                Get<Button>(dialog, "btnOK").PerformClick();
+            });
+            Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
+            Pump(() => Rows(trades, "CommodityID", "AU") > before);
+            Assert.Equal(before + 1, Rows(trades, "CommodityID", "AU"));
+        }
+
+        [Fact]
         public void TheOrderDialogsShowTheirMessagesClearOfTheirFields()
         {
             Pump(() => form.HQ_DataGrid.Rows.Count == 3 && Grid(form, "dgvHoldingDetailInfo").Rows.Count > 0);

@@ -348,8 +348,9 @@ namespace TradeClientApp.Zenvovel.OTC
                             }
 
                         }
-                        // refreshFlag stays true until DelegateRefresh clears it.
-                        refreshFlag = true;
+                        // The tab flags are set before the tab refresh is queued, so the
+                        // visible tab reloads the fill.
+                        DelegateRefresh();
                         UpdataEvent UE = new UpdataEvent(UpDataTabCtrl);
                         DelegateLoadHIF6();
                         HandleCreated();
