@@ -368,6 +368,109 @@ namespace Zenvovel.Tests
             Assert.Equal("连接", Get<ToolStripStatusLabel>(form, "status").Text);
         }
 
+        [Fact]
+        public void LeavingAfterALogonElsewhereLeavesTheWindowOfflineAndTheOtherSessionOn()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            bool asked = false;
+            Answer<Form>(dialog =>
+            {
+                asked = true;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "退出(&C)").PerformClick();
+            }, new PluginInterface.Configuration().getSection("Systems")["Title"].ToString());
+            TradeInterface.Zenvovel.OTC.DataVO.LogonRequestVO logon = new TradeInterface.Zenvovel.OTC.DataVO.LogonRequestVO();
+            logon.UserID = "t001";
+            logon.Password = "111111";
+            TradeInterface.Zenvovel.OTC.TradeLibrary other = new TradeInterface.Zenvovel.OTC.TradeLibrary(Url());
+            other.Logon(logon);
+            Pump(() => asked);
+            DateTime end = DateTime.Now.AddSeconds(3);
+            Pump(() => DateTime.Now > end);
+            Assert.Equal("下线", Get<ToolStripStatusLabel>(form, "status").Text);
+            TradeInterface.Zenvovel.OTC.DataVO.SysTimeQueryRequestVO clock = new TradeInterface.Zenvovel.OTC.DataVO.SysTimeQueryRequestVO();
+            clock.UserID = "t001";
+            Assert.Equal(0, other.GetSysTime(clock).RetCode);
+        }
+
+        [Fact]
+        public void AFillReloadsTheVisibleTab()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            Key(Keys.F4);
+            DataGridView trades = Grid(form, "dvgTradeInfo");
+            Pump(() => trades.Rows.Count >= 2);
+            int before = Rows(trades, "CommodityID", "AU");
+            Answer<NewOrdersform>(dialog =>
+            {
+                ComboBox commodity = Get<ComboBox>(dialog, "cbCommodity");
+                commodity.SelectedItem = commodity.Items.Cast<CBListItem>().First(i => i.Key == "AU");
+                Get<RadioButton>(dialog, "rbFixed").Checked = true;
+                Get<TextBox>(dialog, "tbPrice").Text = "400";
+                Get<TextBox>(dialog, "tbQuantity").Text = "1";
+                Get<Button>(dialog, "btnOK").PerformClick();
+            });
+            Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
+            Pump(() => Rows(trades, "CommodityID", "AU") > before);
+            Assert.Equal(before + 1, Rows(trades, "CommodityID", "AU"));
+        }
+
+        [Fact]
+        public void TheOrderDialogsShowTheirMessagesClearOfTheirFields()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3 && Grid(form, "dgvHoldingDetailInfo").Rows.Count > 0);
+            List<string> clear = new List<string>();
+            Action<Form> check = dialog =>
+            {
+                Get<TextBox>(dialog, "tbQuantity").Text = "x";
+                Get<Button>(dialog, "btnOK").PerformClick();
+                Label message = Get<Label>(dialog, "lbMessage");
+                if (dialog.ClientRectangle.Contains(message.Bounds) && dialog.Controls.Cast<Control>().All(c => c == message || !c.Bounds.IntersectsWith(message.Bounds)))
+                {
+                    clear.Add(message.Text);
+                }
+            };
+            Answer<NewOrdersform>(check);
+            Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
+            Answer<PWarehouseForm>(check);
+            Call(form, "tbPWareHouse_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "数量必须为大于0的整数！", "数量必须为大于0的整数！" }, clear);
+        }
+
+        [Fact]
+        public void CommoditySettingsSayToChooseACodeWhenNoneIsChosen()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            string tip = null;
+            Answer<CommoditySet>(dialog =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        tip = Get<string>(box, "msgbox_text");
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                Get<Button>(dialog, "btnAddHQ").PerformClick();
+            });
+            Call(form, "tbCommoditySet_Click", null, EventArgs.Empty);
+            Assert.Equal("请选择商品代码", tip);
+        }
+
+        [Fact]
+        public void HelpOpensTheAboutBox()
+        {
+            bool about = false;
+            Answer<AboutForm>(dialog => { about = true; ((Button)dialog.AcceptButton).PerformClick(); });
+            Get<TradeClientApp.Zenvovel.OTC.ToolsBar.ToolsBarControl>(form, "topMenu").HelpButton.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "关于").PerformClick();
+            Assert.True(about);
+        }
+
         private List<Form> earlier;
 
         private static string Url()
