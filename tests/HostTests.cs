@@ -57,7 +57,7 @@ namespace Zenvovel.Tests
         /// Runs the action while a timer works the modal dialogs it opens: each in turn gets the next
         /// step, which closes it by setting its DialogResult. Returns the texts of the message boxes.
         /// </summary>
-        private static List<string> WithDialogs(Action action, params Action<Form>[] steps)
+        internal static List<string> WithDialogs(Action action, params Action<Form>[] steps)
         {
             List<string> messages = new List<string>();
             Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
@@ -89,7 +89,7 @@ namespace Zenvovel.Tests
             return messages;
         }
 
-        private static void Answer(Form dialog)
+        internal static void Answer(Form dialog)
         {
             dialog.DialogResult = DialogResult.OK;
         }

@@ -69,7 +69,8 @@ namespace Zenvovel.Tests
         [Fact]
         public void LockShowsThePasswordPanelInTheMiddleAndOnlyTheLogonPasswordUnlocks()
         {
-            Click("TsmLock");
+            // 锁定 first asks the host to lock (its dialog takes the logon password), then locks the window.
+            HostTests.WithDialogs(() => Click("TsmLock"), dialog => { ((LogonForm)dialog).Password = "111111"; HostTests.Answer(dialog); });
             LockControl lockControl = Field<LockControl>(mainForm, "lockControl");
             Panel panelLock = lockControl.panelLock;
             Assert.Equal(mainForm.ClientSize, lockControl.Size);
