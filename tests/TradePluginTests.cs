@@ -122,11 +122,15 @@ namespace Zenvovel.Tests
         public void ToolbarButtonsReachTheHostAndChangeServerGivesTheWindowTheNewLibrary()
         {
             object library = FuturesTrade.Zenvovel.Library.Global.TradeLibrary;
-            foreach (ToolStripItem item in mainForm.toolStrip.Items)
+            // 锁定 locks the host: its dialog takes the logon password; the chart requests go on to the other plug-ins.
+            HostTests.WithDialogs(() =>
             {
-                item.PerformClick();
-            }
-            Assert.Equal(new[] { "KLineEvent", "MinLineEvent", "LockTradeForm" }, recorder.Names.ToArray());
+                foreach (ToolStripItem item in mainForm.toolStrip.Items)
+                {
+                    item.PerformClick();
+                }
+            }, dialog => { ((LogonForm)dialog).Password = "333333"; HostTests.Answer(dialog); });
+            Assert.Equal(new[] { "KLineEvent", "MinLineEvent" }, recorder.Names.ToArray());
             Assert.NotSame(library, FuturesTrade.Zenvovel.Library.Global.TradeLibrary);
         }
 
