@@ -15,8 +15,8 @@ namespace TradeServer
     /// PN); a buy freezes its cost (price x qty x size, plus fee %) from the firm's available funds,
     /// a sell freezes holding; a buy and a sell of one commodity at one price fill each other at the
     /// resting order's price, moving funds and holdings (table Trade, one record a side). The
-    /// commodities' trade figures, markets, firms' pay passwords and investor data and the broadcasts
-    /// come from seed.issue.xml (beside the seed file, else in stubs/TradeServer/).
+    /// commodities' trade figures, markets, firms' pay passwords and investor data, the broadcasts and
+    /// the orders listed at the start come from seed.issue.xml (beside the seed file, else in stubs/TradeServer/).
     /// </summary>
     public partial class Protocols
     {
