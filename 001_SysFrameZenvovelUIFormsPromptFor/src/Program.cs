@@ -87,13 +87,14 @@ namespace SysFrame
         public StatusStrip Status = new StatusStrip();
         /// <summary>
         /// The quote window that the pending-order market shows on its all-commodities tab (the
-        /// quote plug-in's window is missing: a plain form stands in for it).
+        /// quote plug-in's window is missing: QuoteForm stands in for it).
         /// </summary>
-        public Form QuoteForm = new Form();
+        public QuoteForm QuoteForm;
 
         public HostForm(PluginHost host)
         {
             this.host = host;
+            QuoteForm = new QuoteForm(host);
             Text = "SysFrame";
             Icon = host.SystemIcon;
             Size = new System.Drawing.Size(1024, 700);
