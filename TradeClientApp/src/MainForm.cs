@@ -96,6 +96,8 @@ namespace TradeClientApp
             {
                 operationManager.SetComboCommodityEvent(commodityIDList);
             }
+            // A commodity picked before the window was first shown is selected now.
+            SetOrderInfo(commodityCode, 0, 0);
             operationManager.queryDeliveryInfoOperation.SetQueryUnOrderFlag(true);
             operationManager.queryReportInfoOperation.SetQueryUnOrderFlag(true);
             operationManager.queryWarehouseInfoOperation.SetQueryUnOrderFlag(true);
