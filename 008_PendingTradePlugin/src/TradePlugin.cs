@@ -586,7 +586,8 @@ namespace PendingTradePlugin
 
         /// <summary>
         /// Builds the pending-order market window (PendingHQ) once and reuses it until it is
-        /// disposed; form is the quote window its all-commodities tab shows.
+        /// disposed; form is the quote window its all-commodities tab shows. A logged-out trader's
+        /// action in it is passed on to the host through Feedback.
         /// </summary>
         public Form GetPendForm(Form form, bool isLoad, ref string info)
         {
@@ -595,9 +596,24 @@ namespace PendingTradePlugin
                 PendingHQ.Config.TradeLibrary = tradeLibrary;
                 ToolsLibrary.CommonMemoryData.userID = myHost.SysLogonInfo.TraderID;
                 ToolsLibrary.CommonMemoryData.IsLogon = isLoad;
-                myPendForm = new PendingHQ.MainForm(form, isLoad);
+                PendingHQ.MainForm pendForm = new PendingHQ.MainForm(form, isLoad);
+                pendForm.OnPublishEvent += new PendingHQ.DataVO.PublishFrame.PublishEventHander(pendForm_OnPublishEvent);
+                myPendForm = pendForm;
             }
             return myPendForm;
+        }
+
+        /// <summary>
+        /// Asks the host to log the trader on (a logged-out trader acted in the pending-order market
+        /// window), using the message name "PublishEvent" with content "Publish".
+        /// </summary>
+        private void pendForm_OnPublishEvent()
+        {
+            PluginInterface.PluginCommunicateInfo inform = new PluginInterface.PluginCommunicateInfo();
+            inform.InfoName = "PublishEvent";
+            inform.InfoType = PluginInterface.PluginInfoType.String;
+            inform.InfoContent = "Publish";
+            myHost.Feedback(inform, this);
         }
 
         /// <summary>
