@@ -1452,9 +1452,12 @@ namespace PendingHQ
                 {
                     DataGridViewRow dgvRow = dgv.Rows[e.RowIndex];//这条则记录
                     // The last argument is the side, 1 for buy. ShowDialog blocks until the dialog
-                    // closes.
+                    // closes; the refresh timer is paused meanwhile, so a taken row stays until the
+                    // grid, after this handler, has looked up the clicked cell.
                     PendingApply subForm = new PendingApply(dgvRow, this, 1);
+                    this.timerRefreshPending.Stop();
                     subForm.ShowDialog();//打开摘单申请界面
+                    this.timerRefreshPending.Start();
                 }
             }
         }
@@ -1487,7 +1490,9 @@ namespace PendingHQ
                     DataGridViewRow dgvRow = dgv.Rows[e.RowIndex];//这条则记录
                     // Same flow as the buy grid, with side 2.
                     PendingApply subForm = new PendingApply(dgvRow, this, 2);
+                    this.timerRefreshPending.Stop();
                     subForm.ShowDialog();//打开摘单申请界面
+                    this.timerRefreshPending.Start();
                 }
             }
         }
