@@ -1011,7 +1011,10 @@ namespace TradeClientApp.Zenvovel.ISSUE
 		/// Polls the order up to queryCount times. The interval is at least 500 ms and the count is
 		/// at most 6, so by default this gives up after about 3 seconds. A result of 1 is shown as
 		/// a fill and 2 as a successful cancel. Any other result keeps polling, and exceptions are
-		/// only logged.
+		/// only logged. The notice is posted (BeginInvoke) to the UI thread, through the first parent
+		/// with a handle while this window's tab has not been shown: under Mono, Invoke here ran it
+		/// on this pool thread, and a pop-up made there is never drawn and hangs the program when a
+		/// later dialog hides it.
 		/// </summary>
 		private void QueryOrder(object o)
 		{
@@ -1047,7 +1050,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 					{
 						string text = OrderNo + "号摘单成交！";
 						MainForm.StringObjCallback method = new MainForm.StringObjCallback(this.displayTradeInfo);
-						base.Invoke(method, new object[]
+						base.BeginInvoke(method, new object[]
 						{
 							text
 						});
@@ -1059,7 +1062,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
 					{
 						string text = OrderNo + "号摘单撤单成功！";
 						MainForm.StringObjCallback method2 = new MainForm.StringObjCallback(this.displayRevokedInfo);
-						base.Invoke(method2, new object[]
+						base.BeginInvoke(method2, new object[]
 						{
 							text
 						});
