@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -7,7 +8,10 @@ using System.Windows.Forms;
 using HttpTrade.Zenvovel.ISSUE.Lib;
 using OwnDrawControl.Zenvovel.Control.MyDataGridView;
 using PendingHQ;
+using SysFrame;
+using SysFrame.Zenvovel.Common.Library.Global;
 using ToolsLibrary;
+using ToolsLibrary.Notifier;
 using TradeInterface.Zenvovel.ISSUE.DataVO;
 using Xunit;
 
@@ -16,7 +20,9 @@ namespace Zenvovel.Tests
     /// <summary>
     /// The pending-order market window (013 PendingHQ.MainForm) against a stand-in server of its own,
     /// set up as the Pending_Trade plug-in's GetPendForm does: t001 (firm F001, holds 10 C001) is
-    /// logged on; t003 (firm F002) posts the orders that t001 sees. C001 trades in lots of 10.
+    /// logged on; t003 (firm F002) posts the orders that t001 sees. C001 trades in lots of 10. The
+    /// host tests open it as SysFrame.Program joins it (t001 through the three plug-ins), where the
+    /// seed's firm F003 lists a sell of 10 C002 at 4200 and a buy of 20 at 4100 (orders 1 and 2).
     /// </summary>
     public class PendingHQTests : IDisposable
     {
@@ -25,12 +31,15 @@ namespace Zenvovel.Tests
         private TradeLibrary t003;
         private Form quoteForm = new Form();
         private MainForm mainForm;
+        private HostForm hostForm;
+        /// <summary>How long a message box stays open before it is answered.</summary>
+        private TimeSpan answerAfter = TimeSpan.Zero;
         /// <summary>The texts of the message boxes answered, in order.</summary>
         private List<string> answered = new List<string>();
         /// <summary>What to do in a dialog of a type while it is open: run each tick until it returns true.</summary>
         private Dictionary<Type, Func<Form, bool>> dialogs = new Dictionary<Type, Func<Form, bool>>();
         private List<Form> done = new List<Form>();
-        /// <summary>When each dialog was first seen; one still open after 15 s is closed, so a test fails instead of hanging.</summary>
+        /// <summary>When each form was first seen; a dialog still open after 15 s is closed, so a test fails instead of hanging.</summary>
         private Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
         private System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer();
 
@@ -52,6 +61,10 @@ namespace Zenvovel.Tests
         {
             answerer.Stop();
             CommonMemoryData.IsLogon = false;
+            if (hostForm != null)
+            {
+                hostForm.Close();
+            }
             if (mainForm != null)
             {
                 mainForm.Dispose();
@@ -74,14 +87,18 @@ namespace Zenvovel.Tests
         }
 
         /// <summary>
-        /// Answers OK to every open message box (a modal dialog the code opens), noting its text, and
+        /// Answers OK to every message box (a modal dialog the code opens) open for answerAfter, noting its text, and
         /// works the other open dialogs by their steps.
         /// </summary>
         private void AnswerMessageBoxes()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (form.GetType().Name.Contains("MessageBox") && form.Visible)
+                if (!seen.ContainsKey(form))
+                {
+                    seen[form] = DateTime.Now;
+                }
+                if (form.GetType().Name.Contains("MessageBox") && form.Visible && DateTime.Now >= seen[form].Add(answerAfter))
                 {
                     answered.Add(string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                         .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form))));
@@ -90,10 +107,6 @@ namespace Zenvovel.Tests
                 else if (dialogs.ContainsKey(form.GetType()) && form.Visible && !done.Contains(form) && dialogs[form.GetType()](form))
                 {
                     done.Add(form);
-                }
-                if (form.Modal && !seen.ContainsKey(form))
-                {
-                    seen[form] = DateTime.Now;
                 }
                 if (form.Modal && form.Visible && DateTime.Now > seen[form].AddSeconds(15))
                 {
@@ -135,6 +148,35 @@ namespace Zenvovel.Tests
             mainForm = new MainForm(quoteForm, true);
             mainForm.Show();
             Until(() => Field<IDictionary<string, PendingHQ.DataVO.QuoteCardDataVO>>(mainForm, "sellCommodityInfosDic").Count > 0);
+        }
+
+        /// <summary>
+        /// The host as Program.Main joins it, t001 logged on, its 挂单行情 tab shown once the window has
+        /// the server's first commodity reply.
+        /// </summary>
+        private void OpenHost()
+        {
+            PluginHost host = new PluginHost();
+            host.Load(Program.CreatePlugins());
+            hostForm = new HostForm(host);
+            hostForm.Logon("t001", "111111");
+            hostForm.Show();
+            mainForm = (MainForm)Tab("挂单行情");
+            hostForm.Tabs.SelectedTab = (TabPage)mainForm.Parent;
+            Until(() => Field<IDictionary<string, PendingHQ.DataVO.QuoteCardDataVO>>(mainForm, "sellCommodityInfosDic").Count > 0);
+        }
+
+        private Form Tab(string text)
+        {
+            return (Form)hostForm.Tabs.TabPages.Cast<TabPage>().Single(page => page.Text == text).Controls[0];
+        }
+
+        /// <summary>Chooses the commodity's row in the host's quote window (a double-click or Enter raises ItemActivate).</summary>
+        private void Choose(string commodityID)
+        {
+            hostForm.QuoteForm.List.Items.Cast<ListViewItem>().Single(item => item.SubItems[1].Text == commodityID).Selected = true;
+            Call(hostForm.QuoteForm.List, "OnItemActivate", EventArgs.Empty);
+            Until(() => Field<TabControl>(mainForm, "tabControlHQ").SelectedTab.Name == commodityID);
         }
 
         /// <summary>The grid of a side (1 buy, 2 sell) of a commodity's page.</summary>
@@ -298,6 +340,55 @@ namespace Zenvovel.Tests
 
             Assert.Equal(2, published);
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PendingApply || f is PendingHQ.SubForm.PendingApplyAll);
+        }
+
+        [Fact]
+        public void ACommodityChosenInTheHostsQuoteWindowOpensItsPageWithBothSidesOrders()
+        {
+            OpenHost();
+            Choose("C002");
+            Until(() => Grid("C002", 1).Rows.Count == 1 && Grid("C002", 2).Rows.Count == 1);
+
+            Assert.Equal("4100", Grid("C002", 1).Rows[0].Cells["OrderPrice"].Value);
+            Assert.Equal("4200", Grid("C002", 2).Rows[0].Cells["OrderPrice"].Value);
+        }
+
+        [Fact]
+        public void ACommodityChosenInTheHostsQuoteWindowIsTheForwardTradingWindowsFilterWhenItIsFirstShown()
+        {
+            OpenHost();
+            Choose("C002");
+            Form forward = Tab("远期交易");
+            hostForm.Tabs.SelectedTab = (TabPage)forward.Parent;
+            ComboBox filter = (ComboBox)forward.Controls.Find("comboCommodityF10", true)[0];
+            Until(() => "C002".Equals(filter.SelectedItem));
+        }
+
+        [Fact]
+        public void TakingAWholeOrderByAClickKeepsTheWindowAndTheDirectTradingWindowReportsTheFill()
+        {
+            OpenHost();
+            Choose("C002");
+            Until(() => Grid("C002", 2).Rows.Count == 1);
+            // The trader reads each message box a while: the refresh timer would tick meanwhile.
+            answerAfter = TimeSpan.FromSeconds(2);
+            dialogs[typeof(PendingApply)] = dialog =>
+            {
+                Field<TextBox>(dialog, "tbPendingValue").Text = "10";
+                Click(dialog, "btnOK");
+                return true;
+            };
+
+            DataGridView grid = Grid("C002", 2);
+            grid.FirstDisplayedScrollingColumnIndex = grid.Columns.Count - 1;
+            Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns.Count - 1, 0, false);
+            Call(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+            Until(() => Grid("C002", 2).Rows.Count == 0);
+
+            TaskbarNotifier notifier = Field<TaskbarNotifier>(Tab("直供交易"), "Notifier");
+            Until(() => notifier.Visible);
+            Assert.Equal("3号摘单成交！", Field<string>(notifier, "contentText"));
+            Assert.False(notifier.InvokeRequired);
         }
 
         [Fact]

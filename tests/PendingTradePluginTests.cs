@@ -52,6 +52,17 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void ALoggedOutTradersActionInThePendingOrderMarketGoesToTheOtherPlugins()
+        {
+            TradePluginTests.Recorder recorder = new TradePluginTests.Recorder();
+            host.Load(plugin, recorder);
+            string info = string.Empty;
+            PendingHQ.MainForm pendForm = (PendingHQ.MainForm)plugin.GetPendForm(new HostForm(host).QuoteForm, false, ref info);
+            pendForm.goBuyDetailInfoclick();
+            Assert.Equal(new object[] { "PublishEvent" }, recorder.Names.ToArray());
+        }
+
+        [Fact]
         public void LogonWithAWrongPasswordIsRefusedWithTheServersMessage()
         {
             host.Load(plugin);

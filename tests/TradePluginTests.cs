@@ -131,7 +131,7 @@ namespace Zenvovel.Tests
         }
 
         /// <summary>A second plug-in in the host that records the messages the host hands it.</summary>
-        private class Recorder : IPlugin
+        internal class Recorder : IPlugin
         {
             public ArrayList Names = new ArrayList();
             public string Description { get { return ""; } }
