@@ -89,9 +89,9 @@ namespace SysFrame
         public StatusStrip Status = new StatusStrip();
         /// <summary>
         /// The quote window that the pending-order market shows on its all-commodities tab (the
-        /// quote plug-in's window is missing: a plain form stands in for it).
+        /// quote plug-in's window is missing: QuoteForm stands in for it).
         /// </summary>
-        public Form QuoteForm = new Form();
+        public QuoteForm QuoteForm;
         /// <summary>The window of each logged-on plug-in, by plug-in.</summary>
         private Hashtable windows = new Hashtable();
         /// <summary>The plug-in windows that floated out of their tabs.</summary>
@@ -100,6 +100,7 @@ namespace SysFrame
         public HostForm(PluginHost host)
         {
             this.host = host;
+            QuoteForm = new QuoteForm(host);
             Text = "SysFrame";
             Icon = host.SystemIcon;
             Size = new System.Drawing.Size(1024, 700);
