@@ -331,15 +331,9 @@ namespace Zenvovel.Tests
             return notifier == null ? null : Get<string>(notifier, "contentText");
         }
 
-        [Fact]
-        public void TheClockCallBringsNoticesAndFillsAndALogonElsewhereAsksToLogOnAgain()
+        /// <summary>Opens 新开仓 and buys 1 黄金 (AU) at the fixed price 400, which the quote has reached.</summary>
+        private void BuyGoldAt400()
         {
-            earlier = Application.OpenForms.Cast<Form>().ToList();
-            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
-            form.GetType().GetField("LastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, 0L);
-            Pump(() => Notice("系统公告") != null);
-            Assert.NotNull(Notice("系统公告"));
-
             Answer<NewOrdersform>(dialog =>
             {
                 ComboBox commodity = Get<ComboBox>(dialog, "cbCommodity");
@@ -350,6 +344,18 @@ namespace Zenvovel.Tests
                 Get<Button>(dialog, "btnOK").PerformClick();
             });
             Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void TheClockCallBringsNoticesAndFillsAndALogonElsewhereAsksToLogOnAgain()
+        {
+            earlier = Application.OpenForms.Cast<Form>().ToList();
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            form.GetType().GetField("LastID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, 0L);
+            Pump(() => Notice("系统公告") != null);
+            Assert.NotNull(Notice("系统公告"));
+
+            BuyGoldAt400();
             Pump(() => Notice("成交回报") != null);
             Assert.Matches("^[0-9]+号委托成交\n黄金 开仓买1手", Notice("成交回报"));
 
@@ -400,16 +406,7 @@ namespace Zenvovel.Tests
             DataGridView trades = Grid(form, "dvgTradeInfo");
             Pump(() => trades.Rows.Count >= 2);
             int before = Rows(trades, "CommodityID", "AU");
-            Answer<NewOrdersform>(dialog =>
-            {
-                ComboBox commodity = Get<ComboBox>(dialog, "cbCommodity");
-                commodity.SelectedItem = commodity.Items.Cast<CBListItem>().First(i => i.Key == "AU");
-                Get<RadioButton>(dialog, "rbFixed").Checked = true;
-                Get<TextBox>(dialog, "tbPrice").Text = "400";
-                Get<TextBox>(dialog, "tbQuantity").Text = "1";
-                Get<Button>(dialog, "btnOK").PerformClick();
-            });
-            Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
+            BuyGoldAt400();
             Pump(() => Rows(trades, "CommodityID", "AU") > before);
             Assert.Equal(before + 1, Rows(trades, "CommodityID", "AU"));
         }
