@@ -389,6 +389,10 @@ namespace Zenvovel.Tests
             Until(() => notifier.Visible);
             Assert.Equal("3号摘单成交！", Field<string>(notifier, "contentText"));
             Assert.False(notifier.InvokeRequired);
+            // The holdings summary, once its tab is shown, lists the taken commodity beside the one held before.
+            hostForm.Tabs.SelectedTab = (TabPage)Tab("直供交易").Parent;
+            DataGridView holdings = Field<DataGridView>(Field<object>(Field<object>(Field<object>(Tab("直供交易"), "treeNodeChange"), "tabMain"), "mainPageA"), "dgTraderGather");
+            Until(() => holdings.Rows.Cast<DataGridViewRow>().Any(r => "C002".Equals(r.Cells["CommodityID"].Value)));
         }
 
         [Fact]

@@ -258,7 +258,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             return ToDataSet(table);
         }
 
-        /// <summary>Holdings by commodity, as table "Holding".</summary>
+        /// <summary>Holdings by commodity, as table "Holding"; TransactionsCode (the customer) is a sort key of the grid's totals.</summary>
         public DataSet QueryHoldingInfo(HoldingQueryRequestVO requestVO)
         {
             HoldingQueryResponseVO responseVO = GlobalPend.TradeLibrary.HoldingQuery(requestVO);
@@ -266,17 +266,17 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             {
                 return null;
             }
-            DataTable table = NewTable("Holding", "CommodityID", "CommodityName", "BuyVHolding", "GoodsQty", "Price", "NewPriceLP", "MarketValue", "Margin", "LPRatio");
+            DataTable table = NewTable("Holding", "CommodityID", "CommodityName", "BuyVHolding", "GoodsQty", "Price", "NewPriceLP", "MarketValue", "Margin", "LPRatio", "TransactionsCode");
             foreach (HoldingInfo holding in responseVO.HoldingInfoList)
             {
                 double cost = holding.BuyPrice * holding.BuyHolding;
                 table.Rows.Add(holding.CommodityID, holding.CommodityName, holding.BuyVHolding, holding.GoodsQty, holding.BuyPrice,
-                    holding.FloatingLP, holding.MarketValue, holding.Margin, (cost > 0 ? holding.FloatingLP / cost : 0).ToString("p2"));
+                    holding.FloatingLP, holding.MarketValue, holding.Margin, (cost > 0 ? holding.FloatingLP / cost : 0).ToString("p2"), holding.CustomerID);
             }
             return ToDataSet(table);
         }
 
-        /// <summary>Holding details, as table "HoldingDetail".</summary>
+        /// <summary>Holding details, as table "HoldingDetail"; the reply names no customer, but the grid's totals sort on TransactionsCode.</summary>
         public DataSet QueryHoldingDetailInfo(HoldingDetailRequestVO requestVO)
         {
             HoldingDetailResponseVO responseVO = GlobalPend.TradeLibrary.HoldingDetailQuery(requestVO);
@@ -284,7 +284,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.Library
             {
                 return null;
             }
-            DataTable table = NewTable("HoldingDetail", "CommodityID", "CommodityName", "Cur_Open", "GoodsQty", "Price", "Margin", "Time");
+            DataTable table = NewTable("HoldingDetail", "CommodityID", "CommodityName", "Cur_Open", "GoodsQty", "Price", "Margin", "Time", "TransactionsCode");
             foreach (HoldingDetailInfo detail in responseVO.HoldingDetailInfoList)
             {
                 table.Rows.Add(detail.CommodityID, detail.CommodityName, detail.Quantity, detail.Quantity, detail.Price, detail.Margin, detail.Time);
