@@ -279,12 +279,13 @@ namespace SysFrame
             {
                 return;
             }
+            object key = loadKey.GetValue(null);
             EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form, null);
-            Delegate load = events[loadKey.GetValue(null)];
-            events.RemoveHandler(loadKey.GetValue(null), load);
+            Delegate load = events[key];
+            events.RemoveHandler(key, load);
             form.ShowInTaskbar = !form.ShowInTaskbar;
             form.ShowInTaskbar = !form.ShowInTaskbar;
-            events.AddHandler(loadKey.GetValue(null), load);
+            events.AddHandler(key, load);
         }
 
         public void AddForm(string text, Form form)
