@@ -66,6 +66,14 @@ namespace Zenvovel.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Presses the key in the focused box as the message loop hands it on (ProcessCmdKey first).</summary>
+        private static void Press(Control box, Keys key)
+        {
+            Message msg = Message.Create(box.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            box.PreProcessMessage(ref msg);
+            Application.DoEvents();
+        }
+
         [Fact]
         public void LockShowsThePasswordPanelInTheMiddleAndOnlyTheLogonPasswordUnlocks()
         {
@@ -100,6 +108,38 @@ namespace Zenvovel.Tests
             Assert.True(pages.panelOrder.Width >= pages.orderInfo.Right);
             Assert.Equal(pages.panelOrder.Right, pages.panelTab.Left);
             Assert.Equal(0, pages.panelTab.Top);
+        }
+
+        [Fact]
+        public void EnterInACodeOrNameBoxPicksTheHighlightedMatch()
+        {
+            OrderInfo orderInfo = Field<TreeNodeChange>(mainForm, "treeNodeChange").orderInfo;
+            ListBox lbmain = Field<ListBox>(orderInfo, "lbmain");
+            ComboBox code = Field<ComboBox>(orderInfo, "cobComCodeB");
+            ComboBox name = Field<ComboBox>(orderInfo, "cobComNameB");
+            ToolStripStatusLabel info = Field<ToolStripStatusLabel>(mainForm, "info");
+            hostForm.Activate();
+            Application.DoEvents();
+            // Typed text that is no item yet lists the matches, the first highlighted.
+            code.Focus();
+            code.Text = "C00";
+            Application.DoEvents();
+            Assert.True(lbmain.Visible);
+            Press(code, Keys.Down);
+            Press(code, Keys.Return);
+            Assert.Equal("C002", code.Text);
+            Assert.Equal("信息提示：商品名称:大豆  价格区间:3780 – 4620", info.Text);
+            mainForm.treeView.SelectedNode = mainForm.treeView.Nodes["Sell"];
+            Application.DoEvents();
+            name.Focus();
+            name.Text = "白";
+            Application.DoEvents();
+            Assert.True(lbmain.Visible);
+            Press(name, Keys.Return);
+            Assert.Equal("白糖", name.Text);
+            Assert.Equal("C001", code.Text);
+            Assert.False(lbmain.Visible);
+            Assert.Equal("信息提示：商品名称:白糖  价格区间:5040 – 6160", info.Text);
         }
     }
 }

@@ -17,6 +17,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region 选项变化事件
         private void cobComNameB_TextChanged(object sender, EventArgs e)
         {
+            currentComboBox = cobComNameB;
             // The name box's items carry the name as Value and the code as Key. Only when the
             // typed text exactly equals the selected item's Value does the code box follow the
             // selection. Any other text is treated as free typing and drives the suggestion list
@@ -81,6 +82,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void cobComNameS_TextChanged(object sender, EventArgs e)
         {
+            currentComboBox = cobComNameS;
             // This mirrors cobComNameB_TextChanged for the sell side, with the same Value check
             // against the typed text.
             if (cobComNameS.SelectedItem == null || ((CBListItem)cobComNameS.SelectedItem).Value != cobComNameS.Text)

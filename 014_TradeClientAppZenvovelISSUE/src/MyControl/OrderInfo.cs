@@ -249,7 +249,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         void lbmain_Click(object sender, EventArgs e)
         {
-            ListBox lb = sender as ListBox;
+            ListBox lb = lbmain;
 
             if (lbmain.SelectedItems.Count == 0)
             {
