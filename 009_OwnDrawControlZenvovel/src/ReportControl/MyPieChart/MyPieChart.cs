@@ -1035,6 +1035,7 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             this.lbInfo.Padding = new System.Windows.Forms.Padding(10, 20, 10, 20);
             this.lbInfo.Size = new System.Drawing.Size(20, 52);
             this.lbInfo.TabIndex = 1; 
+            this.lbInfo.Visible = false;
             // 
             // lbTip
             // 
