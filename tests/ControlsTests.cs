@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using OwnDrawControl.Zenvovel.Control.MyDataGridView;
 using OwnDrawControl.Zenvovel.Control.MyTextBox;
+using OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart;
 using Xunit;
 
 namespace Zenvovel.Tests
@@ -54,6 +56,23 @@ namespace Zenvovel.Tests
         {
             Assert.Equal("1234", new TypedBox { DataType = DataType.Integer }.Type("12.3a4"));
             Assert.Equal("12.34", new TypedBox { DataType = DataType.Decimal }.Type("12.3a.4"));
+        }
+
+        [Fact]
+        public void PolylineChartDrawsAHigherValueHigher()
+        {
+            PolylineDataVO high = new PolylineDataVO { X = "2024-03-01", Y = 4 };
+            PolylineDataVO zero = new PolylineDataVO { X = "2024-03-11", Y = 0 };
+            PolylineDataVO low = new PolylineDataVO { X = "2024-03-21", Y = -2 };
+            Dictionary<string, List<PolylineDataVO>> series = new Dictionary<string, List<PolylineDataVO>>();
+            series.Add("C002", new List<PolylineDataVO> { high, zero, low });
+            using (Bitmap bitmap = new Bitmap(400, 280))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                new DrawPolylineChart().DrawPolylineCharts(graphics, new Rectangle(0, 0, 400, 280), series, EXBarType.Date);
+            }
+
+            Assert.True(high.LocalY < zero.LocalY && zero.LocalY < low.LocalY);
         }
     }
 }

@@ -542,7 +542,7 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
             {
                 foreach (PolylineDataVO data in dlist)
                 {
-                    double t = Math.Abs(data.Y - yScale * yV);
+                    double t = Math.Abs(data.Y + yScale * yV);
                     data.LocalY = (int)(rect.Height - t * yW / yV);
                 }
             }
