@@ -86,7 +86,8 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
                 Graphics temp = SetDoubleBuffer(graphic, bmp, rect);
                 temp.Clear(BackColor);
 
-                // The plot uses the left 7/8 of the area; a width of 800 gives a 700 px plot.
+                // The plot uses the left 7/8 of the area and the legend of the series the rest; a
+                // width of 800 gives a 700 px plot.
                 Rectangle rectLegend = new Rectangle(rect.X, rect.Y, rect.Width*7/8, rect.Height);
                 Rectangle rectCoord = new Rectangle(rect.X + rectLegend.Width, rect.Y, rect.Width / 8, rect.Height);
                 
@@ -97,6 +98,7 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
                 DrawPolylineX(temp, rectLegend, dataListCol, type);
                 DrawPolylineY(temp, rectLegend, dataListCol);
                 DrawPolylineData(temp, rectLegend, dataListCol);
+                DrawPolylineIntro(temp, rectCoord, dataListCol);
                 graphic.DrawImage(bmp, new Point(rect.X, rect.Y));
 
             }
