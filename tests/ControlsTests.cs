@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using OwnDrawControl.Zenvovel.Control.MyDataGridView;
+using OwnDrawControl.Zenvovel.Control.MyPanel;
 using OwnDrawControl.Zenvovel.Control.MyTextBox;
 using OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart;
 using Xunit;
@@ -73,6 +74,19 @@ namespace Zenvovel.Tests
             }
 
             Assert.True(high.LocalY < zero.LocalY && zero.LocalY < low.LocalY);
+        }
+
+        [Fact]
+        public void FundsDetailPanelGrowsToHoldItsLastRow()
+        {
+            FundsDetailPanel panel = new FundsDetailPanel();
+            Dictionary<string, Dictionary<string, string>> data = new Dictionary<string, Dictionary<string, string>>();
+            data.Add("远期交易", new Dictionary<string, string> { { "当前权益", "101250.00" } });
+            data.Add("直供交易", new Dictionary<string, string> { { "当前权益", "49600.00" } });
+            panel.DrawReport("资金明细", data);
+
+            int tableHeight = panel.Height - panel.Padding.Top - panel.TableTop - panel.Padding.Bottom - 2 * panel.BorderWidth;
+            Assert.Equal(2 * 2 * panel.UnitHeight, tableHeight);
         }
     }
 }

@@ -117,10 +117,10 @@ namespace OwnDrawControl.Zenvovel.Control.MyPanel
                 Value2 = values[2];
             }
             Graphics graphic = this.CreateGraphics();
-            // Two rows per block plus the top and bottom border. Example: tableTop 40,
-            // Padding.Bottom 0, unitHeight 30, three blocks and borderWidth 1 give 40 + 0 + 180 +
-            // 2 = 222.
-            this.Height = tableTop + Padding.Bottom + unitHeight * 2 * SystemData.Count+borderWidth * 2;
+            // Two rows per block plus the top and bottom border. Example: Padding.Top 10, tableTop
+            // 40, Padding.Bottom 0, unitHeight 30, three blocks and borderWidth 1 give 10 + 40 + 0 +
+            // 180 + 2 = 232.
+            this.Height = Padding.Top + tableTop + Padding.Bottom + unitHeight * 2 * SystemData.Count+borderWidth * 2;
            
             CalculateSize(graphic);
             this.Invalidate();
