@@ -109,16 +109,22 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
-        public void ReturnFloatsTheIssueWindowOutOfItsTabAtItsFullLayout()
+        public void ReturnFloatsTheIssueWindowOutOfItsTabAtItsFullLayoutUntilItIsClosed()
         {
             HostForm form = Start("t001", "111111");
             Form window = Window(form, "直供交易");
+            form.Tabs.SelectedTab = (TabPage)window.Parent;
             ((ToolStripItem)window.GetType().GetField("TsmReturn", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).PerformClick();
             Assert.DoesNotContain(form.Tabs.TabPages.Cast<TabPage>(), page => page.Text == "直供交易");
             Assert.True(window.TopLevel);
             Assert.Null(window.Parent);
             Assert.True(window.Visible);
             Assert.Equal(new System.Drawing.Size(958, 603), window.Size);
+            // Closed, the window no longer comes back after a lock.
+            window.Close();
+            ToolStripItem lockButton = ((TradeClientApp.MainForm)Window(form, "远期交易")).toolStrip.Items.Cast<ToolStripItem>().First(item => item.Text == "锁定");
+            WithDialogs(lockButton.PerformClick, dialog => { ((LogonForm)dialog).Password = "111111"; Answer(dialog); });
+            Assert.True(form.Tabs.Visible);
             form.Close();
         }
 

@@ -389,6 +389,9 @@ namespace Zenvovel.Tests
             Until(() => notifier.Visible);
             Assert.Equal("3号摘单成交！", Field<string>(notifier, "contentText"));
             Assert.False(notifier.InvokeRequired);
+            // The quote list, shown again, has C002's current prices: the buy order alone is left.
+            Field<TabControl>(mainForm, "tabControlHQ").SelectedIndex = 0;
+            Until(() => hostForm.QuoteForm.List.Items.Cast<ListViewItem>().Any(item => item.SubItems[1].Text == "C002" && item.SubItems[4].Text == "0"));
             // The holdings summary, once its tab is shown, lists the taken commodity beside the one held before.
             hostForm.Tabs.SelectedTab = (TabPage)Tab("直供交易").Parent;
             DataGridView holdings = Field<DataGridView>(Field<object>(Field<object>(Field<object>(Tab("直供交易"), "treeNodeChange"), "tabMain"), "mainPageA"), "dgTraderGather");

@@ -247,7 +247,8 @@ namespace SysFrame
 
         /// <summary>
         /// Lets the plug-in's window float out of its tab as a window of its own, which it stays
-        /// until it or the program closes; the plug-in then lays it out.
+        /// until it or the program closes (a closed window is no longer shown again after a lock);
+        /// the plug-in then lays it out.
         /// </summary>
         public void Float(IPlugin plugin)
         {
@@ -263,6 +264,7 @@ namespace SysFrame
             form.TopLevel = true;
             MakeOwnWindow(form);
             floated.Add(form);
+            form.FormClosed += delegate { floated.Remove(form); };
             form.Show();
         }
 

@@ -35,16 +35,33 @@ namespace SysFrame
             List.ItemActivate += delegate { Choose(List.SelectedItems[0]); };
             Controls.Add(List);
             Load += QuoteForm_Load;
+            VisibleChanged += delegate
+            {
+                if (Visible && pendForm != null)
+                {
+                    ListCommodities();
+                }
+            };
         }
 
         /// <summary>
         /// Shown on the pending-order market's tab (008 GetPendForm has set its trade library): joins
-        /// that window and lists the commodities with the prices of their listed orders.
+        /// that window and lists the commodities.
         /// </summary>
         private void QuoteForm_Load(object sender, EventArgs e)
         {
             pendForm = (PendingHQ.MainForm)Parent.FindForm();
             pendForm.PendingSuccessEvent += PendForm_PendingSuccessEvent;
+            ListCommodities();
+        }
+
+        /// <summary>
+        /// Lists the commodities with the current prices of their listed orders; done again each time
+        /// the list is shown.
+        /// </summary>
+        private void ListCommodities()
+        {
+            List.Items.Clear();
             Dictionary<string, string> markets = new Dictionary<string, string>();
             CommodityQueryRequestVO request = new CommodityQueryRequestVO();
             request.UserID = host.SysLogonInfo.TraderID;
