@@ -192,6 +192,23 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void AQuantityOverTheSingleOrderCapIsWarnedOfInAWindowThatItsButtonCloses()
+        {
+            IniData.GetInstance().BillCountUp = 20;
+            try
+            {
+                Select("Buy");
+                Enter("C001", 5600, "30");
+                Until(() => dialogs.Count >= 1 && !Application.OpenForms.Cast<Form>().Any(f => f is MessageForm));
+                Assert.Equal(new[] { "数量不符合要求" }, dialogs.ToArray());
+            }
+            finally
+            {
+                IniData.GetInstance().BillCountUp = 1000;
+            }
+        }
+
+        [Fact]
         public void ABuyBeyondTheFundsIsRefusedWithTheServersMessage()
         {
             Select("Buy");

@@ -396,6 +396,8 @@ namespace Zenvovel.Tests
             hostForm.Tabs.SelectedTab = (TabPage)Tab("直供交易").Parent;
             DataGridView holdings = Field<DataGridView>(Field<object>(Field<object>(Field<object>(Tab("直供交易"), "treeNodeChange"), "tabMain"), "mainPageA"), "dgTraderGather");
             Until(() => holdings.Rows.Cast<DataGridViewRow>().Any(r => "C002".Equals(r.Cells["CommodityID"].Value)));
+            // Its window skinned, the notice holds the text it draws.
+            Assert.True(notifier.ClientRectangle.Contains(notifier.ContentRectangle));
         }
 
         [Fact]

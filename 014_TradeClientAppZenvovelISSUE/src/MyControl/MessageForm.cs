@@ -6,7 +6,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 {
     /// <summary>
     /// The window's message box. Type 0 asks for confirmation (确定/取消), type 1 only informs
-    /// (确定). isOK tells whether 确定 was pressed.
+    /// (确定). isOK tells whether 确定 was pressed. Shown modeless, either button also closes it.
     /// </summary>
     public class MessageForm : Form
     {
@@ -38,6 +38,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             btnOK.Click += new EventHandler(btnOK_Click);
             btnCancel.Text = "取消";
             btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Click += new EventHandler(CloseModeless);
             btnCancel.Visible = type == 0;
             btnOK.SetBounds(type == 0 ? 110 : 210, 84, 80, 25);
             btnCancel.SetBounds(210, 84, 80, 25);
@@ -55,6 +56,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void btnOK_Click(object sender, EventArgs e)
         {
             isOK = true;
+            CloseModeless(sender, e);
+        }
+
+        /// <summary>A button's DialogResult closes a modal form alone.</summary>
+        private void CloseModeless(object sender, EventArgs e)
+        {
+            if (!Modal)
+            {
+                Close();
+            }
         }
     }
 }
