@@ -138,6 +138,9 @@ namespace Zenvovel.Tests
             Pump(() => form.HQ_DataGrid.Rows.Count == 3 && holdings.Rows.Count > 0);
             int before = Rows(holdings, "CommodityID", "CU");
             string[] messages = new string[2];
+            List<string> asked = new List<string>();
+            bool keptOnCancel = false;
+            List<string> confirmed = null;
             Answer<NewOrdersform>(dialog =>
             {
                 TextBox quantity = Get<TextBox>(dialog, "tbQuantity");
@@ -148,11 +151,19 @@ namespace Zenvovel.Tests
                 ok.PerformClick();
                 messages[1] = Get<Label>(dialog, "lbMessage").Text;
                 quantity.Text = "1";
+                // 下单前确认 is set: 取消 sends nothing and keeps the dialog, 确定 sends.
+                Answer<MessageForm>(confirm => { asked.Add(confirm.Text); ((Button)confirm.CancelButton).PerformClick(); });
+                ok.PerformClick();
+                keptOnCancel = dialog.Visible;
+                confirmed = Confirm(1);
                 ok.PerformClick();
             });
             RightClick(form.HQ_DataGrid, 2, 3);
             Get<ToolStripMenuItem>(form, "toolStripMenuItemSO").PerformClick();
             Assert.Equal(new[] { "请输入数量！", "数量必须为大于0的整数！" }, messages);
+            Assert.True(keptOnCancel);
+            Assert.Equal(new[] { "订单信息" }, asked);
+            Assert.StartsWith("铜 开仓买1手", confirmed[0]);
             Pump(() => Rows(holdings, "CommodityID", "CU") == before + 1);
             DataGridViewRow row = holdings.Rows.Cast<DataGridViewRow>().First(r => "CU".Equals(r.Cells["CommodityID"].Value) && (long)r.Cells["HoldingQuantity"].Value == 1);
             Assert.Equal("1", row.Cells["BuySell"].Value);
@@ -169,6 +180,7 @@ namespace Zenvovel.Tests
             {
                 closable = Get<Label>(dialog, "lbMaxQty").Text;
                 Get<TextBox>(dialog, "tbQuantity").Text = "1";
+                Confirm(1);
                 Get<Button>(dialog, "btnOK").PerformClick();
             });
             RightClick(holdings, Row(holdings, "HoldingID", 2L).Index, 1);
@@ -176,6 +188,8 @@ namespace Zenvovel.Tests
             Assert.Equal(quantity.ToString(), closable);
             Pump(() => (long)Row(holdings, "HoldingID", 2L).Cells["HoldingQuantity"].Value == quantity - 1);
 
+            // With 下单前确认 unset the order goes at once.
+            IniData.GetInstance().ShowDialog = false;
             Answer<PWarehouseForm>(dialog =>
             {
                 Get<TextBox>(dialog, "tbStopLoss").Text = "5000";
@@ -268,6 +282,7 @@ namespace Zenvovel.Tests
             Answer<PWarehouseForm>(dialog =>
             {
                 closable = Get<Label>(dialog, "lbMaxQty").Text;
+                Confirm(1);
                 Get<Button>(dialog, "btnOK").PerformClick();
             });
             RightClick(summary, cuSell().Index, 1);
@@ -341,6 +356,7 @@ namespace Zenvovel.Tests
                 Get<RadioButton>(dialog, "rbFixed").Checked = true;
                 Get<TextBox>(dialog, "tbPrice").Text = "400";
                 Get<TextBox>(dialog, "tbQuantity").Text = "1";
+                Confirm(1);
                 Get<Button>(dialog, "btnOK").PerformClick();
             });
             Call(form, "tbCreatWareHouse_Click", null, EventArgs.Empty);
@@ -375,7 +391,7 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
-        public void LeavingAfterALogonElsewhereLeavesTheWindowOfflineAndTheOtherSessionOn()
+        public void LeavingAfterALogonElsewhereClosesTheWindowAndLeavesTheOtherSessionOn()
         {
             Pump(() => form.HQ_DataGrid.Rows.Count == 3);
             bool asked = false;
@@ -390,9 +406,9 @@ namespace Zenvovel.Tests
             TradeInterface.Zenvovel.OTC.TradeLibrary other = new TradeInterface.Zenvovel.OTC.TradeLibrary(Url());
             other.Logon(logon);
             Pump(() => asked);
-            DateTime end = DateTime.Now.AddSeconds(3);
-            Pump(() => DateTime.Now > end);
-            Assert.Equal("下线", Get<ToolStripStatusLabel>(form, "status").Text);
+            Pump(() => form.IsDisposed);
+            Assert.True(form.IsDisposed);
+            Assert.Empty(hostForm.Tabs.TabPages[0].Controls);
             TradeInterface.Zenvovel.OTC.DataVO.SysTimeQueryRequestVO clock = new TradeInterface.Zenvovel.OTC.DataVO.SysTimeQueryRequestVO();
             clock.UserID = "t001";
             Assert.Equal(0, other.GetSysTime(clock).RetCode);

@@ -11,7 +11,8 @@ namespace TradeClientApp.Zenvovel.OTC
     /// <summary>
     /// The open-position dialog: commodity, side (BuySell value as text) and kind (market MATCH or
     /// fixed price NO_MATCH) preset by the caller. OK checks the quantity (and the fixed price),
-    /// sends the order and closes on success; a refusal is shown in the dialog.
+    /// asks 订单信息 first where 下单前确认 is set (SubmitConfirm), sends the order and closes on
+    /// success; a refusal is shown in the dialog.
     /// IsCloseButtonOKOrCancel (OK or Cancel closed it) tells the caller to refresh its views.
     /// </summary>
     public partial class NewOrdersform : Form
@@ -114,6 +115,10 @@ namespace TradeClientApp.Zenvovel.OTC
                 req.Price = price;
                 req.StopLoss = stopLoss;
                 req.StopProfit = stopProfit;
+                if (!mainForm.SubmitConfirm(string.Format("{0} 开仓{1}{2}手 价格{3}\n确定下单吗？", cbCommodity.Text, rbBuy.Checked ? "买" : "卖", quantity, price)))
+                {
+                    return;
+                }
                 OrderResponseVO rep = mainForm.dataProcess.TradeLibrary.Order(req);
                 if (rep.RetCode != 0)
                 {

@@ -13,7 +13,7 @@ namespace TradeClientApp.Zenvovel.OTC
     /// How the host opens the OTC window: from OTC.xml of the working folder (the server's
     /// address, the market and the HTConfig values) it logs the trader in through the OTC trade
     /// library, fills Global, creates TMainForm with the identity the server gives and handles its ReLoad (load again), ChangeServerEvent (a new
-    /// server line from IpConfig.buf / StandbyIpConfig.buf, at the Url's port) and AgencyLogOut (close); LoadData then loads its data (Initdata) in its host tab.
+    /// server line from IpConfig.buf / StandbyIpConfig.buf, at the Url's port) and AgencyLogOut and m_IdentityEvent (close); LoadData then loads its data (Initdata) in its host tab.
     /// </summary>
     public static class OtcWindow
     {
@@ -69,6 +69,7 @@ namespace TradeClientApp.Zenvovel.OTC
                 Logger.wirte(MsgType.Info, "OTC ChangeServerEvent: " + tradeLibrary.Url);
             };
             form.AgencyLogOut = delegate { form.Close(); };
+            form.m_IdentityEvent = delegate { form.Close(); };
             return form;
         }
 

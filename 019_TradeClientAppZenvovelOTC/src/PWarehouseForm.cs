@@ -13,7 +13,8 @@ namespace TradeClientApp.Zenvovel.OTC
     /// quantities), the close kind and the closing side preset by the caller; for a specific
     /// position (IsCloseSpecificOrder) the one entry holds its HoldingID, and for Consignment a
     /// limit price and the position's stop-loss/take-profit (ZS/ZY) can be set. OK checks the
-    /// quantity against the closable one, sends the closing order and closes on success.
+    /// quantity against the closable one, asks 订单信息 first where 下单前确认 is set
+    /// (SubmitConfirm), sends the closing order and closes on success.
     /// IsCloseButtonOKOrCancel (OK or Cancel closed it) tells the caller to refresh its views.
     /// </summary>
     public partial class PWarehouseForm : Form
@@ -137,6 +138,10 @@ namespace TradeClientApp.Zenvovel.OTC
                 req.StopProfit = stopProfit;
                 req.HoldingID = IsCloseSpecificOrder ? info.HoldingID : 0;
                 req.OtherID = OtherID;
+                if (!mainForm.SubmitConfirm(string.Format("{0} 平仓{1}{2}手{3}\n确定下单吗？", cbCommodity.Text, rbBuy.Checked ? "买" : "卖", quantity, tbPrice.Enabled ? " 限价" + price : string.Empty)))
+                {
+                    return;
+                }
                 OrderResponseVO rep = mainForm.dataProcess.TradeLibrary.Order(req);
                 if (rep.RetCode != 0)
                 {

@@ -588,7 +588,7 @@ namespace TradeClientApp.Zenvovel.OTC
         /// </summary>
         /// <param name="message">订单信息</param>
         /// <returns>是/否</returns>
-        private bool SubmitConfirm(string message)
+        internal bool SubmitConfirm(string message)
         {
             bool bres = false;
             try
