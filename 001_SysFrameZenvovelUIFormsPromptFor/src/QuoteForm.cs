@@ -46,18 +46,17 @@ namespace SysFrame
 
         /// <summary>
         /// Shown on the pending-order market's tab (008 GetPendForm has set its trade library): joins
-        /// that window and lists the commodities.
+        /// that window. VisibleChanged, which follows Load, lists the commodities.
         /// </summary>
         private void QuoteForm_Load(object sender, EventArgs e)
         {
             pendForm = (PendingHQ.MainForm)Parent.FindForm();
             pendForm.PendingSuccessEvent += PendForm_PendingSuccessEvent;
-            ListCommodities();
         }
 
         /// <summary>
-        /// Lists the commodities with the current prices of their listed orders; done again each time
-        /// the list is shown.
+        /// Lists the commodities with the current prices of their listed orders; done each time the
+        /// list is shown.
         /// </summary>
         private void ListCommodities()
         {
