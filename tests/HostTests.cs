@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PluginInterface;
 using SysFrame;
@@ -120,12 +121,32 @@ namespace Zenvovel.Tests
             Assert.Null(window.Parent);
             Assert.True(window.Visible);
             Assert.Equal(new System.Drawing.Size(958, 603), window.Size);
+            // The host shows the page now selected, and the window's cancel buttons stay above its tab strip.
+            Assert.True(form.Tabs.SelectedTab.Visible);
+            Control tabMain = ((TradeClientApp.Zenvovel.ISSUE.MyControl.TreeNodeChange)window.GetType().GetField("treeNodeChange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).tabMain;
+            Assert.True(StackPlace(tabMain.Controls["panel3"]) > StackPlace(tabMain.Controls["tabControlEx1"]));
             // Closed, the window no longer comes back after a lock.
             window.Close();
             ToolStripItem lockButton = ((TradeClientApp.MainForm)Window(form, "远期交易")).toolStrip.Items.Cast<ToolStripItem>().First(item => item.Text == "锁定");
             WithDialogs(lockButton.PerformClick, dialog => { ((LogonForm)dialog).Password = "111111"; Answer(dialog); });
             Assert.True(form.Tabs.Visible);
             form.Close();
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        /// <summary>The place of the control's X window among its siblings', counted from the bottom.</summary>
+        private static int StackPlace(Control control)
+        {
+            Assembly forms = typeof(Control).Assembly;
+            Type hwnd = forms.GetType("System.Windows.Forms.Hwnd");
+            IntPtr whole = (IntPtr)hwnd.GetProperty("WholeWindow").GetValue(hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { control.Handle }));
+            IntPtr display = (IntPtr)forms.GetType("System.Windows.Forms.XplatUIX11").GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            IntPtr root, parent, children;
+            int count;
+            XQueryTree(display, control.Parent.Handle, out root, out parent, out children, out count);
+            return Enumerable.Range(0, count).First(i => Marshal.ReadIntPtr(children, i * IntPtr.Size) == whole);
         }
 
         [Fact]

@@ -248,7 +248,8 @@ namespace SysFrame
         /// <summary>
         /// Lets the plug-in's window float out of its tab as a window of its own, which it stays
         /// until it or the program closes (a closed window is no longer shown again after a lock);
-        /// the plug-in then lays it out.
+        /// the plug-in then lays it out. Mono leaves the page selected in the tab's place hidden until
+        /// it is selected anew, so it is shown.
         /// </summary>
         public void Float(IPlugin plugin)
         {
@@ -260,6 +261,10 @@ namespace SysFrame
             TabPage page = (TabPage)form.Parent;
             page.Controls.Remove(form);
             Tabs.TabPages.Remove(page);
+            if (Tabs.SelectedTab != null)
+            {
+                Tabs.SelectedTab.Show();
+            }
             form.Dock = DockStyle.None;
             form.TopLevel = true;
             MakeOwnWindow(form);
@@ -288,6 +293,21 @@ namespace SysFrame
             form.ShowInTaskbar = !form.ShowInTaskbar;
             form.ShowInTaskbar = !form.ShowInTaskbar;
             events.AddHandler(key, load);
+            Restack(form);
+        }
+
+        /// <summary>
+        /// Mono makes each child's window anew after its parent's, above the siblings made before
+        /// it, which turns the order of overlapping children over: this stacks them again as their
+        /// Controls order says.
+        /// </summary>
+        private static void Restack(Control control)
+        {
+            typeof(Control).GetMethod("UpdateChildrenZOrder", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, null);
+            foreach (Control child in control.Controls)
+            {
+                Restack(child);
+            }
         }
 
         public void AddForm(string text, Form form)
