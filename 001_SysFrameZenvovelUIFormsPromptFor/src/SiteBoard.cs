@@ -106,7 +106,15 @@ namespace SysFrame.Zenvovel.UI.Forms.PromptForms
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            int temp = this.QueryLatestId();
+            int temp;
+            try
+            {
+                temp = this.QueryLatestId();
+            }
+            catch (WebException) { return; }
+            catch (IOException) { return; }
+            catch (FormatException) { return; }
+            catch (OverflowException) { return; }
             // lastSavedId starts at 0, so the first positive ID pops the window up; equal or lower
             // IDs never do.
             if (this.lastSavedId < temp)
@@ -121,8 +129,8 @@ namespace SysFrame.Zenvovel.UI.Forms.PromptForms
         private int QueryLatestId()
         {
             string result = this.SendPost();
-            // Expects a reply such as "[42]", which gives 42; any other text makes int.Parse throw
-            // inside the timer tick.
+            // Expects a reply such as "[42]", which gives 42; any other text makes int.Parse throw,
+            // and the timer tick skips that poll.
             return int.Parse(result.Trim('[').Trim(']'));
         }
         private string SendPost()
@@ -152,6 +160,8 @@ namespace SysFrame.Zenvovel.UI.Forms.PromptForms
 
         private void SiteBoard_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             this.Hide();
             // Cancelling keeps the form undisposed, so the cached instance stays usable.
             e.Cancel = true;
