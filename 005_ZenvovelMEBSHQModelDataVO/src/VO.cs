@@ -125,7 +125,7 @@ namespace Zenvovel.MEBS.HQModel.DataVO
         public static KLineData[] GetKLineData(InputStreamConvert reader)
         {
             // The count is read outside the try block, so a failure here reaches the caller; on a
-            // later failure, the records read so far are returned with the last one possibly
+            // later end of stream, the records read so far are returned with the last one possibly
             // incomplete.
             int count = reader.ReadJavaInt();
             List<KLineData> _data = new List<KLineData>();
@@ -153,6 +153,7 @@ namespace Zenvovel.MEBS.HQModel.DataVO
             catch (IOException e)
             {
                 WriteLog.WriteMsg(e.ToString());
+                throw;
             }
             return _data.ToArray();
         }
