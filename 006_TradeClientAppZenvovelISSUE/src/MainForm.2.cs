@@ -125,7 +125,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             XmlTransactions = new XmlDataSet(Global.ConfigPath + Global.TrancCodeXml);
             dsTransactions = XmlTransactions.GetDataSetByXml();
             //处理市场区分，市场数大于1时显示
-            if (Global.MarketHT.Count > 1)
+            if (Global.MarketHT != null && Global.MarketHT.Count > 1)
             {
                 ComboMarKetLoad();
             }
