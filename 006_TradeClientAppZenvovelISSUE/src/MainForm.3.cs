@@ -340,7 +340,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             {
                 // The ratio is computed from the old tab width before tabMain.Width is changed, so
                 // the order matters.
-                decimal widthRatio = Convert.ToDecimal(tabMain.Width) / Convert.ToDecimal(Global.screenWidth - groupBoxOrder.Width);
+                decimal widthRatio = Convert.ToDecimal(Global.screenWidth - groupBoxOrder.Width - groupBoxGNCommodit.Width) / Convert.ToDecimal(tabMain.Width);
                 tabMain.Width = Global.screenWidth - groupBoxOrder.Width - groupBoxGNCommodit.Width;
                 info.Width = tabMain.Width - 5;
                 groupBoxOrder.Location = new System.Drawing.Point(tabMain.Width, 1);
