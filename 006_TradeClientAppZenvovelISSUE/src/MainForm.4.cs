@@ -620,6 +620,10 @@ namespace TradeClientApp.Zenvovel.ISSUE
             // The cached info supplies the price limits and the tick. A cache miss here queries
             // the server on the UI thread.
             CommodityInfo commodityInfo = GetCommodityInfo(this.currentCommodity);
+            if (commodityInfo == null)
+            {
+                return;
+            }
             // Names shorter than two characters after trimming are replaced by the name from the
             // cached commodity info.
             if (comname.Length < 2)
@@ -739,7 +743,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
         }
         private void setRadioEnable(string commodityesID)
         {
-            curCommodityMode = "0";
+            curCommodityMode = (dataProcess.ht_TradeMode[commodityesID] ?? "0").ToString();
             this.radioO.Enabled = true;
             this.radioL.Enabled = true;
             this.radioS.Enabled = true;
