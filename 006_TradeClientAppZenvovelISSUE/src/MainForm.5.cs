@@ -228,9 +228,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 if (IniData.GetInstance().LockEnable)
                 {
                     TimeSpan span = DateTime.Now.Subtract(IdleStartTime);
-                    // TimeSpan.Minutes is only the minutes part (0-59), not TotalMinutes, so idle
-                    // time of an hour or more wraps back to low values.
-                    if (span.Minutes >= IniData.GetInstance().LockTime)
+                    // TotalMinutes counts the whole idle time, so idle time of an hour or more
+                    // keeps growing rather than wrapping.
+                    if (span.TotalMinutes >= IniData.GetInstance().LockTime)
                     {
                         this.LockSet(false);
                     }
