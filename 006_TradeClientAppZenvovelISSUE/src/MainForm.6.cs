@@ -143,9 +143,9 @@ namespace TradeClientApp.Zenvovel.ISSUE
 				return;
 			}
 			string text = "/conditionOrder/conditionOrder.do?method=conditionOrderQuery&SendStatus=0";
-            // The query path takes the place of the "\httpXmlServlet" segment of the communication
+            // The query path takes the place of the "/httpXmlServlet" segment of the communication
             // URL; the Replace is literal, so the URL stays unchanged if that segment is missing.
-            text = Global.TradeLibrary.CommunicationUrl.Replace("\\httpXmlServlet", text);
+            text = Global.TradeLibrary.CommunicationUrl.Replace("/httpXmlServlet", text);
             conditionOrder = new ConditionOrder(text);
 			conditionOrder.Show();
 			// The window is registered only after Show, so the lookup above finds it on the next
