@@ -829,13 +829,19 @@ namespace TradeClientApp.Zenvovel.ISSUE
             {
                 return;
             }
-            // With more than one row the last row is taken to be the totals row and is deleted
-            // before refiltering. A new totals row is then added for the new filter.
+            // With more than one row any totals row is deleted before refiltering. A new totals
+            // row is then added for the new filter.
             if (dataView.Count > 1)
             {
                 dataView.AllowDelete = true;
 
-                dataView.Delete(dataView.Count - 1);
+                for (int i = dataView.Count - 1; i >= 0; i--)
+                {
+                    if (dataView[i].Row["CommodityID"].ToString() == "合计")
+                    {
+                        dataView.Delete(i);
+                    }
+                }
             }
 
             dataView.RowFilter = RowFilter;
@@ -938,6 +944,10 @@ namespace TradeClientApp.Zenvovel.ISSUE
                     dgHoldingCollect.Visible = false;
 
                     dgHoldingDetail.Visible = true;
+
+                    labelB_SF5.Visible = true;
+
+                    comboB_SF5.Visible = true;
                     
                     
                 }
