@@ -70,9 +70,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
             {
                 
                 // These flags block concurrent detail queries. Each one is cleared before the
-                // request and set again only after a successful Invoke, so a query that throws
-                // leaves the flag false. After that, every later detail query returns at once and
-                // the controls stay disabled.
+                // request and set again after a successful Invoke, or in the catch after a
+                // failure, where the controls are also enabled again.
                 if (refreshTradeFlag == false)
                 {
                     return;
@@ -91,6 +90,8 @@ namespace TradeClientApp.Zenvovel.ISSUE
             catch (Exception ex)
             {
                 WriteLog.WriteMsg("QueryTradeInfo异常：" + ex.Message);
+                refreshTradeFlag = true;
+                EnableControlsOnUiThread();
             }
         }
         private void QueryTradeSumInfo(object _TradeQuerySumRequestVO)
@@ -98,7 +99,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
             try
             {
                 // This works the same way as refreshTradeFlag in QueryTradeInfo. After an
-                // exception the summary query stays blocked.
+                // exception the flag is set again and the controls are enabled.
                 if (refreshTradeSumFlag == false)
                 {
                     return;
@@ -115,6 +116,19 @@ namespace TradeClientApp.Zenvovel.ISSUE
             catch (Exception ex)
             {
                 WriteLog.WriteMsg("QueryTradeSumInfo异常："+ ex.Message);
+                refreshTradeSumFlag = true;
+                EnableControlsOnUiThread();
+            }
+        }
+        private void EnableControlsOnUiThread()
+        {
+            try
+            {
+                base.BeginInvoke(new MethodInvoker(delegate { this.EnableControls(true, "数据查询完毕"); }));
+            }
+            catch (Exception ex)
+            {
+                WriteLog.WriteMsg("EnableControls异常：" + ex.Message);
             }
         }
         #endregion
@@ -264,14 +278,14 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 }
                 // When the transaction-code or buy/sell filter is "all", these clauses drop rows
                 // whose value is empty, which is the case for the totals row. If a specific code
-                // is chosen, s1 is reassigned but never appended, so that choice does not filter
-                // here.
+                // is chosen, s1 is reassigned to that code and appended instead.
                 string s1 = " and TransactionsCode<>'' ";
                 string s2 = "and B_S<>''";
                 //***交易代码***
                 if (comboTrancF3.SelectedIndex != 0)
                 {
                     s1 = " and TransactionsCode= '" + comboTrancF3.Text + "' ";
+                    filterStr = filterStr + s1;
                 }
                 else
                 {
@@ -566,18 +580,26 @@ namespace TradeClientApp.Zenvovel.ISSUE
         /// <param name="_orderQueryRequestVO">用来查询当日委托的用的VO</param>
         private void QueryAllOrderInfo(object _orderQueryRequestVO)
         {         
-            // This has no try/catch and no reentry flag. An exception from QueryTodayOrderInfo or
-            // Invoke is not handled here, and EnableControls is not called again.
-            OrderQueryRequestVO orderQueryRequestVO = (OrderQueryRequestVO)_orderQueryRequestVO;
-            DataSet allOrderDataSet = new DataSet();
+            // This has no reentry flag. An exception from QueryTodayOrderInfo or Invoke is
+            // logged, and the controls are enabled again.
+            try
+            {
+                OrderQueryRequestVO orderQueryRequestVO = (OrderQueryRequestVO)_orderQueryRequestVO;
+                DataSet allOrderDataSet = new DataSet();
 
-            //查询全部的委托单
+                //查询全部的委托单
 
-            allOrderDataSet = this.dataProcess.QueryTodayOrderInfo(orderQueryRequestVO);
-            this.HandleCreated();
-            object[] render = new object[1];
-            render[0] = allOrderDataSet;
-            base.Invoke(this.dgAllOrderFill, render);
+                allOrderDataSet = this.dataProcess.QueryTodayOrderInfo(orderQueryRequestVO);
+                this.HandleCreated();
+                object[] render = new object[1];
+                render[0] = allOrderDataSet;
+                base.Invoke(this.dgAllOrderFill, render);
+            }
+            catch (Exception ex)
+            {
+                WriteLog.WriteMsg("QueryAllOrderInfo异常：" + ex.Message);
+                EnableControlsOnUiThread();
+            }
         }
         private void DgAllOrderFill(DataSet allOrderDataSet)
         {
@@ -675,9 +697,10 @@ namespace TradeClientApp.Zenvovel.ISSUE
             }
             if (comboTrancF2.SelectedIndex != 0)
             {
-                // A chosen transaction code is stored in s1 but never added to filterStr, so this
-                // refilter does not apply it. DgAllOrderFill does apply it.
+                // A chosen transaction code is stored in s1 and added to filterStr, as
+                // DgAllOrderFill does.
                 s1 = " and TransactionsCode= '" + comboTrancF2.Text + "' ";
+                filterStr = filterStr + s1;
             }
             else
             {
