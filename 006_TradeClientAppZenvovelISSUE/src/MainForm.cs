@@ -393,6 +393,7 @@ namespace TradeClientApp.Zenvovel.ISSUE
                 dataViewUnTrade.RowFilter = "Status='" + Global.OrderStatusStrArr[1] + "' or Status='" + Global.OrderStatusStrArr[2] + "' ";
                 DataViewAddQueryDgUnTradeSum(dataViewUnTrade);
                 dgUnTrade.DataSource = dataViewUnTrade.Table;
+                dataViewUnTrade.Table.DefaultView.RowFilter = dataViewUnTrade.RowFilter + " or Time='合计'";
                 // The grid is bound to the table, so it shows the table's DefaultView, and the
                 // sort is set there after binding. The total row has no OrderNo, so in descending
                 // order it falls after the data rows.
