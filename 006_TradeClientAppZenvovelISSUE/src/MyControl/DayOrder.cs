@@ -84,6 +84,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             {
                 components.Dispose();
             }
+            if (disposing && operationManager.selectOrder.dayOrderCallBack != null
+                && operationManager.selectOrder.dayOrderCallBack.Target == this)
+            {
+                operationManager.selectOrder.dayOrderCallBack = null;
+            }
             base.Dispose(disposing);
         }
         #endregion
@@ -403,7 +408,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     // the RowFilter expression.
                     sFilter += " and CommodityID= '" + this.tbCode.Text.Replace("'", "''") + "' ";
                 }
-                dv.RowFilter = sFilter;
+                dv.Table.DefaultView.RowFilter = sFilter;
                 // The totals row is built on the table's default view, which is the view the grid
                 // shows once it is bound to dv.Table.
                 DataViewAddQueryF3Sum(dv.Table.DefaultView);
@@ -629,6 +634,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             if (tableView != null)
             {
+                for (int i = dt.Rows.Count - 1; i >= 0; i--)
+                {
+                    if (dt.Rows[i].RowState != DataRowState.Deleted
+                        && dt.Rows[i]["Time"].ToString() == "合计")
+                    {
+                        dt.Rows[i].Delete();
+                    }
+                }
                 string sFilter = " 1=1 ";
                 // With no code entered, rows with an empty CommodityID are still hidden. The
                 // totals row carries "共n条" in CommodityID, so it passes.
