@@ -385,7 +385,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgHolding_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // The totals row never pre-fills an order.
-            if (dgHolding[0, e.RowIndex].Value.ToString().Trim() == "合计")
+            if (e.RowIndex < 0 || dgHolding[0, e.RowIndex].Value.ToString().Trim() == "合计")
             {
                 return;
             }
