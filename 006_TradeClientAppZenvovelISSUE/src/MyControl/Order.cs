@@ -287,6 +287,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             if (tbCode.Text != "")
             {
                 strCommodityCondition = " and CommodityID= '" + tbCode.Text + "' ";
+                condition += strCommodityCondition;
             }
             else
             {
@@ -305,6 +306,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             // Sorts by the clicked column in the direction held in the shared Global.m_order.
             DataTable table = (DataTable)dgAllOrder.DataSource;
+            if (table == null)
+                return;
             System.Data.DataView dataView = table.DefaultView;
             try
             {
