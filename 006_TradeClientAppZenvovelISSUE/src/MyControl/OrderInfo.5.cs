@@ -505,7 +505,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
 
             //依据当前的商品代码 据此查找出对应的商品名称
-            CommodityInfo commodityInfo = operationManager.orderOperator.GetCommodityInfo(this.currentCobComCode);
+            CommodityInfo commodityInfo = operationManager.orderOperator.GetCommodityInfo(operationManager.orderOperator.GetCommodityID(this.currentCobComCode));
 
             if (commodityInfo != null)
             {
