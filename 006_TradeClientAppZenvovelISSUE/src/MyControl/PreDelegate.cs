@@ -478,7 +478,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     // index.
                     idColumns = isCheck.Split('_');
                     // Orders are sent on a pool thread so the UI stays responsive.
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(OrderPreDelegateThread), orderArr);
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(OrderPreDelegateThread), new object[] { orderArr, idColumns });
 
                 }
             }
@@ -502,7 +502,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             List<OrderRequestVO> orderSuc = new List<OrderRequestVO>();
             List<OrderRequestVO> orderFail = new List<OrderRequestVO>();
             ArrayList idArr = new ArrayList();
-            ArrayList arr = (ArrayList)_orderArr;
+            object[] args = (object[])_orderArr;
+            ArrayList arr = (ArrayList)args[0];
+            string[] idColumns = (string[])args[1];
             ResponseVO[] retVal = new ResponseVO[arr.Count];
 
             for (int i = 0; i < arr.Count; i++)
@@ -543,7 +545,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 XmlPreDelegate.DeleteXmlRows("id", (string[])idArr.ToArray(typeof(string)));
                 operationManager.selectPreDelegate.QueryPreDelegateInfo(null);
             }
-            BtnNoAll_Click(null, null);
+            if (this.IsHandleCreated)
+                this.Invoke(new MethodInvoker(delegate { BtnNoAll_Click(null, null); }));
+            else
+                BtnNoAll_Click(null, null);
         }
 
     }
