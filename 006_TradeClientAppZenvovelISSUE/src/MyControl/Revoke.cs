@@ -414,9 +414,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 {
                     // Single quotes are doubled so the code can sit inside a RowFilter string
                     // literal without ending it early.
-                    condition += " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' ";
+                    condition += " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' or Time = '合计' ";
                 }
-                dataView.RowFilter = condition;
+                dataView.Table.DefaultView.RowFilter = condition;
                 // The total row is rebuilt on the table's default view, which is the view the grid
                 // shows once the table is bound below.
                 DataViewAddQueryF3Sum(dataView.Table.DefaultView);
@@ -635,7 +635,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             if (tbCode.Text != "")
             {
-                AddCondition = " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' ";
+                AddCondition = " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' or Time = '合计' ";
             }
             condition += AddCondition;
             dvMain.RowFilter = condition;
