@@ -275,7 +275,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             isClickScroll = true;
             // X is kept in the same track-relative coordinates as cur.X in MouseMove, so the two
             // values can be compared.
-            X = e.X + pbForeImage.Location.X;
+            X = e.X + pbForeImage.Location.X - pbLeft.Width;
             Y = e.Y;
         }
 
