@@ -254,7 +254,11 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         private void dgTrade_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataTable tradeTable = (DataTable)dgTrade.DataSource;
+            DataTable tradeTable = dgTrade.DataSource as DataTable;
+            if (tradeTable == null)
+            {
+                return;
+            }
             DataView tradeDataView = tradeTable.DefaultView;
             try
             {
