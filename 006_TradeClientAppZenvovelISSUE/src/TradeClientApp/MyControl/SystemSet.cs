@@ -717,9 +717,8 @@ namespace TradeClientApp.MyControl
             i = IniData.GetInstance().DefaultBuyCount;
             if (i != cobDefaultBuyCount.SelectedIndex)
             {
-                // The chain stops at 5, but the list also holds "1/6" at index 6 and the names
-                // taken from Global.list after it. Picking any of those leaves DefaultBuyCount
-                // unchanged, and the old value is written again.
+                // Indexes 0 to 5 are listed one by one; "1/6" at index 6 and the names taken
+                // from Global.list after it are stored by their index as well.
                 if (cobDefaultBuyCount.SelectedIndex == 0)
                 {
                     TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultBuyCount = 0;
@@ -743,6 +742,10 @@ namespace TradeClientApp.MyControl
                 else if (cobDefaultBuyCount.SelectedIndex == 5)
                 {
                     TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultBuyCount = 5;
+                }
+                else if (cobDefaultBuyCount.SelectedIndex > 5)
+                {
+                    TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultBuyCount = cobDefaultBuyCount.SelectedIndex;
                 }
                 ini.IniWriteValue("Set", "DefaultBuyCount", TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultBuyCount.ToString());
             }
@@ -788,8 +791,8 @@ namespace TradeClientApp.MyControl
             i = IniData.GetInstance().DefaultSellCount;
             if (i != cobDefaultSellCount.SelectedIndex)
             {
-                // Same limit as the buy quantity: only indexes 0 to 5 change the value, and "1/6"
-                // and the names from Global.list are left as they were.
+                // Same as the buy quantity: "1/6" and the names from Global.list are stored by
+                // their index.
                 if (cobDefaultSellCount.SelectedIndex == 0)
                 {
                     TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultSellCount = 0;
@@ -813,6 +816,10 @@ namespace TradeClientApp.MyControl
                 else if (cobDefaultSellCount.SelectedIndex == 5)
                 {
                     TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultSellCount = 5;
+                }
+                else if (cobDefaultSellCount.SelectedIndex > 5)
+                {
+                    TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().DefaultSellCount = cobDefaultSellCount.SelectedIndex;
                 }
                 ini.IniWriteValue("Set", "DefaultSellCount", IniData.GetInstance().DefaultSellCount.ToString());
             }
