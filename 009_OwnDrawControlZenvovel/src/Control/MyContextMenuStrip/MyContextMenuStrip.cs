@@ -195,7 +195,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyContextMenuStrip
         /// <param name="graphics"></param>
         private void DrawSelectState(System.Drawing.Graphics graphics)
         {
-            // Any exception in the loop, such as an item that is not a ToolStripMenuItem, quietly
+            // Items that are not a ToolStripMenuItem are skipped. Any exception in the loop quietly
             // ends drawing for the remaining items.
             try
             {
@@ -204,6 +204,11 @@ namespace OwnDrawControl.Zenvovel.Control.MyContextMenuStrip
                 for (int i = 0; i < Items.Count; i++)
                 {
                     ToolStripMenuItem tsmi = Items[i] as ToolStripMenuItem;
+                    if (tsmi == null)
+                    {
+                        y += Items[i].Height;
+                        continue;
+                    }
                     rectangle = tsmi.ContentRectangle;
                     // y accumulates item heights starting from Padding.Top, so the split line goes
                     // under each item's bottom edge.
