@@ -185,8 +185,9 @@ namespace OwnDrawControl.Zenvovel.Control.MyPanel
         //绘制边框
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Only the border is drawn here; the background is painted by OnPaintBackground before
-            // this runs.
+            // The Paint event is raised, then the border is drawn; the background is painted by
+            // OnPaintBackground before this runs.
+            base.OnPaint(e);
             DrawPanelBorder(e.Graphics, borderColor);
         }
         /// <summary>
