@@ -191,9 +191,9 @@ namespace OwnDrawControl.Zenvovel.Control.MyPanel
                     this.btnScroll.Location = new Point(this.btnScroll.Location.X, this.btnScroll.Location.Y + (int)distance);
                     // Assigned only when the page changes, because every assignment to CurrentPage
                     // calls UpdateData.
-                    if (currentPage != (int)(this.btnScroll.Location.Y / scrollUnitHeight) + 1)
+                    if (currentPage != (int)((this.btnScroll.Location.Y - scrollTop) / scrollUnitHeight) + 1)
                     {
-                        this.CurrentPage = (int)(this.btnScroll.Location.Y / scrollUnitHeight) + 1;
+                        this.CurrentPage = (int)((this.btnScroll.Location.Y - scrollTop) / scrollUnitHeight) + 1;
                     }
                 }
             }
@@ -225,7 +225,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyPanel
             // columns is card 9, which becomes page 5 with 2 columns.
             int lastIndex = (CurrentPage - 1) * countH + 1;
             int lastCount = MaxCount;
-            if (maxPage > 1)
+            if (maxPage <= 1)
             {
                 countH = this.Width / (cardSize.Width + cardSplit);
             }
