@@ -1389,11 +1389,11 @@ namespace OwnDrawControl.Zenvovel.Control.MyTabControl
                     tabRect.Width = this.ClientRectangle.Width - DisplayRectangle.Width - TabSplit;
                     break;
                 case TabAlignment.Right:
-                    tabRect.X = DisplayRectangle.X + TabSplit;
+                    tabRect.X = DisplayRectangle.Right + TabSplit;
                     tabRect.Width = this.ClientRectangle.Width - tabRect.X;
                     break;
                 case TabAlignment.Bottom:
-                    tabRect.Y = DisplayRectangle.Y + TabSplit;
+                    tabRect.Y = DisplayRectangle.Bottom + TabSplit;
                     tabRect.Height = this.ClientRectangle.Height - tabRect.Y;
                     break;
             }
@@ -1498,7 +1498,7 @@ namespace OwnDrawControl.Zenvovel.Control.MyTabControl
                 // This is the hit test for the close mark, with dis = Font.Size / 2 truncated.
                 // With a 9 pt font dis is 4, so a click counts when it lands within the rightmost
                 // 12 pixels of the tab and less than 4 pixels above or below its vertical middle.
-                if (e.X > tabRect.X + tabRect.Width - dis * 3 && e.X < tabRect.X + tabRect.Width && e.Y > tabRect.Top + tabRect.Height / 2 - dis && e.Y < tabRect.Bottom - (tabRect.Height / 2 - dis))
+                if (this.Alignment == TabAlignment.Top && e.X > tabRect.X + tabRect.Width - dis * 3 && e.X < tabRect.X + tabRect.Width && e.Y > tabRect.Top + tabRect.Height / 2 - dis && e.Y < tabRect.Bottom - (tabRect.Height / 2 - dis))
                 {
                     // Tabs whose index is below MinTabCount can never be closed, even when the
                     // click hits the mark.
