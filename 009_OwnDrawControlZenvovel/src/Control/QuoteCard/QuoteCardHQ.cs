@@ -884,7 +884,7 @@ namespace OwnDrawControl.Zenvovel.Control.QuoteCard {
 		/// <summary>
 		/// Shared double-click handler, located the same way as the MouseMove handler. With buying
 		/// enabled, a double-click outside both areas returns without calling the delegate. With
-		/// buying disabled, currentBS keeps its previous value (initially 2) and the delegate fires
+		/// buying disabled, currentBS is set to 1 (sell) and the delegate fires
 		/// anywhere on the card.
 		/// </summary>
 		private void lbSell_MouseDoubleClick(object sender, MouseEventArgs e) {
@@ -897,6 +897,8 @@ namespace OwnDrawControl.Zenvovel.Control.QuoteCard {
 				} else {
 					return;
 				}
+			} else {
+				this.currentBS = 1;
 			}
 			if (this.commodityDoubleClick != null) {
 				this.commodityDoubleClick(this);
