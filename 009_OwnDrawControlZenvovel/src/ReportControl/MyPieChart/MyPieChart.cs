@@ -98,9 +98,18 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
         public MyPieChart()
         {
             this.InitializeComponent();
-            // Painting is double buffered. ResizeRedraw repaints on resize, but it does not
-            // recompute the layout.
+            // Painting is double buffered. ResizeRedraw repaints on resize, and the Resize
+            // handler below recomputes the layout.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            this.Resize += (sender, e) =>
+            {
+                if (this.dataList != null && this.dataCount > 0)
+                {
+                    this.InitData(this.ClientRectangle);
+                    this.InitIntroArea();
+                    this.CalcualteRegion();
+                }
+            };
         }
         #endregion
         #region Properties
@@ -559,7 +568,9 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
                         int introKey = intro.Key + this.perDegree;
                         while (true)
                         {
-                            if (!this.DicIntros[introKey].isUsed)
+                            if (!this.DicIntros.ContainsKey(introKey))
+                                introKey = this.perDegree / 2;
+                            if (!this.DicIntros[introKey].isUsed || introKey == intro.Key)
                                 break;
                             else
                                 introKey += this.perDegree;
@@ -792,16 +803,22 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             List<DataVO> dataList_1 = new List<DataVO>();
             foreach (DataVO data in this.dataList)
             {
+                this.SetIntroPath(data);
                 double valueTemp = 0;
-                foreach (DataVO innerData in data.subData)
+                foreach (DataVO innerData in data.subData ?? new List<DataVO>())
                 {
+                    this.SetIntroPath(innerData);
                     if (innerData.isShow)
                         valueTemp += innerData.value;
                 }
                 // A category whose visible sub-items add up to zero is hidden, so it gets no
                 // slice.
                 if (valueTemp == 0)
+                {
+                    if (data.isShow)
+                        this.firstDataSum -= Math.Abs(data.value);
                     data.isShow = false;
+                }
                 if (data.isShow)
                     dataList_1.Add(data);
             }
@@ -823,6 +840,12 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             // The first slice is pulled out only when more than two categories are visible.
             if (dataList_1.Count > 2)
                 this.SetFirstData(dataList_1[0]);
+        }
+        private void SetIntroPath(DataVO data)
+        {
+            data.ColorIndex = data.ColorIndex != -1 ? data.ColorIndex : this.colIndex++;
+            data.IntroPath = new System.Drawing.Drawing2D.GraphicsPath();
+            data.IntroPath.AddRectangle(new Rectangle(this.introRect.X + 10, this.uniHeight * data.ColorIndex + this.piePadding.Top + (this.uniHeight - (int)this.Font.Size) / 2, (int)this.Font.Size * 2, (int)this.Font.Size));
         }
         /// <summary>
         /// 设置路径
