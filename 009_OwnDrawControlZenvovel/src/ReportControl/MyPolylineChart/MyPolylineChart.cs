@@ -293,8 +293,8 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
 
             for (int i = 0; i < count; i++)
             {
-                // Each X must parse as a date. Two rows with the same date make Add throw.
-                dateKey.Add(DateTime.Parse(dataList[i].X), padding.Left + dayWidth * i);
+                // Each X must parse as a date. Rows with the same date share one X position.
+                dateKey[DateTime.Parse(dataList[i].X)] = padding.Left + dayWidth * i;
 
                 if (unidWidth == 0|| i%unidWidth == 0)
                 {
@@ -344,7 +344,7 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
             // The axis is centred on zero: the bottom tick is -point * addValue.
             int point = scaleCount / 2;
             double addValue =1;
-            if (maxAbs == 0)
+            if (maxAbs == 0 && max == 0)
             {
                 addValue = 1;
             }
