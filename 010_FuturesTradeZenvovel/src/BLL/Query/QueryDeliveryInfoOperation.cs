@@ -99,22 +99,27 @@ namespace FuturesTrade.Zenvovel.BLL.Query
 		/// <param name="_deliveryInfoQueryRequestVO">委托查询VO</param>
 		public void QueryDeliveryInfo(Object _deliveryInfoQueryRequestVO)
 		{
-			// Busy flag that drops overlapping refreshes; it is a plain bool, not a lock, and if
-			// the query throws it stays false and blocks all later refreshes.
+			// Busy flag that drops overlapping refreshes; it is a plain bool, not a lock, and it
+			// is restored even if the query throws.
 			if(!refreshDeliveryInfoFlag)
 				return;
 			
 			//加锁防止并发查询交收信息
 			refreshDeliveryInfoFlag = false;
 			
+			try
+			{
 			//填充数据请求包
 			DeliveryInfoRequestVO deliveryDeliveryInfoRequestVO = FillDeliveryInfoQueryReqVO();			
 			
 			//查询并填充交收信息报表
 			QueryDeliveryInfoMemoryInfo(deliveryDeliveryInfoRequestVO);
-
+			}
+			finally
+			{
 			//释放锁
 			refreshDeliveryInfoFlag = true;
+			}
 		}
 
 		/// <summary>
