@@ -63,11 +63,17 @@ namespace FuturesTrade.Zenvovel.BLL.Query.QueryTradeOperation
 
             this.refreshReportInfoFlag = false;
 			            
+            try
+            {
             TradeInterface.Zenvovel.DataVO.ReportInfoRequestVO reportInfoQueryReqVO = this.FillReportInfoQueryReqVO();
             
             QueryReportInfoMemoryInfo(reportInfoQueryReqVO);
-            // Not reached if the query throws, leaving the flag false and later runs skipped.
+            }
+            finally
+            {
+            // Reached even if the query throws, so later runs are not skipped.
             this.refreshReportInfoFlag = true;
+            }
         }
 
         /// <summary>
