@@ -65,6 +65,10 @@ namespace FuturesTrade.Zenvovel.UI.Modules.Query
             {
                 fillDeliveryInfo = new FillDeliveryInfo(dsDeliveryInfoFill);
                 HandleCreated();
+                if (!this.IsHandleCreated)
+                {
+                    return;
+                }
                 //动态刷新交收信息
                 this.Invoke(fillDeliveryInfo, dTable);
             }
@@ -81,7 +85,7 @@ namespace FuturesTrade.Zenvovel.UI.Modules.Query
         {
             // Blocks the calling thread in 100 ms steps until the handle exists. It must be called
             // off the UI thread.
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed && !this.Disposing)
             {
                 System.Threading.Thread.Sleep(100);
             }
