@@ -239,13 +239,13 @@ namespace PendingHQ
                     col.HeaderText = Config.resourceManager.GetString(coInfos.Key);
                     // A scale of 0 counts as 1. Example: width 80 at scale 1.25 gives 100. Minimum
                     // width is set to the same value, so Fill mode can widen a column but not
-                    // shrink it below its configured width, and a result below 2 throws, ending
-                    // the loop.
-                    col.MinimumWidth = (int)(colItemInfo.Width * (ControlLayout.controlScaleX == 0 ? 1d : ControlLayout.controlScaleX));
+                    // shrink it below its configured width. A result below 2 is raised to 2, the
+                    // smallest minimum width the grid accepts, and the width with it.
+                    col.MinimumWidth = Math.Max(2, (int)(colItemInfo.Width * (ControlLayout.controlScaleX == 0 ? 1d : ControlLayout.controlScaleX)));
                     // With Fill mode, spare width is shared out in proportion to the configured
                     // widths.
-                    col.FillWeight = (int)(colItemInfo.Width * (ControlLayout.controlScaleX == 0 ? 1d : ControlLayout.controlScaleX));
-                    col.Width = (int)(colItemInfo.Width * (ControlLayout.controlScaleX == 0 ? 1d : ControlLayout.controlScaleX));
+                    col.FillWeight = Math.Max(1, (int)(colItemInfo.Width * (ControlLayout.controlScaleX == 0 ? 1d : ControlLayout.controlScaleX)));
+                    col.Width = Math.Max(2, (int)(colItemInfo.Width * (ControlLayout.controlScaleX == 0 ? 1d : ControlLayout.controlScaleX)));
                     col.DefaultCellStyle.Format = DataGridViewHandle.GetColumnFormat(colItemInfo.Format);
                     col.SortMode = DataGridViewColumnSortMode.NotSortable;
                     col.ValueType = DataGridViewHandle.GetColumnType(colItemInfo.DataType);
