@@ -20,11 +20,11 @@ namespace PendingHQ.Handle
         /// <returns></returns>
         internal static int CompareString(string str1, string str2)
         {
-            // The result is only ever -1 or 1, never 0, so two equal strings give -1.
+            // The result is -1, 0 or 1; two equal strings give 0.
             int ct = -1;
             if (string.IsNullOrEmpty(str1))
             {
-                ct = -1;
+                ct = string.IsNullOrEmpty(str2) ? 0 : -1;
             }
             else if (string.IsNullOrEmpty(str2))
             {
@@ -54,7 +54,7 @@ namespace PendingHQ.Handle
                         {
                             // On a shared prefix the shorter string is smaller: "ab" vs "abc"
                             // gives -1, "abc" vs "ab" gives 1.
-                            ct = ch1.Length <= ch2.Length ? -1 : 1;
+                            ct = ch1.Length == ch2.Length ? 0 : (ch1.Length < ch2.Length ? -1 : 1);
                         }
                     }
                 }
