@@ -171,7 +171,6 @@ namespace PendingHQ.SubForm {
       CommodityInfo commodityInfo = this.GetCommodityInfo((string) hashtable[(object) "Commodity"]);
       if (commodityInfo == null)
         return;
-      this.lbMinQtyValue.Text = commodityInfo.MinQty.ToString();
       // The limit is only recalculated for a price inside [SpreadDown, SpreadUp]. Otherwise
       // maxNumberR keeps the value from the previous query.
       if (numericPrice <= commodityInfo.SpreadUp && numericPrice >= commodityInfo.SpreadDown) {
@@ -192,6 +191,7 @@ namespace PendingHQ.SubForm {
 
     private void NumericQtyInfoS(CommodityInfo commodityInfo, long TradeNum, long ltimes, double lPrice, int lPriceLen) {
       if (commodityInfo != null) {
+        this.lbMinQtyValue.Text = commodityInfo.MinQty.ToString();
         if (lPriceLen > 0) {
           if (lPrice <= commodityInfo.SpreadUp && lPrice >= commodityInfo.SpreadDown) {
             // Each entry into the quantity box bumps querytimeR and tags its background query with
@@ -248,13 +248,16 @@ namespace PendingHQ.SubForm {
     private void OrderCallback(object o) {
       try {
         OrderRequestVO order = o as OrderRequestVO;
-        // Any exception from the order call or the UI callback is swallowed, so no message is
-        // shown in that case.
+        // Any exception from the order call or the UI callback is reported to the user on the UI
+        // thread.
         ResponseVO responseVo = Config.TradeLibrary.Order(order);
         SendOrPostCallback pendingCallback = new SendOrPostCallback(this.GetOrderInfo);
         // Send blocks this pool thread until the result dialog on the UI thread is dismissed.
         this.mainForm.synchronizationContext.Send(pendingCallback, (object) responseVo);
-      } catch (Exception) {
+      } catch (Exception ex) {
+        this.mainForm.synchronizationContext.Post(delegate {
+          MessageBox.Show("挂单请求异常，请查询确认挂单结果：" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }, (object) null);
       }
     }
 
