@@ -152,7 +152,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)  //执行的时候有时handle还没有创建就invoke，等待直到\已经创建
+            while (!this.IsHandleCreated && !this.IsDisposed && !this.Disposing)  //执行的时候有时handle还没有创建就invoke，等待直到\已经创建
             {
                 System.Threading.Thread.Sleep(100);
             }
