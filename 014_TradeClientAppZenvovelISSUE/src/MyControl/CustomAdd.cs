@@ -42,7 +42,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         private void BtnSure_Click(object sender, EventArgs e)
         {
-            isOk = true;
+            isOk = false;
             if (this.txtPositionsName.Text == "")
             {
                 MessageBox.Show("仓位名称不能为空", "提示", MessageBoxButtons.OK);
@@ -71,7 +71,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 else {
                                 // Keys are limited to digits, so "0" and "00" both parse to zero
                                 // here.
-                                if (double.Parse(this.txtBig.Text) == 0)
+                                double big;
+                                if (!double.TryParse(this.txtBig.Text, out big) || big == 0)
                                 {
                                     MessageBox.Show("仓位比例分母部分不能为零", "提示", MessageBoxButtons.OK);
                                 
@@ -106,6 +107,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                                         node.AppendChild(eleP);
 
                                         doc.Save(path);
+
+                                        isOk = true;
 
                                         this.Close();
 
