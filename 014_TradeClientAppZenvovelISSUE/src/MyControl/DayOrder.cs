@@ -157,8 +157,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // buttons are hidden in DayOrder_Load for the same reason.
                 if (!GlobalPend.isHaveBuyWay && dgDayOrder.Columns.Contains("B_S"))
                     dgDayOrder.Columns.Remove("B_S");
-                // Newest order first. CancelLastBil treats row 0 as the latest order, so it
-                // depends on this sort.
+                // Newest order first. CancelLastBil finds the latest order by OrderNo itself, so
+                // it does not depend on this sort.
                 dataView.Table.DefaultView.Sort = " OrderNo desc ";
                 this.SetScrollBar(dgDayOrder);
             }
@@ -209,16 +209,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 dataView.AllowDelete = true;
                 dataView.Delete(dataView.Count - 1);
             }
-            else
+            //删除不正常
+            for (i = dataView.Table.Rows.Count - 1; i >= 0; i--)
             {
-                //删除不正常
-                for (i = 0; i < dataView.Count; i++)
+                if (dataView.Table.Rows[i].RowState != DataRowState.Deleted
+                    && dataView.Table.Rows[i]["Time"].ToString() == "合计")
                 {
-                    if (dataView[i].Row["Time"].ToString() == "合计")
-                    {
-                        dataView.AllowDelete = true;
-                        dataView.Delete(i);
-                    }
+                    dataView.AllowDelete = true;
+                    dataView.Table.Rows[i].Delete();
                 }
             }
             // With zero or one visible row, no totals row is added.
@@ -579,6 +577,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 return;
             }
             int i = 0;
+            long lastNo = 0;
+            long curNo;
+            for (int j = 0; j < dgDayOrder.Rows.Count; j++)
+            {
+                if (long.TryParse(dgDayOrder.Rows[j].Cells["OrderNo"].Value.ToString().Trim(), out curNo) && curNo > lastNo)
+                {
+                    lastNo = curNo;
+                    i = j;
+                }
+            }
             if (dgDayOrder.Rows[i].Cells["Status"].Value.Equals(GlobalPend.OrderStatusStrArr[1])
                 || dgDayOrder.Rows[i].Cells["Status"].Value.Equals(GlobalPend.OrderStatusStrArr[2]))
             {
