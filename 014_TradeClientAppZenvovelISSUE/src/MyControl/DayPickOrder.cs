@@ -355,6 +355,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void QueryCode()
         {
             DataTable gdt = (DataTable)dgDayOrder.DataSource;
+            if (gdt == null) return;
             DataView gdv = gdt.DefaultView;
             // Filters the bound table's default view in place. With an empty code, only rows with
             // a non-empty CommodityID are kept.
