@@ -158,22 +158,20 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void DataViewAddQueryF3Sum(DataView dataView)
         {
 
-            // Quick path: the totals row is normally the last row of the view. Otherwise every row
-            // is scanned, because after a sort or filter it can sit anywhere.
+            // Quick path: the totals row is normally the last row of the view. Then every row of
+            // the table is scanned, because after a sort or filter one can sit anywhere or be hidden.
             if (dataView.Count>1&&dataView[dataView.Count - 1].Row["Time"].ToString() == "合计")
             {
                 dataView.AllowDelete = true;
                 dataView.Delete(dataView.Count - 1);
             }
-            else
+            for (int i = dataView.Table.Rows.Count - 1; i >= 0; i--)
             {
-                for (int i = 0; i < dataView.Count; i++)
+                DataRow row = dataView.Table.Rows[i];
+                if (row.RowState != DataRowState.Deleted && row["Time"].ToString() == "合计")
                 {
-                    if (dataView[i].Row["Time"].ToString() == "合计")
-                    {
-                        dataView.AllowDelete = true;
-                        dataView.Delete(i);
-                    }
+                    dataView.AllowDelete = true;
+                    row.Delete();
                 }
             }
             // A totals row is added only when at least two orders are visible. With zero or one
@@ -330,7 +328,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             dview.RowFilter = rowF;
             // Recomputes the totals for the filtered rows. A totals row left hidden by the filter
-            // is removed by the full scan, because DataView.Delete reaches only visible rows.
+            // is removed by the full scan, which walks the table's rows rather than the view.
             DataViewAddQueryF3Sum(dview);
         }
 
@@ -342,6 +340,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             SetScrollBar(dgAllOrder);
 
             DataTable dt = (DataTable)dgAllOrder.DataSource;
+            if (dt == null)
+            {
+                return;
+            }
             DataView dview = dt.DefaultView;
             try
             {
