@@ -173,15 +173,15 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             AddMenuB();
             AddMenuS();
-            // In custom-number mode the S menu is shown first; control then still reaches the
-            // unconditional Show of the B menu below.
+            // In custom-number mode the menu for the current direction is shown here; the B menu
+            // below is shown only outside that mode.
             if (CustomNum)
             {
                 if (State == 1)
                 {
                     contextMenuStripNumS.Show(BtnLockNumB, 1, 21);
 
-                    AddCheck(contextMenuStripNum, contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount] as ToolStripMenuItem);
+                    AddCheck(contextMenuStripNumS, contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount] as ToolStripMenuItem);
                 }
                 else
                 {
@@ -191,7 +191,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
 
             // Captions are set after Show, so the first showing may display the designer text.
-            contextMenuStripNum.Show(BtnLockNumB, 1, 21);
+            if (!CustomNum)
+                contextMenuStripNum.Show(BtnLockNumB, 1, 21);
             contextMenuStripNum.Items[0].Text = GlobalPend.M_ResourceManager.GetString("TradeStr_Unlock");
             contextMenuStripNum.Items[1].Text = GlobalPend.M_ResourceManager.GetString("TradeStr_LockNumOne");
             contextMenuStripNum.Items[2].Text = GlobalPend.M_ResourceManager.GetString("TradeStr_LockNumHalf");
