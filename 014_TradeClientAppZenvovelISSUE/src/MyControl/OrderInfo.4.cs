@@ -728,7 +728,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 }
                 if (num > 7)
                 {
-                    e = new ToolStripItemClickedEventArgs(this.contextMenuStripNum.Items[IniData.GetInstance().DefaultSellCount]);
+                    e = new ToolStripItemClickedEventArgs(this.contextMenuStripNumS.Items[IniData.GetInstance().DefaultSellCount]);
                     this.contextMenuStripNumS_ItemClicked(null, e);
                 }
             }
