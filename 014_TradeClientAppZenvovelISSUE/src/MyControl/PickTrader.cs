@@ -74,8 +74,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             try
             {
                 tradeFill = new TradeFill (FillTrade);
-                // Invoke needs a window handle, so this waits for it, polling every 100 ms; it
-                // blocks indefinitely if the handle is never created.
+                // Invoke needs a window handle, so this waits for it, polling every 100 ms; once
+                // the control is disposed it stops waiting and Invoke throws.
                 this.HandleCreated();
                 // Invoke runs FillTrade on the UI thread and blocks this caller until it returns;
                 // any exception is only logged.
@@ -98,7 +98,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
             dgTrade.DataSource = oDataView2.Table;
             
-            if (!GlobalPend.isHaveBuyWay )
+            if (!GlobalPend.isHaveBuyWay && dgTrade.Columns.Contains("B_S"))
             {
                 dgTrade.Columns.Remove("B_S");
             }
@@ -221,7 +221,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed && !this.Disposing)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -230,6 +230,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgTrade_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable dt = (DataTable)dgTrade.DataSource;
+            if (dt == null)
+                return;
             DataView dv = dt.DefaultView;
             try
             {
