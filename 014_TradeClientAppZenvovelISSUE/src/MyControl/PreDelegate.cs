@@ -474,7 +474,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     idColumns = result.Split('_');
                     // Orders are sent on a pool thread so the UI stays responsive during exchange
                     // calls.
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(OrderPreDelegateThread), _arrayList);
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(OrderPreDelegateThread), new object[] { _arrayList, idColumns });
 
                 }
             }
@@ -502,7 +502,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             List<OrderRequestVO> _successRequest = new List<OrderRequestVO>();  // 挂单成功的信息
             List<OrderRequestVO> _failRequest = new List<OrderRequestVO>();     // 挂单失败的信息
             ArrayList _arrayList = new ArrayList();
-            ArrayList _orderArr2 = (ArrayList)_orderArr;
+            object[] state = (object[])_orderArr;
+            ArrayList _orderArr2 = (ArrayList)state[0];
+            string[] idColumns = (string[])state[1];
             ResponseVO[] responses = new ResponseVO[_orderArr2.Count];
             for (int i = 0; i < _orderArr2.Count; i++)
             {
@@ -543,8 +545,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 XmlPreDelegate.DeleteXmlRows("id", (string[])_arrayList.ToArray(typeof(string)));
                 operationManager.selectPreDelegate.QueryPreDelegateInfo(null);
             }
-            // Clears all check boxes after submission, whatever the outcome.
-            BtnNoAll_Click(null, null);
+            // Clears all check boxes after submission, whatever the outcome, on the UI thread
+            // once the page has a window.
+            if (this.IsHandleCreated)
+                this.BeginInvoke(new EventHandler(BtnNoAll_Click), null, EventArgs.Empty);
+            else
+                BtnNoAll_Click(null, null);
         }
 
         #endregion
