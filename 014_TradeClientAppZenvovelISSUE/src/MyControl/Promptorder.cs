@@ -339,7 +339,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 fillAllOrder = new FillOrder(dsAllOrder);//准备执行函数
 
                 // The result can arrive on another thread. Invoke needs a window handle, so this
-                // waits until the handle exists and then runs the fill on the UI thread.
+                // waits until the handle exists and then runs the fill on the UI thread; once the
+                // dialog is disposed, Invoke throws and the result is dropped.
                 HandleCreated();
 
                 this.Invoke(fillAllOrder, new Object[] { dTable });
@@ -368,7 +369,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
 
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }
