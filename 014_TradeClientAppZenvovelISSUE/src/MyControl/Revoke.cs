@@ -120,7 +120,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             if (allOrderDataSet != null)
             {
-                DataView dataView = new DataView(allOrderDataSet.Tables["Order"]);
+                DataView dataView = allOrderDataSet.Tables["Order"].DefaultView;
                 string rowFilter = " 1=1 ";
                 if (tbCode.Text != "")
                 {
@@ -129,8 +129,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                     rowFilter = rowFilter + " and CommodityID= '" + tbCode.Text.Replace("'", "''") + "' ";
                 }
                 dataView.RowFilter = rowFilter;
-                // The totals use the table's DefaultView, not the local dataView filtered above.
-                // DefaultView keeps whatever RowFilter QueryCode last set on it.
+                // The filter and the totals both use the table's DefaultView, which the grid shows
+                // once the table is bound.
                 DataViewAddQueryF3Sum(dataView.Table.DefaultView);
                 dgDayOrder.DataSource = dataView.Table;
                 // Without a buy/sell mode the B_S column is dropped from the grid. CancelBuy and
@@ -182,24 +182,21 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             int i;
             // Any earlier totals row is removed before a new one is added, so re-filtering never
             // stacks several totals rows. The common case, with the totals row last, is removed
-            // directly without a scan.
+            // directly, and the table is then scanned for totals rows the filter hides.
             if (dataView.Count > 1 && dataView[dataView.Count - 1].Row["Time"].ToString() == "合计")
             {
                 dataView.AllowDelete = true;
                 dataView.Delete(dataView.Count - 1);
             }
-            else
+            i = dataView.Table.Rows.Count - 1;
+            while (i >= 0)
             {
-                i = 0;
-                while (i < dataView.Count)
+                DataRow row = dataView.Table.Rows[i];
+                if (row.RowState != DataRowState.Deleted && row["Time"].ToString() == "合计")
                 {
-                    if (dataView[i].Row["Time"].ToString() == "合计")
-                    {
-                        dataView.AllowDelete = true;
-                        dataView.Delete(i);
-                    }
-                    i++;
+                    row.Delete();
                 }
+                i--;
             }
             // A totals row is added only when the view holds more than one row, so a single order
             // gets no totals row.
@@ -354,7 +351,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void QueryCode()
         {
             DataTable dt = (DataTable)dgDayOrder.DataSource;
-            DataView dataView = dt.DefaultView;
+            DataView dataView = dt != null ? dt.DefaultView : null;
             // Filtering works on the bound table's DefaultView, so it changes which rows show
             // without another server query. An empty code box shows every row that has a
             // CommodityID.
