@@ -237,9 +237,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void pbForeImage_MouseDown(object sender, MouseEventArgs e)
         {
             isClickScroll = true;
-            // Stores the press point in this control's coordinates, relative to the thumb origin
-            // plus its position, as the drag anchor.
-            X = e.X + pbForeImage.Location.X;
+            // Stores the press point in this control's coordinates less the left button width,
+            // matching the pointer in MouseMove, as the drag anchor.
+            X = e.X + pbForeImage.Location.X - pbLeft.Width;
             Y = e.Y;
         }
         private void pbForeImage_MouseUp(object sender, MouseEventArgs e)
