@@ -62,13 +62,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public Trader()
         {
-            // Added before InitializeComponent so the Fill-docked grid sits above the
+            // Sent to the back after InitializeComponent so the Fill-docked grid sits above the
             // bottom-docked bar.
             scrollBarH = new ScrollBarH();
             scrollBarH.Dock = DockStyle.Bottom;
             scrollBarH.BringToFront();
             this.Controls.Add(scrollBarH);
             InitializeComponent();
+            scrollBarH.SendToBack();
             // Registers this control as the one receiver of trade data for the shared manager.
             operationManager.selectTrade.tradeCallBack = FillTradeInfo;
             scrollBarH.callBack += new ScrollBarH.CallBack(CallBack);
@@ -105,6 +106,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
                 // and that update is dropped.
                 tradeFill = FillTrade;
                 this.HandleCreated();
+                if (this.IsDisposed) return;
                 this.Invoke(tradeFill, ds);
             }
             catch (Exception ex)
@@ -253,7 +255,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
