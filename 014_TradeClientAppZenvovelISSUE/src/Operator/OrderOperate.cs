@@ -88,10 +88,16 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             }
             else
             {
-                // When the ID is not enabled, or has no cached info, an empty CommodityInfo is
-                // passed instead of null. The commodity check then rejects it, so the callbacks
-                // still fire.
-                ButOrderComm(new CommodityInfo(), lr);
+                // When the ID is not enabled, or has no cached info, the commodity is reported
+                // as not existing, so the callbacks still fire.
+                if (lr == "left")
+                {
+                    SetConCommNotExist();
+                }
+                else
+                {
+                    SetConCommNotExistR();
+                }
             }
         }
 
@@ -110,8 +116,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.Operator
             if (commodityInfo != null)
             {
                 // The commodity is looked up by the first space-separated token of the configured
-                // ID, not by commodityInfo. An unknown ID therefore reaches this point as an empty
-                // CommodityInfo and stops here.
+                // ID, not by commodityInfo. An ID without info is reported before reaching this
+                // point.
                 if (!CheckCommodity(GetCommodityID(orderConfig.commodityID)))
                 {
                     if (lr == "left")
