@@ -827,7 +827,9 @@ namespace TradeClientApp.MyControl
             }
 
             //默认挂单数量上限
-            IniData.GetInstance().BillCountUp = int.Parse(txtSingleCap.Text.Trim());
+            int billCountUp;
+            if (int.TryParse(txtSingleCap.Text.Trim(), out billCountUp))
+                IniData.GetInstance().BillCountUp = billCountUp;
             oFile.IniWriteValue("Set", "BillCountUp", IniData.GetInstance().BillCountUp.ToString());
             //买卖后界面格式
             i = IniData.GetInstance().BSFormSet;
@@ -860,7 +862,9 @@ namespace TradeClientApp.MyControl
             }
 
             //设置提示窗口自动隐藏时间
-            IniData.GetInstance().PopStay = int.Parse(txtPopStay.Text.Trim());
+            int popStay;
+            if (int.TryParse(txtPopStay.Text.Trim(), out popStay))
+                IniData.GetInstance().PopStay = popStay;
             oFile.IniWriteValue("Set", "PopStay", IniData.GetInstance().PopStay.ToString());
 
 
@@ -880,7 +884,9 @@ namespace TradeClientApp.MyControl
             }
 
             // 当前委托刷新时间
-            double SFAR = double.Parse(txtSelFormAutoRrefren.Text.Trim());
+            double SFAR;
+            if (!double.TryParse(txtSelFormAutoRrefren.Text.Trim(), out SFAR))
+                SFAR = IniData.GetInstance().SelFormAutoRrefren;
             // This check runs only after the earlier settings have already been saved to IniData
             // and written to the ini file. Returning here skips only the settings below it, such
             // as LockTime, the login page, the confirmations and the commodity list.
@@ -892,12 +898,14 @@ namespace TradeClientApp.MyControl
             }
             else
             {
-                IniData.GetInstance().SelFormAutoRrefren = double.Parse(txtSelFormAutoRrefren.Text.Trim());
+                IniData.GetInstance().SelFormAutoRrefren = SFAR;
                 oFile.IniWriteValue("Set", "SelFormAutoRrefren", IniData.GetInstance().SelFormAutoRrefren.ToString());
 
-                // LockTime is parsed from the text as whole minutes, so "1.5" throws rather than
-                // being rounded.
-                IniData.GetInstance().LockTime = int.Parse(txtNoOperate.Text.Trim());
+                // LockTime is parsed from the text as whole minutes, so "1.5" is not accepted and
+                // the stored value is kept rather than being rounded.
+                int lockTime;
+                if (int.TryParse(txtNoOperate.Text.Trim(), out lockTime))
+                    IniData.GetInstance().LockTime = lockTime;
                 oFile.IniWriteValue("Set", "LockTime", IniData.GetInstance().LockTime.ToString());
 
                 //登录后默认页面
@@ -961,7 +969,9 @@ namespace TradeClientApp.MyControl
                     oFile.IniWriteValue("Set", "DoubleSwith", IniData.GetInstance().DoubleSwith.ToString());
                 }
                 //密码错误次数
-                IniData.GetInstance().WrongCount = int.Parse(txtWrongCount.Text.Trim());
+                int wrongCount;
+                if (int.TryParse(txtWrongCount.Text.Trim(), out wrongCount))
+                    IniData.GetInstance().WrongCount = wrongCount;
                 oFile.IniWriteValue("Set", "WrongCount", IniData.GetInstance().WrongCount.ToString());
 
                 //下单自动跳坐标
