@@ -238,14 +238,14 @@ namespace Scroll
                 // 为RichTextBox控件设置的滚动方法
                 case 0:
                     // 累积调用滚动滑块滚动的距离，如果超过移动一行的距离，则用attachControl上的Scroll函数实现对应的效果。
-                    distanceSum += distance;
+                    distanceSum += direct ? -distance : distance;
                     // 计算出父控件应该滚动的距离
-                    int rowmove = CalculateMoveRowNumber(distanceSum, direct);
+                    int rowmove = CalculateMoveRowNumber(Math.Abs(distanceSum), distanceSum < 0);
                     if (Math.Abs(rowmove) >= 1)
                     {
                         ParentScrollMove(rowmove);
-                        // distanceSum is kept until it adds up to at least one whole row.
-                        distanceSum = 0;
+                        // The pixels of the rows sent are taken off distanceSum and the remainder is kept.
+                        distanceSum -= (int)Math.Round(rowmove * (double)(pbBackImage.Height - pbForeImage.Height) / rowNumber);
                     }
                     break;
                 // 为DataGridView控件设置的滚动方法
