@@ -353,9 +353,9 @@ namespace TradeClientApp.Zenvovel.OTC
                     Logger.wirte(MsgType.Warning, "tradeLibrary 为Null");
                 }
                 // The quote timer was enabled a few lines above but is stopped here, so no quote
-                // refresh fires while data is still being loaded. Initdata starts it again only
-                // after every load step has finished; if Initdata returns early or throws, quotes
-                // never refresh.
+                // refresh fires while data is still being loaded. Initdata starts it again after
+                // the load steps have finished or one of them has thrown; if Initdata returns
+                // early, quotes never refresh.
                 this.timerHQ.Stop();
 
                 myCommodityHQ = new MyCommodity(Global.ConfigPath + @"MyCommodityHQ.xml");
@@ -716,13 +716,14 @@ namespace TradeClientApp.Zenvovel.OTC
 
                 
                 // This restarts the quote timer that the constructor stopped. It is reached only
-                // when every load step above has completed without throwing, so a failure anywhere
-                // in the load leaves quotes frozen.
+                // when every load step above has completed without throwing; a failed load
+                // restarts the timer in the catch below.
                 timerHQ.Start();
             }
             catch (Exception ex)
             {
                 MELNOTOR.Log.Logger.wirte(ex);
+                timerHQ.Start();
             }
         }
         #endregion
