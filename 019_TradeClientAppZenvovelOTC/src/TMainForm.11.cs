@@ -512,7 +512,7 @@ namespace TradeClientApp.Zenvovel.OTC
                     }
                 }
                 //更新合约管理   
-                UpdateCommodityPanel(Global.CommodityData);                                 
+                InitCommodityInfo();
             }
 
             if (isSYNC)
@@ -528,7 +528,7 @@ namespace TradeClientApp.Zenvovel.OTC
                     }
                 }
                 //更新合约管理   
-                UpdateCommodityPanel(Global.CommodityData);                 
+                InitCommodityInfo();
             }            
         }
 
