@@ -672,9 +672,10 @@ namespace TradeClientApp.Zenvovel.OTC
                 {
                     PanelTradeCtrl.VerticalScroll.Value = 0;
                 }
-                PanelTradeCtrl.VerticalScroll.Value = PanelTradeCtrl.VerticalScroll.Value + e.NewValue;
-
-                PanelTradeCtrl.VerticalScroll.Value = PanelTradeCtrl.VerticalScroll.Value + e.NewValue;
+                else
+                {
+                    PanelTradeCtrl.VerticalScroll.Value = PanelTradeCtrl.VerticalScroll.Value + e.NewValue;
+                }
             }
         }
 
@@ -709,9 +710,10 @@ namespace TradeClientApp.Zenvovel.OTC
                 {
                     panelTrade.VerticalScroll.Value = 0;
                 }
-                panelTrade.VerticalScroll.Value = panelTrade.VerticalScroll.Value + e.NewValue;
-
-                panelTrade.VerticalScroll.Value = panelTrade.VerticalScroll.Value + e.NewValue;
+                else
+                {
+                    panelTrade.VerticalScroll.Value = panelTrade.VerticalScroll.Value + e.NewValue;
+                }
             }
         }
 
