@@ -331,6 +331,7 @@ namespace TradeClientApp.Zenvovel.OTC
         private void QueryCommodityInfoF8(object _CommodityID)
         {
             AutoResetEvent semaphore = null;
+            bool fillQueued = false;
             try
             {
                 // This stops a second F8 query from running while one is in progress. The flag is
@@ -351,6 +352,7 @@ namespace TradeClientApp.Zenvovel.OTC
                 // The grid is filled on the UI thread. HandleCreated runs first because
                 // BeginInvoke needs the window handle.
                 this.BeginInvoke(callFillCommodityInfoF8DataGrid, CommodityInfo);
+                fillQueued = true;
             }
             catch (Exception error)
             {
@@ -363,6 +365,18 @@ namespace TradeClientApp.Zenvovel.OTC
                     semaphore.Set();
                 }
                 QueryCommodityInfoF8flag = false;
+                if (!fillQueued)
+                {
+                    try
+                    {
+                        HandleCreated();
+                        this.BeginInvoke(callFillCommodityInfoF8DataGrid, new object[] { null });
+                    }
+                    catch (Exception error)
+                    {
+                        MELNOTOR.Log.Logger.wirte(error);
+                    }
+                }
             }
         }
         private void FillCommodityInfoDataGridF8(DataSet CommodityInfo)
