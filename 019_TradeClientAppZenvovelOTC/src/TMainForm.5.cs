@@ -424,11 +424,11 @@ namespace TradeClientApp.Zenvovel.OTC
             // black.
             if (e.ColumnIndex == dvgTradeInfo.Columns["TransferPL"].Index)
             {
-                if (Convert.ToDecimal(e.Value) > 0)
+                if (!(e.Value is DBNull) && Convert.ToDecimal(e.Value) > 0)
                 {
                     e.CellStyle.ForeColor = Color.Red;
                 }
-                else if (Convert.ToDecimal(e.Value) < 0)
+                else if (!(e.Value is DBNull) && Convert.ToDecimal(e.Value) < 0)
                 {
                     e.CellStyle.ForeColor = Color.Green;
                 }
