@@ -338,7 +338,7 @@ namespace TradeClientApp.Zenvovel.OTC
                     if (IniData.GetInstance().FailShowDialog) //系统异常返回null
                     {
                         Logger.wirte(MsgType.Normal, "WithdrawOrderMessage线程2");
-                        MessageForm msgBox = new MessageForm("错误", responseVO.RetMessage, 1, StatusBarType.Fail);
+                        MessageForm msgBox = new MessageForm("错误", responseVO != null ? responseVO.RetMessage : "系统异常", 1, StatusBarType.Fail);
                         msgBox.Owner = this;
                         msgBox.ShowDialog();
                         msgBox.Dispose();
