@@ -382,6 +382,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch(Exception E)
             { 
                 Logger.wirte(E);
+                try
+                {
+                    this.BeginInvoke(new MethodInvoker(delegate { EnableControls(true, "数据查询完毕"); }));
+                }
+                catch (Exception ex)
+                {
+                    Logger.wirte(ex);
+                }
             }
             finally
             {
@@ -499,8 +507,8 @@ namespace TradeClientApp.Zenvovel.OTC
                     // The result is stored under LockDIDataTable because _HDIDataTable is a shared
                     // field.
                     _HDIDataTable = dataProcess.QueryHoldingDetailInfo(HDIrVO, _CurrentSystemStatus);
-                    // If the result has no tables, this line throws. The exception is logged and
-                    // the grid is not refreshed.
+                    // If the result has no tables, this line throws. The exception is logged, and
+                    // the grid is filled with no data, which enables the controls again.
                     Logger.wirte(MsgType.Normal, _HDIDataTable.Tables[0].Rows.Count.ToString());
                 }
                 IntPtr handle = this.Handle;
@@ -511,6 +519,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch (Exception ex)
             {
                 Logger.wirte(ex);
+                try
+                {
+                    this.BeginInvoke(callFillHoldingDataGrid, new object[] { null });
+                }
+                catch (Exception ex2)
+                {
+                    Logger.wirte(ex2);
+                }
             }
             finally
             {
