@@ -500,6 +500,7 @@ namespace TradeClientApp.Zenvovel.OTC
             }
             catch (Exception ex)
             {
+                FirmInfoflag = false;
                 TPME.Log.Logger.wirte(ex);
             }
         }
