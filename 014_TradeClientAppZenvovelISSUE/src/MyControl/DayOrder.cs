@@ -50,8 +50,8 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// The external scroll bar is added before InitializeComponent, so it docks to the bottom
-        /// ahead of the grid and panel that are added later.
+        /// The external scroll bar is sent to the back after InitializeComponent, so it docks to
+        /// the bottom ahead of the grid and panel that are added later.
         /// </summary>
         public DayOrder()
         {
@@ -60,6 +60,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             scrollBarH.BringToFront();
             Controls.Add(scrollBarH);
             InitializeComponent();
+            scrollBarH.SendToBack();
             InitializeText();
 
             // Registers this control as the receiver of day-order query results. The callback can

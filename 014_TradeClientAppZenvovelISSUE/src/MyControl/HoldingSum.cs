@@ -63,13 +63,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public HoldingSum()
         {
-            // The scroll bar is added before InitializeComponent so the grid, docked Fill and
-            // added afterwards, fills only the space left above the bar.
+            // The scroll bar is sent to the back after InitializeComponent so the grid, docked
+            // Fill and added afterwards, fills only the space left above the bar.
             scrollBarH = new ScrollBarH();
             scrollBarH.Dock = DockStyle.Bottom;
             scrollBarH.BringToFront();
             this.Controls.Add(scrollBarH);
             InitializeComponent();
+            scrollBarH.SendToBack();
             // Registers this control as the receiver of holding data; only one receiver is kept,
             // so a second HoldingSum instance would take over the callback.
             operationManager.selectHolding.holdingCallBack = FillHoldingInfo;

@@ -55,6 +55,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.Controls.Add(this.scrollBarH);
 
             InitializeComponent();
+            this.scrollBarH.SendToBack();
             // Plain assignment, so only the most recently constructed PickTrader receives trade
             // callbacks.
             operationManager.selectTrade.pickTradeCallBack = new TradeClientApp.Zenvovel.ISSUE.Operator.Select.SelectTrade.PickTradeCallBack(FillTradeInfo);

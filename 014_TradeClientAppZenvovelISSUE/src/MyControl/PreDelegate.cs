@@ -64,13 +64,14 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public PreDelegate()
         {
-            // The scroll bar is added before InitializeComponent, so it is docked at the bottom
-            // beneath the grid and the button panel.
+            // The scroll bar is sent to the back after InitializeComponent, so it is docked at the
+            // bottom beneath the grid and the button panel.
             scrollBarH = new ScrollBarH();
             scrollBarH.Dock = DockStyle.Bottom;
             scrollBarH.BringToFront();
             this.Controls.Add(scrollBarH);
             InitializeComponent();
+            scrollBarH.SendToBack();
             scrollBarH.callBack += new ScrollBarH.CallBack(CallBack);
             // Query results arrive through this callback, which may not run on the UI thread.
             // FillPreDelegateInfo marshals them onto it.

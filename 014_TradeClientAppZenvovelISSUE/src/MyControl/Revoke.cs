@@ -47,6 +47,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             this.scrollBarH.BringToFront();//分布在窗体最前面
             this.Controls.Add(scrollBarH);//添加进去
             InitializeComponent();
+            scrollBarH.SendToBack();
             InitializeText();
             // The callbacks are wired to the shared OperationManager singleton. The last Revoke
             // built replaces any earlier panel as their target.
