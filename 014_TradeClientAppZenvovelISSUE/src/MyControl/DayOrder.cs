@@ -305,11 +305,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region 生成的代码
 
         /// <summary>
-        /// Polls every 100 ms on the calling thread, with no timeout.
+        /// Polls every 100 ms on the calling thread, with no timeout, until the handle exists or
+        /// the control is disposed.
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

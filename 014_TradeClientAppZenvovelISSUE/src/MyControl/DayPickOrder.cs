@@ -272,9 +272,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public void HandleCreated()
         {
-            // Blocks the calling thread in 100 ms steps until the handle exists. If no handle is
-            // ever created, this never returns.
-            while (!IsHandleCreated)
+            // Blocks the calling thread in 100 ms steps until the handle exists or the control is
+            // disposed. If no handle is ever created otherwise, this never returns.
+            while (!IsHandleCreated && !IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

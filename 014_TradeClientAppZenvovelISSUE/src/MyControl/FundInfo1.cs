@@ -1013,7 +1013,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             // Polls every 100 ms until the window handle exists. If it is called on the UI thread
             // before the handle is created, the loop never ends, because nothing else can create
             // the handle while that thread sleeps.
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

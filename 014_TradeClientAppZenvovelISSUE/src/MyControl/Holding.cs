@@ -221,7 +221,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public void HandleCreated()
         {
-            while (!IsHandleCreated)
+            while (!IsHandleCreated && !IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

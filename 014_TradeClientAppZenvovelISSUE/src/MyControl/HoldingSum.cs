@@ -334,7 +334,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         {
             // Sleeping on the UI thread would never end, since the handle is created on that
             // thread.
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

@@ -254,7 +254,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         }
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }

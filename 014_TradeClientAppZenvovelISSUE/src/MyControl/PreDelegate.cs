@@ -100,12 +100,12 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region 控件填充
 
         /// <summary>
-        /// Blocks the calling thread, checking every 100 ms, until the window handle exists. If the
-        /// handle is never created, this loop does not return.
+        /// Blocks the calling thread, checking every 100 ms, until the window handle exists or the
+        /// control is disposed. If neither happens, this loop does not return.
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 Thread.Sleep(100);
             }

@@ -283,7 +283,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         #region 实现HandleCreated()方法
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
                 Thread.Sleep(100);
         }
         #endregion

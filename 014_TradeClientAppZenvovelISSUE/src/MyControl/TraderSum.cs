@@ -166,7 +166,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         /// </summary>
         public void HandleCreated()
         {
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 //句柄尚未创建时等待100毫秒再检查
                 System.Threading.Thread.Sleep(100);

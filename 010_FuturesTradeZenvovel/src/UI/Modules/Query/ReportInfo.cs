@@ -64,7 +64,7 @@ namespace FuturesTrade.Zenvovel.UI.Modules.Query
 
 		public void HandleCreated()
 		{
-			while (!this.IsHandleCreated) { Thread.Sleep(100); }
+			while (!this.IsHandleCreated && !this.IsDisposed) { Thread.Sleep(100); }
 		}
 
 		private void dsReportInfoFill(DataTable dt)

@@ -79,7 +79,7 @@ namespace FuturesTrade.Zenvovel.UI.Modules.Query
             // Blocks the calling thread in 100 ms steps until the handle exists, because Invoke
             // throws without one. It must be called off the UI thread, since there the handle
             // could never appear while it waits.
-            while (!this.IsHandleCreated)
+            while (!this.IsHandleCreated && !this.IsDisposed)
             {
                 System.Threading.Thread.Sleep(100);
             }
