@@ -210,8 +210,13 @@ namespace PendingHQ
                 // thread.
                 mainForm.synchronizationContext.Send(sendOrPostCallback, responseVO);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // As in PendingApplyAll, the user is told on the UI thread.
+                mainForm.synchronizationContext.Post(delegate
+                {
+                    MessageBox.Show("挂单请求异常，请查询确认挂单结果：" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }, null);
             }
         }
 
