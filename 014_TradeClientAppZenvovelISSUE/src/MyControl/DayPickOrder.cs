@@ -542,6 +542,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             else
             {
+                // Row 0 is the newest order once the fill's OrderNo descending sort, which a
+                // column-header sort may have changed, is set again.
+                ((DataTable)dgDayOrder.DataSource).DefaultView.Sort = " OrderNo desc ";
                 int i = 0;
                 // If row 0 is not withdrawable, the list stays empty and WithDrawOrderDay reports
                 // that there is nothing to withdraw.

@@ -502,8 +502,10 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             }
             else
             {
-                // Scans from the top and sends only the first cancellable row. With the default
-                // OrderNo Desc sort that is the newest order.
+                // Scans from the top and sends only the first cancellable row. The fill's OrderNo
+                // Desc sort, which a header click may have changed, is set again first, so that
+                // is the newest order.
+                ((DataTable)dgAllOrder.DataSource).DefaultView.Sort = " OrderNo Desc ";
                 for (int i = 0; i < dgAllOrder.Rows.Count; i++)
                 {
                     if (dgAllOrder.Rows[i].Cells["Status"].Value.Equals(GlobalPend.OrderStatusStrArr[1]) || dgAllOrder.Rows[i].Cells["Status"].Value.Equals(GlobalPend.OrderStatusStrArr[2]))

@@ -534,8 +534,9 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
             string rightOrder = string.Empty;
             string errorOrder = string.Empty;
             #endregion
-            // Row 0 is the newest order because of the OrderNo descending sort set in RevokeOrder.
-            // A column-header sort changes which row this is.
+            // Row 0 is the newest order because of the OrderNo descending sort set in RevokeOrder,
+            // which is set again here in case a column-header sort changed it.
+            ((DataTable)dgDayOrder.DataSource).DefaultView.Sort = " OrderNo desc ";
             int i = 0;
             if (dgDayOrder.Rows[i].Cells["Status"].Value.Equals(GlobalPend.OrderStatusStrArr[1]) || dgDayOrder.Rows[i].Cells["Status"].Value.Equals(GlobalPend.OrderStatusStrArr[2]))
             {
