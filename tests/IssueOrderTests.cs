@@ -361,6 +361,30 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void CancelLastOnTheOrderTabWithdrawsTheNewestOrderAfterAHeaderSort()
+        {
+            long older = Place(1, 5500, 10);
+            long newer = Place(1, 5400, 10);
+            TabMain tabs = ((TreeNodeChange)Field(mainForm, "treeNodeChange")).tabMain;
+            DataGridView grid = Grid(tabs.mainPageR, "dgAllOrder");
+            Select("Buy");
+            ((TabControl)Field(tabs, "tabControlEx1")).SelectedIndex = 2;
+            Until(() => grid.Rows.Count == 3);
+            // A click on the order number header sorts the other way; a second one is needed when
+            // the shared direction was descending.
+            DataGridViewCellMouseEventArgs header = new DataGridViewCellMouseEventArgs(grid.Columns["OrderNo"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Call(tabs.mainPageR, "dgAllOrder_ColumnHeaderMouseClick", grid, header);
+            if (!older.ToString().Equals(grid.Rows[0].Cells["OrderNo"].FormattedValue))
+            {
+                Call(tabs.mainPageR, "dgAllOrder_ColumnHeaderMouseClick", grid, header);
+            }
+            Assert.Equal(older.ToString(), grid.Rows[0].Cells["OrderNo"].FormattedValue);
+            ((Button)Field(tabs, "BtnRevokeLast")).PerformClick();
+            Until(() => dialogs.Count >= 2);
+            Assert.Equal("确定要撤销挂单号为:【--" + newer + "】的挂单吗？", dialogs[0]);
+        }
+
+        [Fact]
         public void APromptOrderListsTheMatchingCounterOrdersAndTakingOneSendsTheOrder()
         {
             // Nothing in the window opens the prompt: it is opened as its callers would, for a buy

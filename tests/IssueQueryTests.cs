@@ -137,6 +137,8 @@ namespace Zenvovel.Tests
 
             DataGridView trades = Query("DayTrader", "trader", "dgTrade");
             Assert.Equal(C.ToString(), Cell(trades, 0, "OrderNo"));
+            // The grid ends above the page's bottom scroll bar, so no row lies under it.
+            Assert.True(trades.Bottom <= Field<Control>(Field<Control>(Pages, "trader"), "scrollBarH").Top);
 
             DataGridView pickTrades = Query("DayPickTrader", "pickTrader", "dgTrade");
             Assert.Equal(3, pickTrades.Rows.Count);
