@@ -70,13 +70,18 @@ namespace FuturesTrade.Zenvovel.BLL.Query
 
             this.refreshWarehouseInfoFlag = false;
 			
+            try
+            {
 			// 拼接查询入参
             TradeInterface.Zenvovel.DataVO.WarehouseInfoRequestVO warehouseInfoQueryReqVO = this.FillWarehouseInfoQueryReqVO();
 
             QueryWarehouseInfoMemoryInfo(warehouseInfoQueryReqVO);
-            // If the query throws, this line is skipped and the flag stays false, so later runs
-            // return at once.
+            }
+            finally
+            {
+            // Reached even if the query throws, so later runs are not skipped.
             this.refreshWarehouseInfoFlag = true;
+            }
         }
 
         /// <summary>
