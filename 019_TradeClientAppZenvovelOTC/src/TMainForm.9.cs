@@ -343,7 +343,7 @@ namespace TradeClientApp.Zenvovel.OTC
                     // only ends in the completion log line.
                     if (IniData.GetInstance().FailShowDialog == true)
                     {
-                        MessageForm mf = new MessageForm("错误", responseVO.RetMessage, 1,
+                        MessageForm mf = new MessageForm("错误", responseVO != null ? responseVO.RetMessage : "系统异常", 1,
                             StatusBarType.stbERROR);
                         mf.Owner = this;
                         mf.ShowDialog();
