@@ -400,6 +400,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void QueryCode()
         {
             DataTable dt = (DataTable)dgDayOrder.DataSource;
+            if (dt == null) return;
             DataView dataView1 = dt.DefaultView;
             if (dataView1 == null)
                 return;
@@ -427,6 +428,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgDayOrder_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable dt = (DataTable)dgDayOrder.DataSource;
+            if (dt == null) return;
             DataView dataView1 = dt.DefaultView;
 
             try

@@ -380,6 +380,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgDayOrder_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable dt = (DataTable)dgDayOrder.DataSource;
+            if (dt == null) return;
             DataView dataView = dt.DefaultView;
             try
             {

@@ -309,6 +309,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void QueryCode()
         {
             DataTable dt = (DataTable)dgAllOrder.DataSource;
+            if (dt == null) return;
             DataView dview = dt.DefaultView;
             if (dview == null)
             {

@@ -375,6 +375,7 @@ namespace TradeClientApp.Zenvovel.ISSUE.MyControl
         private void dgPreDelegate_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataTable dt = (DataTable)dgPreDelegate.DataSource;
+            if (dt == null) return;
             try
             {
                 //首先按照自动ID排序，然后按照用户选择排序
