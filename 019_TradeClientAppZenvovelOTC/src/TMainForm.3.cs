@@ -142,6 +142,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch (Exception e)
             {
                 MELNOTOR.Log.Logger.wirte(e);
+                try
+                {
+                    this.BeginInvoke(callFillFirmInfoF7DataGrid, new object[] { null });
+                }
+                catch (Exception ex)
+                {
+                    MELNOTOR.Log.Logger.wirte(ex);
+                }
             }
             finally
             {
@@ -662,6 +670,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch (Exception e)
             {
                 MELNOTOR.Log.Logger.wirte(e);
+                try
+                {
+                    this.BeginInvoke(callbackHoldingInfoF6DataGrid, new object[] { null });
+                }
+                catch (Exception ex)
+                {
+                    MELNOTOR.Log.Logger.wirte(ex);
+                }
             }
             finally
             {

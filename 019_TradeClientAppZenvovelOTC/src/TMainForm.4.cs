@@ -676,6 +676,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch (Exception ex)
             {
                 Logger.wirte(ex);
+                try
+                {
+                    this.BeginInvoke(callbackHoldingF5DataGrid, new object[] { null });
+                }
+                catch (Exception ex2)
+                {
+                    Logger.wirte(ex2);
+                }
             }
             finally
             {

@@ -324,6 +324,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch (System.Exception oe)
             {
                 Logger.wirte(oe);
+                try
+                {
+                    this.BeginInvoke(this.callFillOrderInfoF3DataGrid, new object[] { null });
+                }
+                catch (Exception ex)
+                {
+                    Logger.wirte(ex);
+                }
             }
             finally
             {

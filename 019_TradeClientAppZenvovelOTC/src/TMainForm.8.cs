@@ -173,6 +173,14 @@ namespace TradeClientApp.Zenvovel.OTC
             catch (Exception ex)
             {
                 TPME.Log.Logger.wirte(ex);
+                try
+                {
+                    this.BeginInvoke(this.callFillOrderInfoDataGrid, new object[] { null });
+                }
+                catch (Exception ex2)
+                {
+                    TPME.Log.Logger.wirte(ex2);
+                }
             }
             finally
             {
