@@ -841,10 +841,17 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             if (dataList_1.Count > 2)
                 this.SetFirstData(dataList_1[0]);
         }
+        /// <summary>
+        /// Gives the item its colour and its legend swatch. A ColorIndex of -1 means unassigned.
+        /// Once an item has an index it keeps it, so its colour and its legend row stay the same
+        /// when other items are toggled. That index is also the legend row number.
+        /// </summary>
         private void SetIntroPath(DataVO data)
         {
             data.ColorIndex = data.ColorIndex != -1 ? data.ColorIndex : this.colIndex++;
             data.IntroPath = new System.Drawing.Drawing2D.GraphicsPath();
+            // The legend swatch is two font sizes wide and sits 10 px into the legend area,
+            // centred vertically in row ColorIndex.
             data.IntroPath.AddRectangle(new Rectangle(this.introRect.X + 10, this.uniHeight * data.ColorIndex + this.piePadding.Top + (this.uniHeight - (int)this.Font.Size) / 2, (int)this.Font.Size * 2, (int)this.Font.Size));
         }
         /// <summary>
@@ -859,10 +866,7 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             Point centrePoint = new Point((int)(this.pieRect.X + this.pieRect.Width / 2.0), (int)(this.pieRect.Y + this.pieRect.Height / 2.0));
             data.startAngle = startAngle;
             data.Angle = degree;
-            // A ColorIndex of -1 means unassigned. Once an item has an index it keeps it, so its
-            // colour and its legend row stay the same when other items are toggled. That index is
-            // also the legend row number.
-            data.ColorIndex = data.ColorIndex != -1 ? data.ColorIndex : this.colIndex++;
+            // ColorIndex and IntroPath were set by SetIntroPath before the slices are laid out.
             data.path = new System.Drawing.Drawing2D.GraphicsPath();
             data.path.AddPie(this.innerRect, startAngle, degree);
 
@@ -870,13 +874,6 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             data.mouseMovePath = new System.Drawing.Drawing2D.GraphicsPath();
             Rectangle tempRect = new Rectangle(this.innerRect.X - 10, this.innerRect.Y - 10, this.innerRect.Width + 20, this.innerRect.Height + 20);
             data.mouseMovePath.AddPie(tempRect, startAngle, degree);
-
-            //起始点
-            data.IntroPath = new System.Drawing.Drawing2D.GraphicsPath();
-            // The legend swatch is two font sizes wide and sits 10 px into the legend area,
-            // centred vertically in row ColorIndex.
-            Rectangle intro = new Rectangle(this.introRect.X + 10, this.uniHeight * data.ColorIndex + this.piePadding.Top + (this.uniHeight - (int)this.Font.Size) / 2, (int)this.Font.Size * 2, (int)this.Font.Size);
-            data.IntroPath.AddRectangle(intro);
 
             double subDataSum = 0;
             int endAngle = degree + startAngle;
@@ -899,7 +896,6 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
             }
             foreach (DataVO innerData in dataList)
             {
-                innerData.ColorIndex = innerData.ColorIndex != -1 ? innerData.ColorIndex : this.colIndex++;
                 // Sub-items split their parent's arc in proportion to their visible values. A 120
                 // degree parent with sub-values 1 and 2 gives segments of 40 and 80.
                 int innerDataDegree = (int)(innerData.value / subDataSum * degree);
@@ -946,11 +942,6 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPieChart
                 innerData.mouseMovePath.AddArc(innerDataRect, tempStartAngle, innerDataDegree);
                 innerData.mouseMovePath.AddLine(pInner4, pInner3);
                 innerData.mouseMovePath.AddArc(backRect, tempStartAngle + innerDataDegree, -innerDataDegree);
-
-                //起始点
-                innerData.IntroPath = new System.Drawing.Drawing2D.GraphicsPath();
-                Rectangle innerIntro = new Rectangle(this.introRect.X + 10, this.uniHeight * innerData.ColorIndex + this.piePadding.Top + (this.uniHeight - (int)this.Font.Size) / 2, (int)this.Font.Size * 2, (int)this.Font.Size);
-                innerData.IntroPath.AddRectangle(innerIntro);
 
                 tempStartAngle += innerDataDegree;
             }
