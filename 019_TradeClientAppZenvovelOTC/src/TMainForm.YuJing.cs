@@ -29,6 +29,8 @@ namespace TradeClientApp.Zenvovel.OTC
                 dt_Temp = _XmlYJView.GetDataSetByXml().Tables[0];
                 DataRow drow;
                 Int32 i = dt_Temp.Rows.Count;
+                // Each row removed from the file moves the later file rows up by one.
+                int deleted = 0;
                 if (dataProcess.IsAgency)
                 {
                     for (int j = 0; j < i; j++)
@@ -43,7 +45,8 @@ namespace TradeClientApp.Zenvovel.OTC
 
                             if (!Global.AgencyCommodityData.ContainsKey(dt_Temp.Rows[j]["YJX"].ToString()))
                             {
-                                _XmlYJView.DeleteXmlRowByIndex(j);
+                                _XmlYJView.DeleteXmlRowByIndex(j - deleted);
+                                deleted++;
                                 continue;
                             }
                         }
@@ -110,7 +113,8 @@ namespace TradeClientApp.Zenvovel.OTC
 
                             if (!Global.CommodityData.ContainsKey(dt_Temp.Rows[j]["YJX"].ToString()))
                             {
-                                _XmlYJView.DeleteXmlRowByIndex(j);
+                                _XmlYJView.DeleteXmlRowByIndex(j - deleted);
+                                deleted++;
                                 continue;
                             }
                         }
