@@ -535,6 +535,24 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void TheF9TabDropsEveryAlertOfAnUnknownCommodityFromItsFileKeepsTheOthersAndScrollsByTheShownRows()
+        {
+            Pump(() => form.HQ_DataGrid.Rows.Count == 3);
+            string file = Global.ConfigPath + "yj" + Global.UserID + ".xml";
+            Func<string, string, string> row = (id, key) => "<Table><ID>" + id + "</ID><YJLX>0</YJLX><YJX>" + key + "</YJX><YJTJ>3</YJTJ><YJFZ>1</YJFZ><YJFS>00</YJFS>"
+                + "<YJYXSD>00:00:00--23:59:59</YJYXSD><SFYX>N</SFYX><XDSJD>0</XDSJD><CFCS>1</CFCS><SYDZ /><ZJCFSJ /></Table>";
+            System.IO.File.WriteAllText(file, "<NewDataSet>" + row("1", "ZZ1") + row("2", "ZZ2") + row("3", "AU") + "</NewDataSet>");
+            Get<TabControl>(form, "tabTMain").SelectedIndex = 7;
+
+            string kept = System.IO.File.ReadAllText(file);
+            Assert.Contains("<YJX>AU</YJX>", kept);
+            Assert.DoesNotContain("<YJX>ZZ2</YJX>", kept);
+            DataGridView alerts = Grid(form, "dvgYJInfoF9");
+            Assert.Equal(1, alerts.Rows.Count);
+            Assert.Equal(alerts.Rows[0].Height, Get<int>(form, "YJInfoHeightUnit"));
+        }
+
+        [Fact]
         public void CommoditySettingsChooseTheQuotedAndTiledCommoditiesAndShowAllBringsThemBack()
         {
             Pump(() => form.HQ_DataGrid.Rows.Count == 3);

@@ -161,11 +161,11 @@ namespace TradeClientApp.Zenvovel.OTC
                         drow["ZJCFSJ"] = dt_Temp.Rows[j]["ZJCFSJ"].ToString();
                         this.dtyj.Rows.Add(drow);
                     }
-                    // The scrollbar is rebuilt from the file's row count after the grid has been
-                    // refilled.
-                    this.AddScrollV(YJInfoScrollV, groupBox1, dvgYJInfoF9);
-                    this.CalculateYuJingHeight(i);
                 }
+                // The scrollbar is rebuilt from the grid's row count after the grid has been
+                // refilled, since skipped and deleted file rows are not shown.
+                this.AddScrollV(YJInfoScrollV, groupBox1, dvgYJInfoF9);
+                this.CalculateYuJingHeight(dvgYJInfoF9.Rows.Count);
             }
             catch (Exception ex)
             {
