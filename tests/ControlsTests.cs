@@ -76,6 +76,41 @@ namespace Zenvovel.Tests
             Assert.True(high.LocalY < zero.LocalY && zero.LocalY < low.LocalY);
         }
 
+        /// <summary>Draws the points as one series on a 400 x 280 chart, on a thread of its own so that a drawing that never ends fails.</summary>
+        private static void DrawPolyline(EXBarType type, params PolylineDataVO[] points)
+        {
+            Dictionary<string, List<PolylineDataVO>> series = new Dictionary<string, List<PolylineDataVO>>();
+            series.Add("C002", new List<PolylineDataVO>(points));
+            System.Threading.Thread draw = new System.Threading.Thread(() =>
+            {
+                using (Bitmap bitmap = new Bitmap(400, 280))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    new DrawPolylineChart().DrawPolylineCharts(graphics, new Rectangle(0, 0, 400, 280), series, type);
+                }
+            });
+            draw.IsBackground = true;
+            draw.Start();
+            Assert.True(draw.Join(10000), "the chart was not drawn");
+        }
+
+        [Fact]
+        public void PolylineChartPlacesNumberAxisPointsLeftToRightAndKeepsSeriesWithoutSpreadInside()
+        {
+            PolylineDataVO first = new PolylineDataVO { X = "0", Y = 1 };
+            PolylineDataVO second = new PolylineDataVO { X = "40", Y = 2 };
+            DrawPolyline(EXBarType.Double, first, second);
+            Assert.True(first.LocalX > 0 && first.LocalX < second.LocalX && second.LocalX < 400);
+
+            // One X for every point, one day for every date, and a constant Y far from zero.
+            PolylineDataVO sameX = new PolylineDataVO { X = "5", Y = 50 };
+            DrawPolyline(EXBarType.Double, sameX, new PolylineDataVO { X = "5", Y = 50 });
+            Assert.InRange(sameX.LocalY, 1, 279);
+            PolylineDataVO sameDay = new PolylineDataVO { X = "2024-03-01", Y = 1 };
+            DrawPolyline(EXBarType.Date, sameDay, new PolylineDataVO { X = "2024-03-01", Y = 1 });
+            Assert.InRange(sameDay.LocalY, 1, 279);
+        }
+
         [Fact]
         public void FundsDetailPanelGrowsToHoldItsLastRow()
         {

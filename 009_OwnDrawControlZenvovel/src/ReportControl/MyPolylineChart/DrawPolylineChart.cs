@@ -82,25 +82,26 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
             {
                 // Everything is drawn into this bitmap first and copied to the window in one step
                 // at the end.
-                Bitmap bmp = new Bitmap(rect.Width, rect.Height);
-                Graphics temp = SetDoubleBuffer(graphic, bmp, rect);
-                temp.Clear(BackColor);
+                using (Bitmap bmp = new Bitmap(rect.Width, rect.Height))
+                using (Graphics temp = SetDoubleBuffer(graphic, bmp, rect))
+                {
+                    temp.Clear(BackColor);
 
-                // The plot uses the left 7/8 of the area and the legend of the series the rest; a
-                // width of 800 gives a 700 px plot.
-                Rectangle rectLegend = new Rectangle(rect.X, rect.Y, rect.Width*7/8, rect.Height);
-                Rectangle rectCoord = new Rectangle(rect.X + rectLegend.Width, rect.Y, rect.Width / 8, rect.Height);
+                    // The plot uses the left 7/8 of the area and the legend of the series the
+                    // rest; a width of 800 gives a 700 px plot.
+                    Rectangle rectLegend = new Rectangle(rect.X, rect.Y, rect.Width*7/8, rect.Height);
+                    Rectangle rectCoord = new Rectangle(rect.X + rectLegend.Width, rect.Y, rect.Width / 8, rect.Height);
                 
-                // Order matters: the axis drawers read the padding set here, the X axis may widen
-                // padding.Right before the Y axis is drawn, and the date X axis and the Y axis
-                // write the LocalX and LocalY values that DrawPolylineData reads.
-                SetPadding(graphic, dataListCol);
-                DrawPolylineX(temp, rectLegend, dataListCol, type);
-                DrawPolylineY(temp, rectLegend, dataListCol);
-                DrawPolylineData(temp, rectLegend, dataListCol);
-                DrawPolylineIntro(temp, rectCoord, dataListCol);
-                graphic.DrawImage(bmp, new Point(rect.X, rect.Y));
-
+                    // Order matters: the axis drawers read the padding set here, the X axis may
+                    // widen padding.Right before the Y axis is drawn, and the X axis and the Y
+                    // axis write the LocalX and LocalY values that DrawPolylineData reads.
+                    SetPadding(graphic, dataListCol);
+                    DrawPolylineX(temp, rectLegend, dataListCol, type);
+                    DrawPolylineY(temp, rectLegend, dataListCol);
+                    DrawPolylineData(temp, rectLegend, dataListCol);
+                    DrawPolylineIntro(temp, rectCoord, dataListCol);
+                    graphic.DrawImage(bmp, new Point(rect.X, rect.Y));
+                }
             }
             catch (Exception)
             {
@@ -254,6 +255,11 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
             // Dividing by count - 2 leaves spare ticks after the step is rounded up. Values 0 to
             // 95 with count 21 give 95 / 19 = 5.
             double scaleValue = rangeX / (count - 2);//刻度值
+            // X values with no spread use a step of 1, as the Y axis uses a unit of 1.
+            if (rangeX == 0)
+            {
+                scaleValue = 1;
+            }
 
             // Rounds the step up to 1 to 10 times a power of ten.
             scaleValue = GetNumDegree(scaleValue);
@@ -347,6 +353,16 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
                     graphic.DrawString(Math.Round(x + i * scaleValue, num).ToString(), tmpFont, foreBrush, new Point(padding.Left + 20 * i - w/2, rect.Height - padding.Bottom + 2));
                 }
             }
+
+            foreach (List<PolylineDataVO> dlist in dataListCol.Values)
+            {
+                foreach (PolylineDataVO data in dlist)
+                {
+                    // Offset from the first tick, at 20 px per step. With a first tick of 10 and a
+                    // step of 5, the value 25 lands 60 px right of the Y axis.
+                    data.LocalX = padding.Left + (int)((Convert.ToDouble(data.X) - x) * 20 / scaleValue);
+                }
+            }
         }
 
 
@@ -387,9 +403,9 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
             //每个刻度对应的天数
             int tempX = ts.Days;
             // Days per tick, rounded up so scaleCount ticks cover the whole range: 95 days over 10
-            // ticks gives 10. When all dates fall on the same day this is 0, and the division in
-            // the LocalX loop throws.
-            int num = (tempX + scaleCount - 1) / scaleCount;
+            // ticks gives 10. It is at least 1, so dates that all fall on one day still get ticks
+            // a day apart.
+            int num = Math.Max(1, (tempX + scaleCount - 1) / scaleCount);
 
             polylineRangeX = rect.Width - padding.Left - padding.Right;
             //每个刻度的长度
@@ -504,8 +520,9 @@ namespace OwnDrawControl.Zenvovel.ReportControl.MyPolylineChart
 
             double yV = 0; //Y轴的值的单位
 
-           // Data with no spread uses a unit of 1.
-           if(dataY == 0)
+           // Data with no spread within ±yScale uses a unit of 1; a constant further out is
+           // fitted by the loop below.
+           if(dataY == 0 && Math.Abs(maxValue) <= yScale)
            {
                 yV = 1;
            }
