@@ -23,7 +23,7 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
-        public void ChooseLineSkipsARefusedAddressForTheStandbyLine()
+        public void ChooseLineSkipsARefusedAddressAndAnUnknownHostForTheStandbyLine()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -32,7 +32,7 @@ namespace Zenvovel.Tests
                 int port = ((IPEndPoint)listener.LocalEndpoint).Port;
                 string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                 Directory.CreateDirectory(dir);
-                WriteBuf(Path.Combine(dir, "IpConfig.buf"), "127.0.0.2;");
+                WriteBuf(Path.Combine(dir, "IpConfig.buf"), "127.0.0.2;no-such-host.invalid;");
                 WriteBuf(Path.Combine(dir, "StandbyIpConfig.buf"), "127.0.0.1;");
                 ChooseLine line = new ChooseLine();
                 line.Initialization(Path.Combine(dir, "IpConfig.buf"), Path.Combine(dir, "StandbyIpConfig.buf"), port);

@@ -24,22 +24,22 @@ namespace PreventAttack
         public bool IsConnection(int port,string ip)
         {
             bool flag = true;
-            #region 获得IPAddress
-
-            // Resolves host names too; only the first resolved address is tried, and a failed
-            // lookup throws out of this method because it is outside the try.
-            IPAddress[] ipAddr = Dns.GetHostAddresses(ip);
-            IPAddress ipAddress = ipAddr[0];
-            #endregion
-
-            #region 创建IPEndPoint 指定端口
-            hostEP = new IPEndPoint(ipAddress, port);
-            #endregion
-            #region 创建Socket实例
-            socket = new Socket(hostEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-            #endregion
             try
             {
+                #region 获得IPAddress
+
+                // Resolves host names too; only the first resolved address is tried, and a
+                // failed lookup gives false like a failed connection.
+                IPAddress[] ipAddr = Dns.GetHostAddresses(ip);
+                IPAddress ipAddress = ipAddr[0];
+                #endregion
+
+                #region 创建IPEndPoint 指定端口
+                hostEP = new IPEndPoint(ipAddress, port);
+                #endregion
+                #region 创建Socket实例
+                socket = new Socket(hostEP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                #endregion
                 flag = true;
                 connected = false;
                 timer = new Thread(new ThreadStart(TimerOut));
