@@ -123,5 +123,23 @@ namespace Zenvovel.Tests
             int tableHeight = panel.Height - panel.Padding.Top - panel.TableTop - panel.Padding.Bottom - 2 * panel.BorderWidth;
             Assert.Equal(2 * 2 * panel.UnitHeight, tableHeight);
         }
+
+        [Fact]
+        public void FundsDetailPanelIsWideEnoughForTheColumnsThatAllBlocksShare()
+        {
+            FundsDetailPanel panel = new FundsDetailPanel();
+            Dictionary<string, Dictionary<string, string>> data = new Dictionary<string, Dictionary<string, string>>();
+            data.Add("远期交易", new Dictionary<string, string> { { "当前权益", "123456789012345.00" }, { "可用", "1" } });
+            data.Add("直供交易", new Dictionary<string, string> { { "权益", "1" }, { "可用资金", "987654321098765.00" } });
+            panel.DrawReport("资金明细", data);
+
+            using (Graphics graphics = panel.CreateGraphics())
+            {
+                int first = (int)graphics.MeasureString("123456789012345.00", panel.Font).Width + 10;
+                int second = (int)graphics.MeasureString("987654321098765.00", panel.Font).Width + 10;
+                int lastTextEnd = panel.Padding.Left + panel.BorderWidth + panel.FirstColumnWidth + first + second;
+                Assert.True(lastTextEnd <= panel.Width - panel.Padding.Right - panel.BorderWidth, lastTextEnd + " > " + panel.Width);
+            }
+        }
     }
 }

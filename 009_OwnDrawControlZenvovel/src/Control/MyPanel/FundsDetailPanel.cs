@@ -138,22 +138,24 @@ namespace OwnDrawControl.Zenvovel.Control.MyPanel
         
         /// <summary>
         /// The width is that of the widest block, never less than the first column plus padding and
-        /// borders. Each entry adds the wider of key and value plus borderWidth + 10, and each
-        /// block adds 20 more plus one borderWidth per entry. Example: firstColumnWidth 100, no
-        /// side padding, borderWidth 1, entries 60 and 40 wide: (71 + 51) + 100 + 2 + 2 + 20 = 246.
+        /// borders. Each entry adds the width of its column, shared by all blocks as in the drawing,
+        /// plus borderWidth, and each block adds 20 more plus one borderWidth per entry. Example:
+        /// firstColumnWidth 100, no side padding, borderWidth 1, columns 70 and 50 wide: (71 + 51)
+        /// + 100 + 2 + 2 + 20 = 246.
         /// </summary>
         private void CalculateSize(Graphics graphic)
         {
             int width = firstColumnWidth + Padding.Left + Padding.Right + borderWidth * 2;
             int temp;
+            List<int> columnWidth = CalculateColumnWidth(graphic, SystemData);
             foreach (KeyValuePair<string, Dictionary<string, string>> systemValue in SystemData)
             {
                 temp = 0;
+                int j = 0;
                 foreach (KeyValuePair<string, string> detailValue in systemValue.Value)
                 {
-                    SizeF keySize = graphic.MeasureString(detailValue.Key, Font);
-                    SizeF valueSize = graphic.MeasureString(detailValue.Value, Font);
-                    temp = temp +Math.Max((int)keySize.Width, (int)valueSize.Width) + borderWidth + 10;
+                    temp = temp + columnWidth[j] + borderWidth;
+                    j++;
                 }
                 temp = temp + firstColumnWidth + Padding.Left + Padding.Right + borderWidth * 2 + borderWidth * systemValue.Value.Count+20;
                 if (width < temp)
