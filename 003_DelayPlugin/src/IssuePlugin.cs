@@ -633,11 +633,6 @@ namespace DelayPlugin
 
         public void Dispose()
         {
-            if (tradeLibrary != null)
-            {
-                tradeLibrary.Dispose();
-            }
-
             if (myPreLoginForm != null && !myPreLoginForm.IsDisposed)
             {
                 myPreLoginForm.Close();
@@ -658,6 +653,12 @@ namespace DelayPlugin
                 {
                     WriteLog.WriteMsg(myText + "注销用户时发生错误，错误信息：" + logInfo);
                 }
+            }
+
+            // The library is released last, since Logoff goes through it.
+            if (tradeLibrary != null)
+            {
+                tradeLibrary.Dispose();
             }
         }
 

@@ -740,13 +740,12 @@ namespace PendingTradePlugin
         }
 
         /// <summary>
-        /// Releases the trade library and closes any open trading windows. It then logs the trader
-        /// off, but only if Logon or CheckUser succeeded. A failed logoff is logged, not thrown.
+        /// Closes any open trading windows. It then logs the trader off, but only if Logon or
+        /// CheckUser succeeded, and releases the trade library that Logoff goes through last. A
+        /// failed logoff is logged, not thrown.
         /// </summary>
         public void Dispose()
         {
-            if (tradeLibrary != null)
-                tradeLibrary.Dispose();
             if (myPreLoginForm != null && !myPreLoginForm.IsDisposed)
             {
                 ((TradeClientApp.Zenvovel.ISSUE.MainForm)myPreLoginForm).CloseMainForm();
@@ -764,6 +763,8 @@ namespace PendingTradePlugin
                     Logger.wirte(MsgType.Error, this.myText + "注销用户时发生错误，错误信息：" + info);
                 }
             }
+            if (tradeLibrary != null)
+                tradeLibrary.Dispose();
         }
 
         public bool AgencyLogon(ref string info)

@@ -762,10 +762,6 @@ namespace TradePlugin
         /// </summary>
         public void Dispose()
         {
-            if (tradeLibrary != null)
-            {
-                tradeLibrary.Dispose();
-            }
             if (myPreLoginForm != null && !myPreLoginForm.IsDisposed)
             {
                 TradeClientApp.MainForm mainForm = (TradeClientApp.MainForm)myPreLoginForm;
@@ -786,6 +782,11 @@ namespace TradePlugin
                 {
                     ToolsLibrary.IO.WriteLog.WriteMsg(myText + "注销用户时发生错误，错误信息：" + info);
                 }
+            }
+            // The library is released last, since Logoff goes through it.
+            if (tradeLibrary != null)
+            {
+                tradeLibrary.Dispose();
             }
         }
         #endregion
