@@ -192,9 +192,9 @@ namespace PendingHQ
             switch (m.Msg)
             {
                 case WM_NCHITTEST:
-                    // The cursor arrives in screen coordinates, packed as the low and high words
-                    // of LParam.
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                    // The cursor arrives in screen coordinates, packed as the signed low and high
+                    // words of LParam; a monitor left of or above the primary one gives negatives.
+                    Point vPoint = new Point((short)((long)m.LParam & 0xFFFF), (short)((long)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
                     if (vPoint.X <= 5)
                         if (vPoint.Y <= 5)
