@@ -826,10 +826,12 @@ namespace TradeClientApp.MyControl
             #endregion
 
             #region 委托单笔上限
-            // int.Parse throws on empty, non-numeric or out-of-range text, so a blank cap box ends
-            // UseSet here and nothing after it is saved. Unlike the combo settings, this value is
-            // written to the file on every call, even when it has not changed.
-            TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().BillCountUp = int.Parse(txtSingleCap.Text.Trim());
+            // Empty, non-numeric or out-of-range text keeps the cap as it was, so the settings
+            // after it are still saved. Unlike the combo settings, this value is written to the
+            // file on every call, even when it has not changed.
+            int billCountUp;
+            if (int.TryParse(txtSingleCap.Text.Trim(), out billCountUp))
+                TradeClientApp.Zenvovel.ISSUE.Library.IniData.GetInstance().BillCountUp = billCountUp;
             ini.IniWriteValue("Set", "BillCountUp", IniData.GetInstance().BillCountUp.ToString());
             #endregion
 
