@@ -60,6 +60,25 @@ namespace Zenvovel.Tests
         }
 
         [Fact]
+        public void ARowScrollBarThatIsSetAgainAfterScrollingLeavesItsHostOnTheSameRows()
+        {
+            Scroll.ScrollV bar = new Scroll.ScrollV();
+            int rows = 0;
+            bar.callBack = (sender, e) => rows += e.NewValue;
+            bar.SetPosition(1000, 20, 200, 0);
+            for (int i = 0; i < 5; i++)
+            {
+                typeof(Scroll.ScrollV).GetMethod("pbDown_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bar, new object[] { null, System.EventArgs.Empty });
+            }
+            int scrolled = rows;
+            Assert.True(scrolled > 0);
+
+            bar.SetPosition(1000, 20, 200, 0);
+
+            Assert.Equal(scrolled, rows);
+        }
+
+        [Fact]
         public void PolylineChartDrawsAHigherValueHigher()
         {
             PolylineDataVO high = new PolylineDataVO { X = "2024-03-01", Y = 4 };

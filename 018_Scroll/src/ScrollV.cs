@@ -102,7 +102,10 @@ namespace Scroll
                 rowNumber = (int)((double)(height - length) / ControlHeight + 0.9);
 
                 // 根据滑块的纵坐标通知父控件移动指定的距离
-                ParentScrollMove((pbForeImage.Location.Y - pbUp.Height) * this.length / (pbForeImage.Height));
+                // The RichTextBox mode (0) keeps the thumb's place and its host's rows, and takes
+                // row counts, so this pixel offset is not sent to it.
+                if (controlType != 0)
+                    ParentScrollMove((pbForeImage.Location.Y - pbUp.Height) * this.length / (pbForeImage.Height));
             }
             catch
             {
