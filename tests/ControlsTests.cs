@@ -84,13 +84,7 @@ namespace Zenvovel.Tests
             PolylineDataVO high = new PolylineDataVO { X = "2024-03-01", Y = 4 };
             PolylineDataVO zero = new PolylineDataVO { X = "2024-03-11", Y = 0 };
             PolylineDataVO low = new PolylineDataVO { X = "2024-03-21", Y = -2 };
-            Dictionary<string, List<PolylineDataVO>> series = new Dictionary<string, List<PolylineDataVO>>();
-            series.Add("C002", new List<PolylineDataVO> { high, zero, low });
-            using (Bitmap bitmap = new Bitmap(400, 280))
-            using (Graphics graphics = Graphics.FromImage(bitmap))
-            {
-                new DrawPolylineChart().DrawPolylineCharts(graphics, new Rectangle(0, 0, 400, 280), series, EXBarType.Date);
-            }
+            DrawPolyline(EXBarType.Date, high, zero, low);
 
             Assert.True(high.LocalY < zero.LocalY && zero.LocalY < low.LocalY);
         }
